@@ -1,0 +1,9 @@
+namespace VELLENO.ClientBiz.Growth.DiscRecorder
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class DiscRecorderManager
+    {
+    }
+}

@@ -1,0 +1,147 @@
+using System.Data;
+using System.Data.OleDb;
+
+using NPOI.HSSF.UserModel;
+using System.IO;
+using NPOI.SS.Util;
+using NPOI.SS.UserModel;
+using NPOI.HPSF;
+
+namespace DALDEFEN.ClientBiz.ExcelR
+{
+    /// <summary>
+    /// Base for the Excel exports: one workbook with a single sheet "Sheet1", and one shared
+    /// centred cell style that every SetContent call reuses.
+    /// </summary>
+    class ExcelBase
+    {
+        protected HSSFWorkbook hssfworkbook;
+        protected ISheet sheet;
+        private ICellStyle style;
+        private IFont font12;
+
+        /// <summary>
+        /// Must run before any SetContent or WriteToFile call, since it creates the workbook,
+        /// sheet, style and the 12-point font. Calling it again starts a fresh workbook.
+        /// </summary>
+        protected virtual void InitWorkBook()
+        {
+            hssfworkbook = new HSSFWorkbook();
+            DocumentSummaryInformation dsi = PropertySetFactory.CreateDocumentSummaryInformation();
+            dsi.Company = "Drarerex";
+            hssfworkbook.DocumentSummaryInformation = dsi;
+
+            SummaryInformation si = PropertySetFactory.CreateSummaryInformation();
+            si.Subject = "Drarerex Excel";
+            hssfworkbook.SummaryInformation = si;
+
+            sheet = hssfworkbook.CreateSheet("Sheet1");
+            style = hssfworkbook.CreateCellStyle(); // 定义一个style对象的样式
+
+            style.VerticalAlignment = VerticalAlignment.Center;  // 上下居中
+            style.Alignment = HorizontalAlignment.Center;   // 左右居中
+            font12 = hssfworkbook.CreateFont();
+            font12.FontName = "宋体";   // 设置字体为宋体
+            // FontHeight is in twentieths of a point, so 12 * 20 = 240 gives a 12-point font.
+            font12.FontHeight = 12 * 20;    // 设置字体的大小
+        }
+
+        // 设置Row 和 Style
+        private void SetStyle_Font(ICell cell, string Font, bool Wraped)   // "12" "8"  "10"   "18"
+        {
+            // Size "12" reuses the cached font; any other size creates a new font object in the
+            // workbook for each call.
+            IFont font = font12;
+            if (Font != "12")
+            {
+                font = hssfworkbook.CreateFont();
+                font.FontName = "宋体";
+
+                switch (Font)
+                {
+                    case "12":
+                        font.FontHeight = 12 * 20;
+                        break;
+                    case "10":
+                        font.FontHeight = 10 * 20;
+                        break;
+                    case "18":
+                        font.FontHeight = 18 * 20;
+                        break;
+                    case "8":
+                        font.FontHeight = 8 * 20;
+                        break;
+                    default:
+                        font.FontHeight = 12 * 20;
+                        break;
+
+                }
+            }
+
+            // The style object is shared, so the wrap flag and font set here apply to every cell
+            // that uses it, including cells styled earlier. The last call decides how all cells
+            // look.
+            style.WrapText = Wraped;
+            style.SetFont(font);
+            cell.CellStyle = style;
+        }
+
+        // 设置 边框
+        private void SetStyle_Border(CellRangeAddress region)
+        {
+            // A single-cell range is not merged; only ranges spanning several rows or columns are
+            // added as merged regions.
+            if (region.FirstRow != region.LastRow || region.FirstColumn != region.LastColumn)
+            {
+                sheet.AddMergedRegion(region);
+            }
+            ((HSSFSheet)sheet).SetEnclosedBorderOfRegion(region, NPOI.SS.UserModel.BorderStyle.Thin, (short)8);
+        }
+
+
+        // Content ===
+        protected void SetContent(string Content, CellRangeAddress range/* 单个或者合并 */, string Font, bool Wraped)
+        {
+            IRow row = sheet.GetRow(range.FirstRow);
+            if (row == null)
+            {
+                row = sheet.CreateRow(range.FirstRow);
+            }
+
+            // CreateCell replaces any existing cell at this column, so writing the same position
+            // twice keeps only the last value.
+            ICell Cell = row.CreateCell(range.FirstColumn);
+            Cell.SetCellValue(Content);
+
+            SetStyle_Font(Cell, Font, Wraped);
+            SetStyle_Border(range);
+        }
+        protected void SetContent(string Content, CellRangeAddress range, string Font)
+        {
+            SetContent(Content, range, Font, false);
+        }
+        protected void SetContent(string Content, CellRangeAddress range)
+        {
+            SetContent(Content, range, "12", false);
+        }
+
+
+
+        // 写 文件
+        protected void WriteToFile(string FileName)
+        {
+            // FileMode.Create overwrites an existing file. The stream is not closed if Write
+            // throws.
+            Stream objStream = new FileStream(FileName, FileMode.Create);
+            hssfworkbook.Write(objStream);
+            objStream.Close();
+        }
+
+
+
+        public virtual void GetExcel(DataSet ds, string FileName)
+        {
+            InitWorkBook();
+        }
+    }
+}

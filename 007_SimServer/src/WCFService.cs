@@ -1,0 +1,21 @@
+using System.ServiceModel;
+using Interface.BizInterface;
+
+using Interface.ServiceInterface;
+using Interface.Persistence;
+
+using VELLENO.DBUtility;
+using System.Net.Sockets;
+using Interface;
+using DALDEFEN.ClientBiz;
+using DALDEFEN.ClientBiz.Attendance;
+using VELLENO.Common;
+
+namespace SimServer
+{
+    /// <summary>
+    /// Raised when a callback client subscribes to or unsubscribes from broadcasts.
+    /// </summary>
+    public delegate void OnSubscribe(ServiceSubscriber subscriber, IBroadcastCallBack callback);
+    public delegate void OnUnsubscribe(ServiceSubscriber subscriber);
+}
