@@ -8,7 +8,7 @@ using System.Drawing.Imaging;
 using System.Security.Cryptography;
 
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace VELLENO.Common
 {

@@ -11,5 +11,8 @@ namespace VELLENO.Interfaces.Persistence
         public string SetType;
         public string SetSysNO;
         public string SetName;
+        public string UserSysNO;
+        public string UserType;
+        public string MobilePhone;
     }
 }

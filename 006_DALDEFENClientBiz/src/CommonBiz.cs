@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Threading;
 using DALDEFEN.ClientBiz.Files;
-using VELLENO.ClientTool;
 
 namespace DALDEFEN.ClientBiz
 {

@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using DALDEFEN.ClientBiz.HttpR;
 using DALDEFEN.ClientBiz;
 using Interface.Persistence;
-using ExcelLibrary.CompoundDocumentFormat;
 using ExcelLibrary.SpreadSheet;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;

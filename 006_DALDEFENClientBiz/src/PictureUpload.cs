@@ -74,7 +74,7 @@ namespace DALDEFEN.ClientBiz
             string result = string.Empty;
             Config.ACCESS_KEY = "YOUR_ACCESS_KEY";
             Config.SECRET_KEY = "YOUR_SECRET_KEY";
-            string BaseURL = "https://cdn.uploads.example/";
+            string BaseURL = DALDEFEN.ClientBiz.HttpR.URLManager.GetBase("UploadBaseURL", "https://cdn.uploads.example/");
 
             string bucket = "sampleuploads";
             string key = "Upload" + CommonOperation.GetTimeStamp();

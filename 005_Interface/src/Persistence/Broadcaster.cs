@@ -1,4 +1,4 @@
-using static Native.App.AppEnum;
+using static Interface.Persistence.AppEnum;
 
 namespace Interface.Persistence
 {

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 
 using System.Security.Cryptography.X509Certificates;
 
-using Interface.SyncLog;
 
 using Newtonsoft.Json;
 

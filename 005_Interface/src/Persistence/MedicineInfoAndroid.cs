@@ -1,5 +1,4 @@
 using System.Security.Cryptography.X509Certificates;
-using Interface.SyncLog;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
 using System.Runtime.Serialization;

@@ -95,7 +95,7 @@ namespace Interface.Persistence
     public class LanleDorData
     {
         private AppEnum.LanleDorDataStatus _status;
-        public Interface.AppEnum.LanleDorDataStatus Status
+        public Interface.Persistence.AppEnum.LanleDorDataStatus Status
         {
             get { return _status; }
             set { _status = value; }

@@ -1,6 +1,5 @@
 using System.Security.Cryptography.X509Certificates;
 
-using Interface.SyncLog;
 
 using Newtonsoft.Json;
 

@@ -47,11 +47,11 @@ namespace DALDEFEN.ClientBiz.Attendance
             AppEnum.TallenorUploadType UploadType;
             if (UserType == "2")
             {
-                UploadType = AppEnum.TallenorUploadType.RealTimeStudent;
+                UploadType = AppEnum.TallenorUploadType.Realtime_Parent;
             }
             else
             {
-                UploadType = AppEnum.TallenorUploadType.RealTimeEmployee;
+                UploadType = AppEnum.TallenorUploadType.Realtime_Employee;
             }
             CardRecordUploader.Upload(json, UploadType);
         }
@@ -83,7 +83,7 @@ namespace DALDEFEN.ClientBiz.Attendance
             Cardrecord.IgnoreList.Add("id");
             string json = jsonOperation.GetJson(Cardrecord);
            
-            CardRecordUploader.Upload(json, AppEnum.TallenorUploadType.Error);
+            CardRecordUploader.Upload(json, AppEnum.TallenorUploadType.ErrorCard);
         }
     }
 }

@@ -4,7 +4,6 @@ using DALDEFEN.ClientBiz.HttpR;
 using Interface.Persistence;
 using VELLENO.Common;
 using Newtonsoft.Json;
-using VELLENO.ClientTool;
 
 
 namespace DALDEFEN.ClientBiz.Financial

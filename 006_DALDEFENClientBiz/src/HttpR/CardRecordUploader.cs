@@ -95,11 +95,11 @@ namespace DALDEFEN.ClientBiz.HttpR
             try
             {
                 string URL;
-                if (UploadType == AppEnum.TallenorUploadType.Parent)
+                if (UploadType == AppEnum.TallenorUploadType.Realtime_Parent)
                 {
                     URL = URLManager.URL_CardRecord_Parent;
                 }
-                else if (UploadType == AppEnum.TallenorUploadType.Employee)
+                else if (UploadType == AppEnum.TallenorUploadType.Realtime_Employee)
                 {
                     URL = URLManager.URL_CardRecord_Employee;
                 }

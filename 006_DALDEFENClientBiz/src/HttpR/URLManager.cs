@@ -27,7 +27,7 @@ namespace DALDEFEN.ClientBiz.HttpR
             catch
             { }
 
-            string URL_Base = "https://" + BaseStage + ".lanrefens.example/";
+            string URL_Base = GetBase("CloudBaseURL", "https://" + BaseStage + ".lanrefens.example/");
             string URL_Base_kindergarten = URL_Base + "kindergarten/";
 
             URL_Login = URL_Base + "employee_login.do"; //登录接口
@@ -35,6 +35,14 @@ namespace DALDEFEN.ClientBiz.HttpR
             // With SchoolID still 0 this gives kindergarten/0/class; InitURL2 rebuilds it with the
             // real id.
             URL_Class_Get = URL_Base_kindergarten + SchoolID + "/class";    //班级查询接口
+        }
+
+        /// <summary>
+        /// appSettings 中配置了 key 时用它作基地址，否则用原地址
+        /// </summary>
+        public static string GetBase(string key, string URL)
+        {
+            return System.Configuration.ConfigurationManager.AppSettings[key] ?? URL;
         }
 
         public static string BaseStage
@@ -120,7 +128,7 @@ namespace DALDEFEN.ClientBiz.HttpR
         /// </summary>
         public static void InitURL2()
         {
-            string URL_Base = "https://" + BaseStage + ".lanrefens.example/";
+            string URL_Base = GetBase("CloudBaseURL", "https://" + BaseStage + ".lanrefens.example/");
             string URL_Base_kindergarten = URL_Base + "kindergarten/";
 
             string URL_API_Version3 = URL_Base + "api/v3/kindergarten/" + SchoolID + "/";

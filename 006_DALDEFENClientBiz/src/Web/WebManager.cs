@@ -81,7 +81,7 @@ namespace DALDEFEN.ClientBiz.Web
             string total = appid + "_" + token + "_" + timestamp + "_" + uri + "_" + md5Password;
             string TMP = CommonOperation.StringToMd5(total).Replace("-", "");
 
-            string url = "https://" + DALDEFEN.ClientBiz.HttpR.URLManager.BaseStage + ".school-portal.example/redirect_entry?user={0}&token={1}&timestamp={2}&goto={3}";
+            string url = DALDEFEN.ClientBiz.HttpR.URLManager.GetBase("PortalBaseURL", "https://" + DALDEFEN.ClientBiz.HttpR.URLManager.BaseStage + ".school-portal.example/") + "redirect_entry?user={0}&token={1}&timestamp={2}&goto={3}";
             // Only slashes in the goto path are percent-encoded, so other reserved characters in
             // dest pass through unescaped.
             url = string.Format(url, AppConst.CurrentLoginUser.login_name, TMP, timestamp, uri.Replace("/", "%2F"));

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VELLENO.DataGateway;
 using System.Data;
 using VELLENO.Common;
 using System.IO;
 using DALDEFEN.ClientBiz.ExcelR;
 using DALDEFEN.ClientBiz.SystemSetting;
-using DALDEFEN.ClientBiz.SystemSetting.Logistics;
 using Interface.Persistence;
 
 namespace DALDEFEN.ClientBiz.Files.ExcelImport

@@ -6,6 +6,7 @@ using Interface.Persistence;
 using VELLENO.Common.CommonForm;
 using System.Windows.Forms;
 using System.IO;
+using DALDEFEN.ClientBiz.HttpR;
 
 namespace DALDEFEN.ClientBiz.Files.ExcelImport
 {
@@ -499,7 +500,7 @@ namespace DALDEFEN.ClientBiz.Files.ExcelImport
                 files = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(files, f => Path.GetFileNameWithoutExtension(f) == PersonName));
                 if (files.Length > 0)
                 {
-                    PhotoURL = DALDEFEN.ClientBiz.Files.PictureUpload.UploadPicture(USBCameraManager.GetStreamFromFile(files[0]));
+                    PhotoURL = DALDEFEN.ClientBiz.PictureUpload.UploadPicture(USBCameraManager.GetStreamFromFile(files[0]));
                 }
             }
             return PhotoURL;
