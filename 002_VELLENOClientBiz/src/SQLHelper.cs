@@ -1,6 +1,7 @@
 using System.Data;
 using VELLENO.ClientBiz;
 using VELLENO.ClientBiz.WCFClientImplementation;
+using VELLENO.Interfaces.ServiceInterface;
 
 namespace VELLENO.ClientBiz
 {
@@ -10,6 +11,7 @@ namespace VELLENO.ClientBiz
     /// </summary>
     public class SQLHelper
     {
+        static ISqlHelperService SQLHelperService = new WCFSqlHelperService();
 
         /// <summary>
         /// 得到查询语句结果（DataSet）

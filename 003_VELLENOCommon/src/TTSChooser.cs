@@ -8,8 +8,11 @@ namespace VELLENO.Common
         public static void InitEngine()
         {
             TTS_Xunfei.InitEngine();
-            TTS_SAPI.InitEngine();
+            // Where System.Speech is missing (Mono) loading TTS_SAPI throws before its own catch;
+            // it is logged the same way.
+            try { InitSAPI(); } catch (System.Exception ee) { LogManager.WriteLog(ee); }
         }
+        static void InitSAPI() { TTS_SAPI.InitEngine(); }
 
         public static void InitEngine(string type)
         {

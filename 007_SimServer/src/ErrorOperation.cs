@@ -31,22 +31,22 @@ namespace SimServer
             // code 999.
             switch (ErrorType)
             {
-                case AppEnum.StrobeDoorErrorRecordType.ClearRegister://清理注册信息
+                case AppEnum.StrobeDoorErrorRecordType.StrobeClearRegError://清理注册信息
                     ErrString += "错误代码：1001 清理注册信息时出错";
                     break;
-                case AppEnum.StrobeDoorErrorRecordType.Registor://注册卡号错误
+                case AppEnum.StrobeDoorErrorRecordType.StrobeRegisterError://注册卡号错误
                     ErrString += "错误代码：1002 注册卡号时出错";
                     break;
-                case AppEnum.StrobeDoorErrorRecordType.Registor_Return://注册卡号时返回值错误
+                case AppEnum.StrobeDoorErrorRecordType.StrobeRegisterOKError://注册卡号时返回值错误
                     ErrString += "错误代码：1003 注册卡号时返回出错";
                     break;
-                case AppEnum.StrobeDoorErrorRecordType.SynchronizationTime:
+                case AppEnum.StrobeDoorErrorRecordType.StrobeSyncTime:
                     ErrString += "错误代码：1007 同步时间出错";
                     break;
-                case AppEnum.StrobeDoorErrorRecordType.NotFoundConnectStrobeDoor:
+                case AppEnum.StrobeDoorErrorRecordType.NotConnected:
                     ErrString += "错误代码：1010 未找到可连接的门闸，请检查网络及设置";
                     break;
-                case AppEnum.StrobeDoorErrorRecordType.Whole_RenewCommands:
+                case AppEnum.StrobeDoorErrorRecordType.NoRegisterData:
                     ErrString += "错误代码：1004 没有可用数据可以传输";
                     break;
                 default:
@@ -84,19 +84,19 @@ namespace SimServer
             // does not tell which kind of device failed.
             switch (ErrorType)
             {
-                case AppEnum.Type_A_ErrorType.IPErr:
+                case AppEnum.Type_A_ErrorType.IPError:
                     ErrString += "错误代码：2001 IP地址无法正常解析，请设置正确的IP地址";
                     break;
-                case AppEnum.Type_A_ErrorType.NetWorkErr:
+                case AppEnum.Type_A_ErrorType.CantConnect:
                     ErrString += "错误代码：2002 未找到可用的门口机，请检查网络及设置";
                     break;
-                case AppEnum.Type_A_ErrorType.ServerURLErr:
+                case AppEnum.Type_A_ErrorType.ServerIPIncorrect:
                     ErrString += "错误代码：2003 服务器地址错误，请检查服务器相关设置";
                     break;
-                case AppEnum.Type_A_ErrorType.DbErr:
+                case AppEnum.Type_A_ErrorType.Type_A_ExecuteError:
                     ErrString += "错误代码：2004 门口端数据库及内部错误，请查看门口端日志文件";
                     break;
-                case AppEnum.Type_A_ErrorType.OtherErr:
+                case AppEnum.Type_A_ErrorType.ServerExecuteError:
                     ErrString += "错误代码：2005 服务端内部逻辑错误或输入输出错误，请检查防火墙和相关设置";
                     break;
                 default:
@@ -143,19 +143,19 @@ namespace SimServer
             
             switch (ErrorType)
             {
-                case AppEnum.NewDoorErrorType.IPErr:
+                case AppEnum.NewDoorErrorType.IPError:
                     ErrString += "错误代码：2001 IP地址无法正常解析，请设置正确的IP地址";
                     break;
-                case AppEnum.NewDoorErrorType.NetWorkErr:
+                case AppEnum.NewDoorErrorType.CantConnect:
                     ErrString += "错误代码：2002 未找到可用的门口机，请检查网络及设置";
                     break;
-                case AppEnum.NewDoorErrorType.ServerURLErr:
+                case AppEnum.NewDoorErrorType.ServerIPIncorrect:
                     ErrString += "错误代码：2003 服务器地址错误，请检查服务器相关设置";
                     break;
-                case AppEnum.NewDoorErrorType.DbErr:
+                case AppEnum.NewDoorErrorType.NewDoorExecuteError:
                     ErrString += "错误代码：2004 门口端数据库及内部错误，请查看门口端日志文件";
                     break;
-                case AppEnum.NewDoorErrorType.OtherErr:
+                case AppEnum.NewDoorErrorType.ServerExecuteError:
                     ErrString += "错误代码：2005 服务端内部逻辑错误或输入输出错误，请检查防火墙和相关设置";
                     break;
                 default:
@@ -203,27 +203,27 @@ namespace SimServer
             {
                 // Normal means no error, so callers get null and must check for it before showing
                 // anything.
-                case AppEnum.LanleDorErrorType.Normal:
+                case AppEnum.LanleDorErrorType.None:
                     return null;
-                case AppEnum.LanleDorErrorType.IPErr:
+                case AppEnum.LanleDorErrorType.IPError:
                     ErrString += "错误代码：4001 IP地址无法正常解析，请设置正确的IP地址";
                     break;
-                case AppEnum.LanleDorErrorType.NetWorkErr:
+                case AppEnum.LanleDorErrorType.CantConnect:
                     ErrString += "错误代码：4002 未找到可用的门口机，请检查网络及设置";
                     break;
-                case AppEnum.LanleDorErrorType.ServerURLErr:
+                case AppEnum.LanleDorErrorType.ServerIPIncorrect:
                     ErrString += "错误代码：4003 服务器地址错误，请检查服务器相关设置";
                     break;
-                case AppEnum.LanleDorErrorType.DbErr:
+                case AppEnum.LanleDorErrorType.LanleDorDoorExecuteError:
                     ErrString += "错误代码：4004 门口端数据库及内部错误，请查看服务端或门口端日志文件";
                     break;
-                case AppEnum.LanleDorErrorType.OtherErr:
+                case AppEnum.LanleDorErrorType.ServerExecuteError:
                     ErrString += "错误代码：4005 服务端内部逻辑错误或输入输出错误，请检查防火墙和相关设置，请查看服务端日志文件";
                     break;
-                case AppEnum.LanleDorErrorType.Busy:
+                case AppEnum.LanleDorErrorType.DownloadingIsOn:
                     ErrString += "错误代码：4006 门口端上传正被其他机器占用中";
                     break;
-                case AppEnum.LanleDorErrorType.M200ConnErr:
+                case AppEnum.LanleDorErrorType.LTypeError:
                     ErrString += "错误代码：4007 M200连接失败";
                     break;
                 default:

@@ -36,7 +36,7 @@ namespace SimServer
 
                 // Photos are written to the temp folder first so the move below has something to
                 // carry; if none are written the Photo folder is skipped.
-                NewDoorMachineBiz.SavePhotoToFile(dt);
+                Type_A_MachineRESTServiceManager.SavePhotoToFile(dt);
                 string SourcePath = CommonData.TempFileFolderPath + "Photo";
                 // Photos always land in a Photo folder next to the chosen file, so exports into
                 // the same directory share one Photo folder.

@@ -25,7 +25,7 @@ namespace SimServer
             catch (Exception e)
             {
                 LogManager.WriteLog(LanleDorDoorService.ErrorTitleServer + "连接错误", e);
-                error = ErrorOperation.GetLanleDorError(door,AppEnum.LanleDorErrorType.ConnectionError);
+                error = ErrorOperation.GetLanleDorError(door,AppEnum.LanleDorErrorType.CantConnect);
             }
             return error;
         }
@@ -41,7 +41,7 @@ namespace SimServer
             catch (Exception e)
             {
                 LogManager.WriteLog(LanleDorDoorService.ErrorTitleServer + "断开连接错误", e);
-                error=ErrorOperation.GetLanleDorError(door,AppEnum.LanleDorErrorType.UnknownError);
+                error=ErrorOperation.GetLanleDorError(door,AppEnum.LanleDorErrorType.OtherError);
             }
             return error;
         }
@@ -57,7 +57,7 @@ namespace SimServer
             catch (Exception e)
             {
                 LogManager.WriteLog(LanleDorDoorService.ErrorTitleServer + "同步时间错误", e);
-                error = ErrorOperation.GetLanleDorError(door,AppEnum.LanleDorErrorType.UnknownError);
+                error = ErrorOperation.GetLanleDorError(door,AppEnum.LanleDorErrorType.OtherError);
             }
             return error;
         }
@@ -73,7 +73,7 @@ namespace SimServer
             catch (Exception e)
             {
                 LogManager.WriteLog(LanleDorDoorService.ErrorTitleServer + "删除人员数据错误", e);
-                error = ErrorOperation.GetLanleDorError(door, AppEnum.LanleDorErrorType.UnknownError);
+                error = ErrorOperation.GetLanleDorError(door, AppEnum.LanleDorErrorType.OtherError);
             }
             return error;
         }
@@ -84,11 +84,12 @@ namespace SimServer
             {
                 IAGNewDoorService service = GetService(door);
                 LanleDorResult result = service.DownloadUserInfo(dtData);
+                error = GetErrorRecord(result, door);
             }
             catch (Exception e)
             {
                 LogManager.WriteLog(LanleDorDoorService.ErrorTitleServer + "同步人员数据错误", e);
-                error = ErrorOperation.GetLanleDorError(door, AppEnum.LanleDorErrorType.UnknownError);
+                error = ErrorOperation.GetLanleDorError(door, AppEnum.LanleDorErrorType.OtherError);
             }
             return error;
         }
@@ -109,7 +110,7 @@ namespace SimServer
             catch (Exception e)
             {
                 LogManager.WriteLog(LanleDorDoorService.ErrorTitleServer + "同步资源错误", e);
-                error = ErrorOperation.GetLanleDorError(door,AppEnum.LanleDorErrorType.UnknownError);
+                error = ErrorOperation.GetLanleDorError(door,AppEnum.LanleDorErrorType.OtherError);
             }
             return error;
         }
@@ -134,7 +135,7 @@ namespace SimServer
             catch (Exception e)
             {
                 LogManager.WriteLog(LanleDorDoorService.ErrorTitleServer + "下载历史记录错误", e);
-                error = ErrorOperation.GetLanleDorError(door, AppEnum.LanleDorErrorType.UnknownError);
+                error = ErrorOperation.GetLanleDorError(door, AppEnum.LanleDorErrorType.OtherError);
             }
             return error;
         }
@@ -156,7 +157,7 @@ namespace SimServer
             else 
             {
                 error = ErrorOperation.GetLanleDorError(door, result.ErrorType);
-                if (result.Host == AppEnum.LanleDorErrorHost.LanleDorDoor) 
+                if (result.Host == AppEnum.LanleDorErrorHost.DoorError) 
                 {
                     if (result.Exception != null)
                         LogManager.WriteLog("新AG型门口端 门口端异常", (Exception)result.Exception);
@@ -183,7 +184,7 @@ namespace SimServer
             catch (Exception e)
             {
                 LogManager.WriteLog(LanleDorDoorService.ErrorTitleServer + "账号传输", e);
-                error = ErrorOperation.GetLanleDorError(door, AppEnum.LanleDorErrorType.UnknownError);
+                error = ErrorOperation.GetLanleDorError(door, AppEnum.LanleDorErrorType.OtherError);
             }
             return error;
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Interface.WebServices;
 using Interface.Persistence;
 using VELLENO.Common;
 using System.Threading;
@@ -30,16 +29,16 @@ namespace SimServer
 
                 if (LanleDorUserData.HasData)
                 {
-                    MyData.Status = AppEnum.LanleDorDataStatus.Success;
+                    MyData.Status = AppEnum.LanleDorDataStatus.ToBeContinued;
                 }
                 else
                 {
-                    MyData.Status = AppEnum.LanleDorDataStatus.NoData;
+                    MyData.Status = AppEnum.LanleDorDataStatus.Finished;
                 }
             }
             catch (Exception e)
             {
-                MyData.Status = AppEnum.LanleDorDataStatus.Error;
+                MyData.Status = AppEnum.LanleDorDataStatus.ServerError;
 
                 LogManager.WriteLog(LanleDorDoorService.ErrorTitleServer + "同步数据错误，被操作门口端:" + IP, e);
             }
@@ -58,7 +57,7 @@ namespace SimServer
             try
             {
                 // A NoData upload queues no work and returns the default result.
-                if (Data.Status != AppEnum.LanleDorDataStatus.NoData)
+                if (Data.Status != AppEnum.LanleDorDataStatus.Finished)
                     ThreadPool.QueueUserWorkItem((o) =>
                     {
                         // Exceptions on a pool thread are not caught by the outer handler, so the
@@ -90,8 +89,8 @@ namespace SimServer
             {
                 MyResult.Status = false;
 
-                MyResult.Host = AppEnum.LanleDorErrorHost.Server;
-                MyResult.ErrorType = AppEnum.LanleDorErrorType.DataQuery;
+                MyResult.Host = AppEnum.LanleDorErrorHost.ServerError;
+                MyResult.ErrorType = AppEnum.LanleDorErrorType.ServerExecuteError;
                 LogManager.WriteLog(LanleDorDoorService.ErrorTitleServer + "下载历史数据错误，被操作门口端：" + IP, e);
             }
 
@@ -116,7 +115,7 @@ namespace SimServer
         {
             CardRecord MyRecord = new CardRecord()
             {
-                MachineType = AppEnum.MachineType.NewDoor_A,
+                MachineType = AppEnum.MachineType.XG,
                 MachineIP = IP,
                 MachineName = String.Empty,
                 CardNumber = CardNumber,

@@ -46,7 +46,7 @@ namespace SimServer
             catch (Exception ex)
             {
                 LogManager.WriteLog(LanleDorDoorService.ErrorTitleServer + "同步数据-数据库获取错误", ex);
-                ErrorRecord mError = ErrorOperation.GetLanleDorError(null, AppEnum.LanleDorErrorType.数据同步时数据库读取异常);
+                ErrorRecord mError = ErrorOperation.GetLanleDorError(null, AppEnum.LanleDorErrorType.ServerExecuteError);
                 return mError;
             }
         }

@@ -5,7 +5,6 @@ using Interface.Persistence;
 using System.Linq;
 using System.Data;
 
-using Interface.BizInterface;
 using ICSharpCode.SharpZipLib.Zip;
 
 using System.Windows;

@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Interface.WCFService.Entity;
 using Interface.Persistence;
 using VELLENO.Common;
 using System.ServiceModel.Activation;
 using Newtonsoft.Json;
 using System.IO;
-using Interface.WCFService;
 using System.Threading;
-using n3kAdrtB;
 namespace SimServer
 {
     class NewDoorMachineRESTServiceManager

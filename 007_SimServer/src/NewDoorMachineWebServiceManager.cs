@@ -17,7 +17,8 @@ namespace SimServer
                 // the time the terminal receives the card list.
                 DataTable a = NewDoorSQL.GetAllCardInfoNOSeparate();
 
-                NewDoorMachineBiz.SavePhotoToFile(a);
+                Type_A_MachineRESTServiceManager.SavePhotoToFile(a);
+                NewDoorMachineRESTServiceManager.PhotoStream = Type_A_MachineRESTServiceManager.PhotoStream;
 
                 GC.Collect();
 
@@ -97,7 +98,7 @@ namespace SimServer
         {
             CardRecord MyRecord = new CardRecord()
             {
-                MachineType = AppEnum.MachineType.NewDoor,
+                MachineType = AppEnum.MachineType.NewDoorMachine,
                 MachineIP = IP,
                 MachineName = String.Empty,
                 CardNumber = CardNumber,

@@ -10,7 +10,6 @@ using System.Data;
 using VELLENO.Common;
 using System.ServiceModel.Activation;
 using System.Net.Sockets;
-using VELLENO.Common.JsonContent;
 using DALDEFEN.ClientBiz.Attendance;
 using DALDEFEN.ClientBiz;
 
@@ -104,7 +103,7 @@ namespace SimServer
                         catch (Exception e) { }
                     }
                     //发出广播
-                    Broadcaster broadcaster = new Broadcaster(AppEnum.BroadcastType.SystemEvent);
+                    Broadcaster broadcaster = new Broadcaster(AppEnum.BroadcastType.CardEvent);
                     broadcaster.Content = Event;
                     BroadcasterManager.Broadcast(broadcaster);
                 }
@@ -117,7 +116,7 @@ namespace SimServer
         public static CardEvent GetCardEvent(CardRecord record)
         {
             CardEvent Event;
-            if (record.MachineType == AppEnum.MachineType.FaceIn)
+            if (record.MachineType == AppEnum.MachineType.FaceMachine)
             {
                 List<hardware> hLs = HardwareManager_bs.hardwareList_A.Where(h => h.ip == record.MachineIP).ToList();
                 if (hLs.Count > 0)
@@ -137,7 +136,7 @@ namespace SimServer
                     }
                 }
             }
-            else if (record.MachineType == AppEnum.MachineType.Strobe)
+            else if (record.MachineType == AppEnum.MachineType.StrobeDoor)
             {
                 List<hardware> hLs = HardwareManager_bs.hardwareList_Strobe.Where(h => h.sn == record.MachineIP).ToList();
                 if (hLs.Count > 0)
@@ -162,7 +161,7 @@ namespace SimServer
                     }
                 }
             }
-            else if(record.MachineType == AppEnum.MachineType.TypeG)
+            else if(record.MachineType == AppEnum.MachineType.XG)
             {
                 List<hardware> hLs = HardwareManager_bs.hardwareList_G.Where(h => h.ip == record.MachineIP).ToList();
                 if (hLs.Count > 0)

@@ -11,7 +11,7 @@ namespace SimServer
         public static void StartHosting()
         {
 
-            Configuration serverConfig = System.Configuration.ConfigurationManager.OpenExeConfiguration(Assembly.GetEntryAssembly().Location);
+            Configuration serverConfig = System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
 
             string assemblyName = "SimServer";
             Assembly sqlSMSSimServerAssembly = Assembly.Load(assemblyName);

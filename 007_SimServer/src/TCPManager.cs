@@ -39,7 +39,7 @@ namespace SimServer
             {
                 IP = IPAddress.Parse(door.IP);
             }
-            catch { return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.IPIllegal); }
+            catch { return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.IPError); }
             String RecvData = string.Empty;
             try
             {
@@ -47,28 +47,28 @@ namespace SimServer
             }
             catch (System.IO.IOException)
             {
-                return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.NetworkTransmissionError);
+                return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.ServerIPIncorrect);
             }
             catch (SocketException)
             {
-                return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.ConnectionError);
+                return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.CantConnect);
             }
             catch (Exception exc)
             {
-                return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.Error, exc.Message);
+                return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.OtherError, exc.Message);
             }
             switch (RecvData)
             {
                 case "ok":
                     return null;
                 case "3":
-                    return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.NetworkTransmissionError);
+                    return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.ServerIPIncorrect);
                 case "4":
-                    return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.DoorMachineError);
+                    return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.NewDoorExecuteError);
                 case "5":
-                    return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.VELLENOSystemError);
+                    return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.ServerExecuteError);
                 default:
-                    return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.Error);
+                    return ErrorOperation.GetNewDoorMachineError(door, AppEnum.NewDoorErrorType.OtherError);
             }
         }
     }

@@ -405,7 +405,7 @@ namespace SimServer
                 if ((DateTime.Now - recordTime).TotalHours < 2)
                 {
                     string logonInfo = jsonOperation.GetJson(l);
-                    CardRecordUploader.Upload(logonInfo, AppEnum.TallenorUploadType.CardRecord_Student);
+                    CardRecordUploader.Upload(logonInfo, AppEnum.TallenorUploadType.Realtime_Parent);
                 }
                 else
                 {
@@ -416,14 +416,14 @@ namespace SimServer
             if (historylist.Count > 0)
             {
                 string logonInfo = JsonConvert.SerializeObject(historylist);
-                CardRecordUploader.Upload(logonInfo, AppEnum.TallenorUploadType.CardRecord_History);
+                CardRecordUploader.Upload(logonInfo, AppEnum.TallenorUploadType.History);
             }
 
             foreach (Check_Info f in outlist)
             {
                 Check_Info l = f;
                 string logInInfo = jsonOperation.GetJson(l);
-                CardRecordUploader.Upload(logInInfo, AppEnum.TallenorUploadType.CardRecord_Employee);
+                CardRecordUploader.Upload(logInInfo, AppEnum.TallenorUploadType.Realtime_Employee);
             }
             
             foreach (a_record e in errorlist)
@@ -580,7 +580,7 @@ namespace SimServer
         public static List<ErrorRecord> SetVoiceType(List<Type_A_Machine> Type_A_List, AppEnum.Type_A_VoiceType VoiceType)
         {
             string sendstr = string.Empty;
-            if (VoiceType == AppEnum.Type_A_VoiceType.Type_A_Voice_Fix)
+            if (VoiceType == AppEnum.Type_A_VoiceType.Fix)
             {
                 sendstr = TCPString_Voice_Fix;
             }

@@ -197,7 +197,7 @@ namespace SimServer
 
             RealtimeManager.RealTimeProcess_CardRecord(new CardRecord()
             {
-                MachineType = AppEnum.MachineType.大门一体机,
+                MachineType = AppEnum.MachineType.FaceMachine,
                 MachineIP = IP,
                 MachineName = string.Empty,
                 CardNumber = CardNumber,

@@ -69,7 +69,7 @@ namespace SimServer
             }
             catch
             {
-                return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.IPErr);
+                return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.IPError);
             }
 
             string resultStr = string.Empty;
@@ -81,15 +81,15 @@ namespace SimServer
             }
             catch (IOException)
             {
-                return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.ServerURLErr);
+                return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.ServerIPIncorrect);
             }
             catch (SocketException)
             {
-                return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.NetWorkErr);
+                return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.CantConnect);
             }
             catch (Exception ex)
             {
-                return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.UnknownErr, ex.Message);
+                return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.OtherError, ex.Message);
             }
 
             // "ok" means success; "3", "4" and "5" are the terminal's own failure codes; any other
@@ -99,13 +99,13 @@ namespace SimServer
                 case "ok":
                     return null;
                 case "3":
-                    return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.ServerURLErr);
+                    return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.ServerIPIncorrect);
                 case "4":
-                    return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.DbErr);
+                    return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.Type_A_ExecuteError);
                 case "5":
-                    return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.OtherErr);
+                    return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.ServerExecuteError);
                 default:
-                    return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.UnknownErr);
+                    return ErrorOperation.GetType_A_MachineError(door, AppEnum.Type_A_ErrorType.OtherError);
             }
         }
     }

@@ -1,10 +1,8 @@
 using System.ServiceModel;
-using Interface.BizInterface;
 
 using Interface.ServiceInterface;
 using Interface.Persistence;
 
-using VELLENO.DBUtility;
 using System.Net.Sockets;
 using Interface;
 using DALDEFEN.ClientBiz;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using VELLENO.Interfaces;
-using VELLENO.Interfaces.Message;
 using VELLENO.Interfaces.Persistence;
 using VELLENO.ClientBiz;
 using System.Data;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 
 using VELLENO.Interfaces;
-using VELLENO.Interfaces.Message;
 using VELLENO.Interfaces.Persistence;
 using VELLENO.ClientBiz;
 using System.Collections;

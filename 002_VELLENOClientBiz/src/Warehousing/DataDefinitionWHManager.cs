@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using VELLENO.Interfaces;
-using VELLENO.Interfaces.Message;
 using VELLENO.Interfaces.Persistence;
 using VELLENO.ClientBiz;
 using VELLENO.Common;

@@ -19,5 +19,12 @@ namespace VELLENO.Common.CommonForm
             this.StartPosition = FormStartPosition.CenterScreen;
             this.TopMost = true;
         }
+
+        protected override void OnLoad(System.EventArgs e)
+        {
+            base.OnLoad(e);
+            // Mono leaves an owned form open when its owner closes on another thread.
+            Owner.FormClosed += (s, a) => Close();
+        }
     }
 }

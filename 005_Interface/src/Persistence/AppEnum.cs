@@ -38,7 +38,9 @@ namespace Interface.Persistence{
             [System.ComponentModel.Description("XG门口机")]
             XG=9,
             [System.ComponentModel.Description("手工签卡")]
-            HandCheck=10
+            HandCheck=10,
+            [System.ComponentModel.Description("校车刷卡")]
+            StudentBusCard=11
         }
         /**
          * 亲属查询-细节数据显示
@@ -234,6 +236,25 @@ namespace Interface.Persistence{
             History = 3,
             [System.ComponentModel.Description("错卡上传")]
             ErrorCard = 4
+        }
+
+        /// <summary>
+        /// 刷卡出入类型（notice_type）：1 入园，0 离园
+        /// </summary>
+        public enum LogonType
+        {
+            [System.ComponentModel.Description("离园")]
+            Internal = 0,
+            [System.ComponentModel.Description("入园")]
+            External = 1,
+            [System.ComponentModel.Description("上班")]
+            Work = 1
+        }
+
+        public enum Type_A_CardType
+        {
+            [System.ComponentModel.Description("ID卡")]
+            IDCard = 1
         }
     }
 }

@@ -6,6 +6,7 @@ namespace Interface.Persistence{
     /// <summary>
     /// 窗口显示的对象
     /// </summary>
+    [KnownType(typeof(CardEvent))]
     public class BoradcastContent
     {
         

@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Interface.Interface.ClientBiz.IAttendance;
 using Interface.Persistence;
 using VELLENO.Client.Properties;
 using VELLENO.Common;

@@ -452,6 +452,7 @@ namespace DALDEFEN.ClientBiz.Attendance
         private System.Windows.Forms.DataGridViewColumn dataGridViewColumn11;
         private System.Windows.Forms.DataGridViewColumn dataGridViewColumn14;
         private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel pnlOperation_con;
         private System.Windows.Forms.DataGridViewColumn dataGridViewColumn6;
         private System.Windows.Forms.DataGridViewColumn dataGridViewColumn7;
         private System.Windows.Forms.DataGridViewColumn dataGridViewColumn10;

@@ -10,7 +10,6 @@ using SimServer;
 using Interface.Persistence;
 using VELLENO.Common.CommonForm;
 using System.Collections;
-using VELLENO.Common.Controls;
 
 namespace DALDEFEN.ClientBiz.Attendance
 {

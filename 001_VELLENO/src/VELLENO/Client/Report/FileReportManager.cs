@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Interface.Report.Briefing;
 using VELLENO.Client.Report.ReportSource;
-using Interface.Report.Student;
 using VELLENO.Common.Report;
 using VELLENO.Common;
 using CrystalDecisions.CrystalReports.Engine;
-using Interface.Report;
 
 
 namespace VELLENO.Client.Report
@@ -67,7 +64,7 @@ namespace VELLENO.Client.Report
                 if (s.ext != null)
                 {
                     ((TextObject)report.ReportDefinition.ReportObjects["txtFormerName"]).Text = s.ext.former_name;
-                    ((TextObject)report.ReportDefinition.ReportObjects["txtStudentID"]).Text = s.ext.social_id;
+                    ((TextObject)report.ReportDefinition.ReportObjects["txtStudentID"]).Text = s.ext.student_id;
                     ((TextObject)report.ReportDefinition.ReportObjects["txtSocialID"]).Text = s.ext.social_id;
                     ((TextObject)report.ReportDefinition.ReportObjects["txtResidenceType"]).Text = s.ext.residence_type;
                     ((TextObject)report.ReportDefinition.ReportObjects["txtResidencePlace"]).Text = s.ext.residence_place;

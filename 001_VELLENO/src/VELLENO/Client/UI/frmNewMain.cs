@@ -10,7 +10,6 @@ using VELLENO.Common;
 using VELLENO.Common.CommonForm;
 using VELLENO.Interfaces.Persistence;
 using VELLENO.Client.UIBiz;
-using VELLENO.Common.Win32;
 
 
 

@@ -414,6 +414,7 @@ namespace VELLENO.Client.UI.Diet
             this.dgvLunch.Size = new Size(0xf5, 0x123);
             this.dgvLunch.TabIndex = 15;
             this.dgvLunch.VirtualMode = true;
+            this.dgvLunch.RowPrePaint += new DataGridViewRowPrePaintEventHandler(this.dgvLunch_RowPrePaint);
             this.dataGridViewTextBoxColumn1.DataPropertyName = "MenuName";
             this.dataGridViewTextBoxColumn1.HeaderText = "菜谱";
             this.dataGridViewTextBoxColumn1.MinimumWidth = 150;
@@ -478,6 +479,7 @@ namespace VELLENO.Client.UI.Diet
             this.dgvSupper.Size = new Size(0xed, 0x123);
             this.dgvSupper.TabIndex = 15;
             this.dgvSupper.VirtualMode = true;
+            this.dgvSupper.RowPrePaint += new DataGridViewRowPrePaintEventHandler(this.dgvSupper_RowPrePaint);
             this.dataGridViewTextBoxColumn5.DataPropertyName = "MenuName";
             this.dataGridViewTextBoxColumn5.HeaderText = "菜谱";
             this.dataGridViewTextBoxColumn5.MinimumWidth = 150;

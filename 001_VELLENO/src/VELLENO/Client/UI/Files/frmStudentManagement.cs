@@ -9,7 +9,6 @@ using DALDEFEN.ClientBiz;
 using DALDEFEN.ClientBiz.Files;
 using DALDEFEN.ClientBiz.Files.ExcelImport;
 using Interface.Persistence;
-using Interface.Persistence.Archive;
 using VELLENO.Client.Report;
 using System.IO;
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VELLENO.Common.CommonForm;
-using VELLENO.Common.WebHelper;
 using VELLENO.Common;
 using DALDEFEN.ClientBiz.Web;
 
