@@ -190,12 +190,11 @@ namespace VELLENO.Common
         }
 
         /// <summary>
-        /// 查询表格样式：只读、整行选择
+        /// 查询表格样式：整行选择（只读由各列自定）
         /// </summary>
         public static void SetDataGridStyle(DataGridView dgv)
         {
             SetDataGridStyle_Input(dgv);
-            dgv.ReadOnly = true;
             dgv.AllowUserToAddRows = false;
             dgv.AllowUserToDeleteRows = false;
             dgv.SelectionMode = DataGridViewSelectionMode.FullRowSelect;

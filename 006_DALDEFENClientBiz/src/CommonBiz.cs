@@ -169,6 +169,7 @@ namespace DALDEFEN.ClientBiz
             Total.dtMenu_Fake = FakeDiet.GetTableMenu();
             Total.dtNutrition_Fake = FakeDiet.GetTableNutrition();
             Total.dtRelationship_Fake = FakeDiet.GetTableRelationship();
+            InitMenu_Nutrition();
         }
 
         /// <summary>

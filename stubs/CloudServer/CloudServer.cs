@@ -211,6 +211,9 @@ namespace CloudStub
                     Coll(coll).Remove(found);
                     foreach (string sub in store.Keys.Where(k => k.StartsWith(coll + "/" + key + "/")).ToList())
                         store.Remove(sub);
+                    // a deleted child or parent takes its links (and their cards) with it
+                    string side = coll.EndsWith("/student") ? "child" : coll.EndsWith("/relative") ? "parent" : null;
+                    if (side != null) Coll("kindergarten/" + s[3] + "/relationship").RemoveAll(r => (string)r[side][side + "_id"] == (string)found["basic"][side + "_id"]);
                     return found.ToString(Formatting.None);
                 case "POST":
                     JToken posted = JToken.Parse(body);
@@ -225,6 +228,8 @@ namespace CloudStub
         private JObject Save(string coll, string key, JObject obj)
         {
             string kf = KeyField(coll);
+            // the server stamps the write time when the client leaves updated_at out (receipts, classes)
+            if (obj["updated_at"] == null) obj["updated_at"] = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds;
             string k2 = key ?? (kf == "card" ? null : (string)obj[kf]);
             JObject old = string.IsNullOrEmpty(k2) || k2 == "0" ? null : Find(coll, k2);
             if (old != null && coll.EndsWith("/school_config"))
@@ -247,7 +252,8 @@ namespace CloudStub
             if (key != null && kf == "id") throw new Fail(404, "记录不存在");
 
             long id = ++nextId;
-            if (kf == "card") { obj["id"] = id; if (key != null) obj["card"] = key; }
+            // a link posted without a card gets a placeholder card (not 10 digits) that keys it
+            if (kf == "card") { obj["id"] = id; obj["card"] = key ?? (string.IsNullOrEmpty((string)obj["card"]) ? "N" + id : obj["card"]); }
             else obj[kf] = key != null ? long.Parse(key) : id;
             JObject basic = obj["basic"] as JObject;
             string kind = coll.Substring(coll.LastIndexOf('/') + 1);

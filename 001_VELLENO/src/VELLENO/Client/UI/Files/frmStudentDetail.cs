@@ -67,7 +67,7 @@ namespace VELLENO.Client.UI.Files
             }
             foreach (Relationship r in student.relationshipList)
             {
-                int i = dgvRelative.Rows.Add(r.relationship, r.parent.name, r.parent.phone, r.card);
+                int i = dgvRelative.Rows.Add(r.relationship, r.parent.name, r.parent.phone, r.card.IsFakeCard() ? string.Empty : r.card);
                 dgvRelative.Rows[i].Tag = r;
                 for (int c = 1; c < 4; c++) dgvRelative.Rows[i].Cells[c].ReadOnly = true;
             }
