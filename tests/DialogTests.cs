@@ -303,6 +303,35 @@ namespace Tests
         }
 
         [Fact]
+        public void Receipt_IsSavedAndPrintedOnTheChosenPrinter()
+        {
+            LoadTotal();
+            StudentInfo student = StudentManager_bs.InsertStudentInfo(new StudentInfo { basic = new Student_Basic { name = "交费生", class_id = 1, class_name = "小一班" }, ext = new Student_Ext() });
+            List<string> messages = Drive(() => new frmReceipt_And_Print().ShowDialog(), f =>
+            {
+                Ctl<ComboBox>(f, "cmbStudent").SelectedValue = student.id.ToString();
+                Ctl<DataGridView>(f, "dgvReceipt").Rows.Add("学费", "￥ 800", "1", "￥ 800", "", "3");
+                Click(f, "btnPrint_Click");
+            }, f =>
+            {
+                // the printer a user picks; this machine has none installed
+                ComboBox printers = Ctl<ComboBox>(f, "cmbPrinterList");
+                printers.SelectedIndex = printers.Items.Add("收据打印机");
+                Click(f, "btnPrint_Click");
+                // the remembered pick would point past the installed printers in the next dialog
+                f.GetType().GetField("LastSelectedIndex", Any).SetValue(null, 0);
+                f.Close();
+            }, f => f.Close());
+
+            Assert.Contains(messages, m => m.Contains("打印完成"));
+            Assert.Contains(DALDEFEN.ClientBiz.Financial.FinancialReceiptManager_bs.Get_List(), r => r.student_id == student.id && r.items.Count == 1);
+            string text = File.ReadAllText(ReportClass.LastPrintedFile);
+            Assert.Contains("Printer: 收据打印机", text);
+            Assert.Contains("txtStudentName: 交费生", text);
+            Assert.Contains("学费\t￥ 800\t1\t￥ 800", text);
+        }
+
+        [Fact]
         public void StudentSum_PrintsOneReportPerClassWithTheSummaryColumns()
         {
             DataTable grid = new DataTable { Columns = { "id", "name", "ClassName", "relativeName" } };
