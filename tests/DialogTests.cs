@@ -34,7 +34,7 @@ namespace Tests
         /// Runs the action on an STA thread. On every tick of its message loop each message box is
         /// answered Yes (its text kept in messages), and the newest other window gets the next step.
         /// </summary>
-        static List<string> Drive(Action action, params Action<Form>[] steps)
+        internal static List<string> Drive(Action action, params Action<Form>[] steps)
         {
             List<string> messages = new List<string>();
             Exception error = null;
@@ -72,12 +72,12 @@ namespace Tests
             return messages;
         }
 
-        static IEnumerable<Control> Controls(Control c)
+        internal static IEnumerable<Control> Controls(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
         }
 
-        static object Field(object o, string name)
+        internal static object Field(object o, string name)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
             {
@@ -87,10 +87,10 @@ namespace Tests
             return null;
         }
 
-        static T Ctl<T>(object o, string name) { return (T)Field(o, name); }
+        internal static T Ctl<T>(object o, string name) { return (T)Field(o, name); }
 
         /// <summary>Invokes a handler such as btnSave_Click of the form.</summary>
-        static void Click(Form f, string handler)
+        internal static void Click(Form f, string handler)
         {
             for (Type t = f.GetType(); t != null; t = t.BaseType)
             {
@@ -100,27 +100,27 @@ namespace Tests
             throw new MissingMethodException(handler);
         }
 
-        static object CallStatic(string type, string method, params object[] args)
+        internal static object CallStatic(string type, string method, params object[] args)
         {
             return typeof(frmStudentDetail).Assembly.GetType(type).GetMethod(method, Any, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(null, args);
         }
 
         /// <summary>Runs a print and returns, as the Crystal stand-in prints them, the reports it
         /// handed to the printer selection dialog (which is then closed).</summary>
-        static List<string> Printed(Action print)
+        internal static List<string> Printed(Action print)
         {
             List<ReportClass> reports = null;
             Drive(print, f => { reports = (List<ReportClass>)Field(f, "ReportList"); f.Close(); });
             return reports.Select(Print).ToList();
         }
 
-        static string Print(ReportClass report)
+        internal static string Print(ReportClass report)
         {
             report.PrintToPrinter(1, true, 0, 0);
             return File.ReadAllText(ReportClass.LastPrintedFile);
         }
 
-        static void LoadTotal()
+        internal static void LoadTotal()
         {
             Total.ClassList = ClassInfoManager_bs.GetClassInfo_List();
             Total.RelationshipList = StudentManager_bs.GetRelationship_List();
