@@ -8,11 +8,8 @@ namespace VELLENO.Common
         public static void InitEngine()
         {
             TTS_Xunfei.InitEngine();
-            // Where System.Speech is missing (Mono) loading TTS_SAPI throws before its own catch;
-            // it is logged the same way.
-            try { InitSAPI(); } catch (System.Exception ee) { LogManager.WriteLog(ee); }
+            TTS_SAPI.InitEngine();
         }
-        static void InitSAPI() { TTS_SAPI.InitEngine(); }
 
         public static void InitEngine(string type)
         {
