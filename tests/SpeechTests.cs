@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using System.Threading;
+using DALDEFEN.ClientBiz.Attendance;
+using Interface.Persistence;
+using Interface.Persistence.OldEntity;
+using VELLENO.Common;
+using Xunit;
+
+namespace Tests
+{
+    public class SpeechTests
+    {
+        [Fact]
+        public void Speak_WritesTheAnnouncementThroughTheSpeechEngine()
+        {
+            string name = "小明" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string file = Path.Combine(Path.GetTempPath(), "speech.txt");
+            CardEvent e = new CardEvent();
+            e.CardHolder = new User("2") { DisplayName = "王芳", Relationship = "妈妈" };
+            e.Student = new User("1") { DisplayName = name, ClassName = "大一班", InGarden = "0" };
+            TTSChooser.InitEngine();
+            TTSSetting.RealtimeVoiceType = "0";
+            TTSSetting.TTSStudentTemplate1 = "[班级][学生]的[关系][姓名]已到";
+            try
+            {
+                TTSSetting.Speak(e);
+                string expected = "大一班" + name + "的妈妈王芳已到";
+                for (int i = 0; i < 50 && !(File.Exists(file) && File.ReadAllText(file).Contains(expected)); i++) { Thread.Sleep(100); }
+                Assert.Contains(expected + Environment.NewLine, File.ReadAllText(file));
+            }
+            finally
+            {
+                TTSSetting.RealtimeVoiceType = "-1";
+                TTSSetting.TTSStudentTemplate1 = string.Empty;
+            }
+        }
+    }
+}
