@@ -22,7 +22,8 @@ namespace VELLENO.Common
             port.Parity = Parity.None;
             port.PortName = COMName;
             port.StopBits = StopBits.One;
-            port.ReceivedBytesThreshold = 1;
+            // Mono does not implement this property (nor needs it: nothing here handles DataReceived).
+            try { port.ReceivedBytesThreshold = 1; } catch (NotImplementedException) { }
             port.RtsEnable = true;
             port.DtrEnable = true;
             port.Open();            
