@@ -1,0 +1,77 @@
+// Tests of the screens of 健康档案 and 财务管理, each created as frmNewMain creates it (CreateInstance of its
+// ModuleName) and driven through its handlers against the cloud stand-in; prints are read from the Crystal stand-in.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using DALDEFEN.ClientBiz;
+using DALDEFEN.ClientBiz.Files;
+using Interface.Persistence;
+using VELLENO.Client.UI.Files;
+using Xunit;
+using static Tests.DialogTests;
+
+namespace Tests
+{
+    [Collection("Cloud")]
+    public class HealthFinanceTests
+    {
+        static Form Screen(string module)
+        {
+            return (Form)typeof(frmStudentDetail).Assembly.CreateInstance(module);
+        }
+
+        static StudentInfo Child(string name, long classId, string className)
+        {
+            LoadTotal();
+            string birthday = DateTime.Today.AddYears(-3).AddMonths(-2).ToString("yyyy-MM-dd");
+            StudentInfo student = StudentManager_bs.InsertStudentInfo(new StudentInfo { basic = new Student_Basic { name = name, class_id = classId, class_name = className, birthday = birthday }, ext = new Student_Ext() });
+            LoadTotal();
+            return student;
+        }
+
+        static DataTable Grid(Form f, string name)
+        {
+            return (DataTable)Ctl<DataGridView>(f, name).DataSource;
+        }
+
+        /// <summary>Shows the screen and does its job in act (which may open the
+        /// printer selection, whose reports are printed and returned).</summary>
+        static List<string> Run(string module, Action<Form> act)
+        {
+            List<ReportClass> reports = new List<ReportClass>();
+            Drive(() => Screen(module).ShowDialog(), f => act(f),
+                f =>
+                {
+                    if (f.Name == "frmSelectPrinter") { reports.AddRange((List<ReportClass>)Field(f, "ReportList")); f.Close(); }
+                    else f.Close();
+                }, f => f.Close());
+            return reports.Select(Print).ToList();
+        }
+
+        [Fact]
+        public void PhysicalExamination_AddsAnExamAndPrintsItWithTheAge()
+        {
+            StudentInfo student = Child("体检生", 1, "小一班");
+            List<string> printed = Run("VELLENO.Client.UI.Health.frmPhysicalExaminationManagement", f =>
+            {
+                Ctl<ComboBox>(f, "cmbClass").SelectedValue = 1L;
+                Ctl<ComboBox>(f, "cmbStudent").SelectedValue = student.id.ToString();
+                Click(f, "btnAddNew_Click");
+                Grid(f, "dgvExam").Rows[0]["体检名称"] = "春季体检";
+                Grid(f, "dgvExam").Rows[0]["身高"] = "105";
+                Click(f, "btnSave_Click");
+                Click(f, "btnPrint_Click");
+            });
+
+            HealthExam exam = Assert.Single(HealthExamManager.Get_List(student.id.ToString()));
+            Assert.Equal("春季体检", exam.record_name);
+            Assert.Equal("105", exam.basic_height);
+            string text = Assert.Single(printed);
+            Assert.Contains("txtRecordName: 春季体检", text);
+            Assert.Contains("txtAge: 3岁2个月", text);
+        }
+    }
+}
