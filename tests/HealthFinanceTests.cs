@@ -42,12 +42,13 @@ namespace Tests
         static List<string> Run(string module, Action<Form> act)
         {
             List<ReportClass> reports = new List<ReportClass>();
-            Drive(() => Screen(module).ShowDialog(), f => act(f),
+            List<string> m = Drive(() => Screen(module).ShowDialog(), f => act(f),
                 f =>
                 {
                     if (f.Name == "frmSelectPrinter") { reports.AddRange((List<ReportClass>)Field(f, "ReportList")); f.Close(); }
                     else f.Close();
                 }, f => f.Close());
+            Console.WriteLine("MSG " + string.Join("|", m));
             return reports.Select(Print).ToList();
         }
 
@@ -72,6 +73,29 @@ namespace Tests
             string text = Assert.Single(printed);
             Assert.Contains("txtRecordName: 春季体检", text);
             Assert.Contains("txtAge: 3岁2个月", text);
+        }
+    
+        [Fact]
+        public void MorningCheck_SavesTheClassChecksAndCountsThemInTheSummary()
+        {
+            StudentInfo student = Child("发烧生", 2, "中一班");
+            List<string> printed = Run("VELLENO.Client.UI.Health.frmMorningCheckManagement", f =>
+            {
+                Ctl<ComboBox>(f, "cmbClass").SelectedValue = 2L;
+                Click(f, "btnAddNew_Click");
+                DataRow row = Grid(f, "dgvCheck").Select("StudentSysNO = '" + student.id + "'").Single();
+                row["体温"] = "39.2";
+                row["状态"] = "高烧";
+                Click(f, "btnSave_Click");
+                Click(f, "btnPrintSUM_Click");
+            });
+
+            MorningCheck_Student_bs saved = DALDEFEN.ClientBiz.Health.MorningCheckManager_bs.Get_List().SelectMany(r => r.students).Single(x => x.student_id == student.id);
+            Assert.Equal("39.2", saved.temperature);
+            Assert.Equal(4, saved.check_status_id);
+            string text = Assert.Single(printed);
+            Assert.Contains("txtHighest: 1人/次", text);
+            Assert.Contains("发烧生", text);
         }
     }
 }
