@@ -97,5 +97,27 @@ namespace Tests
             Assert.Contains("txtHighest: 1人/次", text);
             Assert.Contains("发烧生", text);
         }
+    
+        [Fact]
+        public void Immune_RecordsAVaccineForTheChildAndPrintsTheChildsVaccines()
+        {
+            StudentInfo student = Child("接种生", 3, "大一班");
+            List<string> printed = Run("VELLENO.Client.UI.Health.frmImmuneManagement", f =>
+            {
+                Ctl<ComboBox>(f, "cmbClass").SelectedValue = 3L;
+                Ctl<ComboBox>(f, "cmbStudent").SelectedValue = student.id.ToString();
+                Ctl<TextBox>(f, "txtImmuneName").Text = "乙肝疫苗";
+                Click(f, "btnAddNew_Click");
+                Grid(f, "dgvImmune").Rows[0]["ImmuneSubName"] = "第一针";
+                Click(f, "btnSave_Click");
+                Click(f, "btnPrintByStudent_Click");
+            });
+
+            ImmuneRecord_bs saved = Assert.Single(ImmuneManager.Get_List(), r => r.name == "乙肝疫苗");
+            Assert.Equal(new[] { student.id }, saved.students.Select(s => s.student_id).ToArray());
+            string text = Assert.Single(printed);
+            Assert.Contains("txtName: 接种生", text);
+            Assert.Contains("乙肝疫苗\t第一针", text);
+        }
     }
 }
