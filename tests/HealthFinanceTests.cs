@@ -4,11 +4,14 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Net;
+using System.Text;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using DALDEFEN.ClientBiz;
 using DALDEFEN.ClientBiz.Files;
 using Interface.Persistence;
+using Newtonsoft.Json;
 using VELLENO.Client.UI.Files;
 using Xunit;
 using static Tests.DialogTests;
@@ -118,6 +121,30 @@ namespace Tests
             string text = Assert.Single(printed);
             Assert.Contains("txtName: 接种生", text);
             Assert.Contains("乙肝疫苗\t第一针", text);
+        }
+    
+        [Fact]
+        public void MedicineRemind_HandedInIsSeenByTheClassTablet()
+        {
+            new SimServerTests(null);
+            StudentInfo student = Child("服药生", 3, "大一班");
+            Run("VELLENO.Client.UI.Health.frmMedinceRemindCarderDetail", f =>
+            {
+                Ctl<ComboBox>(f, "cmbClass").SelectedValue = 3L;
+                Ctl<ComboBox>(f, "cmbStudent").SelectedValue = student.id.ToString();
+                Click(f, "btnAddNew_Click");
+                Grid(f, "dgvRemind").Rows[0]["药品"] = "小儿感冒颗粒";
+                Grid(f, "dgvRemind").Rows[0]["用法用量"] = "半包";
+                Grid(f, "dgvRemind").Rows[0]["服药时间"] = "09:30,14:00";
+                Click(f, "btnSave_Click");
+            });
+
+            HealthRemind_bs saved = Assert.Single(DALDEFEN.ClientBiz.Health.HealthRemindManager_bs.Get_List(), r => r.student_id == student.id);
+            Assert.Equal(2, saved.clocks.Count);
+            string json = new WebClient { Encoding = Encoding.UTF8 }.DownloadString("http://127.0.0.1:8090/WCFServiceAndroid/GetMedicineInfo/3");
+            MedicineInfoAndroid seen = Assert.Single(JsonConvert.DeserializeObject<List<MedicineInfoAndroid>>(json), m => m.StudentSysNO == student.id.ToString());
+            Assert.Equal("小儿感冒颗粒", seen.MedicineName);
+            Assert.Equal("半包", seen.Memo);
         }
     }
 }
