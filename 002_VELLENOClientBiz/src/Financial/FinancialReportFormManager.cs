@@ -7,6 +7,7 @@ using System.Collections;
 using DALDEFEN.ClientBiz;
 using Interface.Persistence;
 using DALDEFEN.ClientBiz.Financial;
+using VELLENO.Common;
 
 namespace VELLENO.ClientBiz.Financial
 {
@@ -195,7 +196,7 @@ namespace VELLENO.ClientBiz.Financial
         /// Empty frame: HostName, HostSysNO, one column per fee item, named by its SysNO and
         /// captioned with its name, then SUMValue.
         /// </summary>
-        private static DataTable GetBasicFrame()
+        private static DataTable GetBasicFrame(Hashtable htParams)
         {
             DataTable dt = new DataTable();
 
@@ -208,6 +209,8 @@ namespace VELLENO.ClientBiz.Financial
             {
                 string ProjectName = dr["Name"].ToString().Trim();
                 string ProjectSysNO = dr["SysNO"].ToString().Trim();
+                // ProjectSysNO, when given, lists the fee items to report.
+                if (htParams.ContainsKey("ProjectSysNO") && !((ICollection<string>)htParams["ProjectSysNO"]).Contains(ProjectSysNO)) continue;
 
                 dt.Columns.Add(ProjectSysNO, typeof(string));
                 dt.Columns[ProjectSysNO].Caption = ProjectName;
@@ -225,7 +228,7 @@ namespace VELLENO.ClientBiz.Financial
         /// </summary>
         private static DataTable GetFrame(Hashtable htParams)
         {
-            DataTable dtFrame = GetBasicFrame();
+            DataTable dtFrame = GetBasicFrame(htParams);
 
             DataTable dtHost;
 
@@ -294,6 +297,13 @@ namespace VELLENO.ClientBiz.Financial
                             continue;
                         }
                     }
+                }
+
+                // StartTime and EndTime, when given, bound the receipt's time, both inclusive.
+                if (htParams.ContainsKey("StartTime") && (r.updated_at < CommonOperation.GetTimeStamp(DateTime.Parse(htParams["StartTime"].ToString()))
+                    || r.updated_at > CommonOperation.GetTimeStamp(DateTime.Parse(htParams["EndTime"].ToString()))))
+                {
+                    continue;
                 }
 
                 l_OutputReceipt.Add(r);
