@@ -27,7 +27,7 @@ namespace VELLENO.Client.UI.Financial
             try
             {
                 CommonOperation.SetDataGridStyle(dgvReport);
-                var classList = Total.ClassList;
+                List<Interface.Persistence.ClassInfo_ID> classList = Total.ClassList;
                 classList.Insert(0, new Interface.Persistence.ClassInfo_ID { class_id = -1, name = "所有" });
                 cmbClass.DisplayMember = "name";
                 cmbClass.ValueMember = "class_id";

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using VELLENO.Common;
@@ -27,7 +28,7 @@ namespace VELLENO.Client.UI.Financial
         {
             CommonOperation.SetDataGridStyle(dgvReceipt);
             CommonOperation.SetDataGridStyle(dgvItem);
-            var classList = Total.ClassList;
+            List<Interface.Persistence.ClassInfo_ID> classList = Total.ClassList;
             classList.Insert(0, new Interface.Persistence.ClassInfo_ID { class_id = -1, name = "所有" });
             cmbClass.DisplayMember = "name";
             cmbClass.ValueMember = "class_id";

@@ -79,6 +79,7 @@ namespace VELLENO.Client.UI.Health
             // btnQuery
             // 
             this.btnQuery.Location = new System.Drawing.Point(430, 18);
+            this.btnQuery.Name = "btnQuery";
             this.btnQuery.Size = new System.Drawing.Size(75, 23);
             this.btnQuery.Text = "查询";
             this.btnQuery.Click += new System.EventHandler(this.btnQuery_Click);
@@ -86,6 +87,7 @@ namespace VELLENO.Client.UI.Health
             // btnAddNew
             // 
             this.btnAddNew.Location = new System.Drawing.Point(520, 18);
+            this.btnAddNew.Name = "btnAddNew";
             this.btnAddNew.Size = new System.Drawing.Size(75, 23);
             this.btnAddNew.Text = "新增";
             this.btnAddNew.Click += new System.EventHandler(this.btnAddNew_Click);
@@ -93,6 +95,7 @@ namespace VELLENO.Client.UI.Health
             // btnSave
             // 
             this.btnSave.Location = new System.Drawing.Point(601, 18);
+            this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(75, 23);
             this.btnSave.Text = "保存";
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
@@ -100,6 +103,7 @@ namespace VELLENO.Client.UI.Health
             // btnDelete
             // 
             this.btnDelete.Location = new System.Drawing.Point(682, 18);
+            this.btnDelete.Name = "btnDelete";
             this.btnDelete.Size = new System.Drawing.Size(75, 23);
             this.btnDelete.Text = "删除";
             this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
@@ -107,15 +111,16 @@ namespace VELLENO.Client.UI.Health
             // btnPrint
             // 
             this.btnPrint.Location = new System.Drawing.Point(763, 18);
+            this.btnPrint.Name = "btnPrint";
             this.btnPrint.Size = new System.Drawing.Size(75, 23);
             this.btnPrint.Text = "打印";
             this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
             // 
             // dgvExam
             // 
+            this.dgvExam.AllowUserToAddRows = false;
             this.dgvExam.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvExam.Name = "dgvExam";
-            this.dgvExam.AllowUserToAddRows = false;
             // 
             // frmPhysicalExaminationManagement
             // 
