@@ -43,16 +43,16 @@ namespace Tests
             return (DataTable)Ctl<DataGridView>(f, name).DataSource;
         }
 
-        /// <summary>Shows the screen and does its job in act (which may open the
-        /// printer selection, whose reports are printed and returned).</summary>
+        /// <summary>Shows the screen and does its job in act, which may open the printer selection; the
+        /// reports handed to it are printed and returned.</summary>
         static List<string> Run(string module, Action<Form> act, List<string> messages = null)
         {
             List<ReportClass> reports = new List<ReportClass>();
             List<string> m = Drive(() => Screen(module).ShowDialog(), f => act(f),
                 f =>
                 {
-                    if (f.Name == "frmSelectPrinter") { reports.AddRange((List<ReportClass>)Field(f, "ReportList")); f.Close(); }
-                    else f.Close();
+                    if (f.Name == "frmSelectPrinter") reports.AddRange((List<ReportClass>)Field(f, "ReportList"));
+                    f.Close();
                 }, f => f.Close());
             if (messages != null) messages.AddRange(m);
             return reports.Select(Print).ToList();
