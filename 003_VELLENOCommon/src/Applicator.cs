@@ -183,7 +183,7 @@ namespace VELLENO.Common
             byte[] byPath = new byte[255];
             // The path is encoded with the system ANSI code page to match the CharSet.Ansi
             // declarations.
-            byPath = System.Text.Encoding.Default.GetBytes(CommonData.TempImagePath);
+            byPath = System.Text.Encoding.Default.GetBytes(CommonData.TempImagePath + "\0");
             SGIDBasic.Syn_SetPhotoPath((int)2, ref byPath[0]);//Ê×ÏÈÉèÖÃ±£´æÕÕÆ¬»º´æÂ·¾¶£¬Ä¬ÈÏÎªWLT×Ö·û´®£¨Ò»°ãÔÚ°²×°Ä¿Â¼£©
             SGIDBasic.Syn_SetPhotoType(1);//±£´æÕÕÆ¬¸ñÊ½£¬Ä¬ÈÏ½öWLT
             SGIDBasic.Syn_SetPhotoName(3);//±£´æÕÕÆ¬ÎÄ¼þÃû£¬²»´øºó×º
