@@ -2,11 +2,16 @@
 // stand-in (with its SMS gateway) and the ID-card reader and USB camera stand-ins.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DALDEFEN.ClientBiz;
 using DALDEFEN.ClientBiz.Files;
+using DALDEFEN.ClientBiz.FrontDesk;
+using DALDEFEN.ClientBiz.SystemSetting;
 using Interface.Persistence;
+using VELLENO.Common;
 using VELLENO.Client.UI.Files;
 using Xunit;
 using static Tests.DialogTests;
@@ -47,6 +52,27 @@ namespace Tests
             InOrder(messages, "请选择幼儿", "忘卡生 入园签卡成功", "该幼儿已在园");
             Assert.Equal("in", StudentManager_bs.GetStudentInfo_Single(child.id.ToString()).check_status);
             Assert.Equal("in", Total.StudentList.Single(s => s.id == child.id).check_status);
+        }
+
+        [Fact]
+        public void Visitor_RegisteredFromTheCardCarriesItsNameAndNumber()
+        {
+            DataEnumerationManager_bs.InitEnum();
+            Total.EmployeeList = EmployeeManager_bs.Get_List();
+            // a card laid on the reader
+            File.WriteAllText(CommonData.TempImagePath + "IDCard.txt", "Name=来访甲\nSex=男\nIDCardNo=440305199001011234\n");
+            Open("DALDEFEN.ClientBiz.FrontDesk.frmVisitorManagement", f =>
+            {
+                for (int i = 0; i < 100 && Ctl<TextBox>(f, "txtName").Text == ""; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                Click(f, "btnPhoto_Click");
+                Click(f, "btnSave_Click");
+                f.Close();
+            });
+
+            VisitorInfo v = Assert.Single(VisitorManager.Get_List(), x => x.name == "来访甲");
+            Assert.Equal("440305199001011234", v.certification_number);
+            Assert.Equal("身份证", v.certification_type);
+            Assert.NotNull(CommonOperation.DownloadPicture_Image(v.photo_record));
         }
     }
 }

@@ -167,12 +167,13 @@ namespace VELLENO.Common
         }
         /// <summary>
         /// A fixed file name, so each write replaces the previous temporary image.
+        /// GDI+ and the camera open it natively, so it carries the system's path separator.
         /// </summary>
         public static string TempImageBMP
         {
             get
             {
-                return TempImagePath + "TempImage.bmp";
+                return (TempImagePath + "TempImage.bmp").Replace('\\', System.IO.Path.DirectorySeparatorChar);
             }
         }
         /// <summary>
@@ -182,7 +183,7 @@ namespace VELLENO.Common
         {
             get
             {
-                return TempImagePath + "TempImage.jpg";
+                return (TempImagePath + "TempImage.jpg").Replace('\\', System.IO.Path.DirectorySeparatorChar);
             }
         }
 
