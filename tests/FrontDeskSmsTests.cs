@@ -74,5 +74,24 @@ namespace Tests
             Assert.Equal("身份证", v.certification_type);
             Assert.NotNull(CommonOperation.DownloadPicture_Image(v.photo_record));
         }
+
+        [Fact]
+        public void Notification_PublishedReachesTheTablets()
+        {
+            LoadTotal();
+            Open("DALDEFEN.ClientBiz.FrontDesk.frmNotification", f =>
+            {
+                Ctl<ComboBox>(f, "cmbClass").SelectedValue = 2L;
+                Ctl<TextBox>(f, "txtTitle").Text = "消防演练";
+                Ctl<TextBox>(f, "txtContent").Text = "周五上午十点全园消防演练";
+                Click(f, "btnSave_Click");
+                f.Close();
+            });
+
+            // the list that SimServer's tablet services read
+            internal_notification_bs n = Assert.Single(InternalNotificationManager_bs.notificationList, x => x.title == "消防演练");
+            Assert.Equal("周五上午十点全园消防演练", n.content);
+            Assert.Equal(2, n.class_id);
+        }
     }
 }
