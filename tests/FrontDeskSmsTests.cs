@@ -2,6 +2,7 @@
 // stand-in (with its SMS gateway) and the ID-card reader and USB camera stand-ins.
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -9,7 +10,9 @@ using System.Windows.Forms;
 using DALDEFEN.ClientBiz;
 using DALDEFEN.ClientBiz.Files;
 using DALDEFEN.ClientBiz.FrontDesk;
+using DALDEFEN.ClientBiz.SMS;
 using DALDEFEN.ClientBiz.SystemSetting;
+using CloudStub;
 using Interface.Persistence;
 using VELLENO.Common;
 using VELLENO.Client.UI.Files;
@@ -92,6 +95,34 @@ namespace Tests
             internal_notification_bs n = Assert.Single(InternalNotificationManager_bs.notificationList, x => x.title == "消防演练");
             Assert.Equal("周五上午十点全园消防演练", n.content);
             Assert.Equal(2, n.class_id);
+        }
+
+        [Fact]
+        public void SendMessage_RefusesACensoredWordAndSendsTheBatchToEveryRecipient()
+        {
+            LoadTotal();
+            Total.EmployeeList = EmployeeManager_bs.Get_List();
+            SMSManager.GetSchoolConfig();
+            int before = CloudServer.Current.SmsMessages.Count;
+            string[] phones = null;
+            List<string> messages = Open("VELLENO.Client.UI.MobileMessage.frmSendMessage", f =>
+            {
+                Ctl<ComboBox>(f, "cmbClass").SelectedValue = 1L;
+                Click(f, "btnAddParents_Click");
+                Click(f, "btnAddEmployees_Click");
+                phones = Ctl<DataTable>(f, "dtRecipients").Rows.Cast<DataRow>().Select(r => (string)r["手机号"]).ToArray();
+                Ctl<TextBox>(f, "txtContent").Text = "恭喜中奖";
+                Click(f, "btnSend_Click");
+                Ctl<TextBox>(f, "txtContent").Text = "明天放假一天";
+                Click(f, "btnSend_Click");
+                f.Close();
+            });
+
+            InOrder(messages, "[中奖]", "已发送给" + phones.Length + "人");
+            List<Newtonsoft.Json.Linq.JObject> sent = CloudServer.Current.SmsMessages.Skip(before).ToList();
+            Assert.Equal(phones.OrderBy(p => p), sent.Select(m => (string)m["Mobile"]).OrderBy(p => p));
+            Assert.All(sent, m => Assert.Equal("明天放假一天【幼乐宝】", (string)m["Content"]));
+            Assert.Contains(SMSManager.Get_Record_List(), r => r.phone_list == string.Join(",", phones) && r.content == "明天放假一天");
         }
     }
 }

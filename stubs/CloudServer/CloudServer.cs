@@ -139,7 +139,7 @@ namespace CloudStub
                     byte[] file;
                     if (!files.TryGetValue(string.Join("/", s.Skip(1)), out file)) throw new Fail(404, "no such file");
                     Reply(ctx, 200, "application/octet-stream", file); return;
-                case "sms": Reply(ctx, 200, "text/plain", Sms(s[s.Length - 1], HttpUtility.ParseQueryString(body))); return;
+                case "sms": Reply(ctx, 200, "text/plain", Sms(s[s.Length - 1], Form(body))); return;
                 case "portal": Portal(ctx, s, req.QueryString); return;
                 case "employee_login.do": Login(ctx, body); return;
             }
@@ -413,6 +413,19 @@ namespace CloudStub
         }
 
         // ---------------- SMS gateway ----------------
+
+        /// <summary>Reads a form body. Not with System.Web's HttpUtility: under Mono it empties the appSettings
+        /// of the process that hosts this server (the tests do).</summary>
+        private static NameValueCollection Form(string body)
+        {
+            NameValueCollection f = new NameValueCollection();
+            foreach (string pair in body.Split('&'))
+            {
+                int i = pair.IndexOf('=');
+                if (i > 0) f[WebUtility.UrlDecode(pair.Substring(0, i))] = WebUtility.UrlDecode(pair.Substring(i + 1));
+            }
+            return f;
+        }
 
         private string Sms(string method, NameValueCollection f)
         {
