@@ -121,8 +121,45 @@ namespace Tests
             InOrder(messages, "[中奖]", "已发送给" + phones.Length + "人");
             List<Newtonsoft.Json.Linq.JObject> sent = CloudServer.Current.SmsMessages.Skip(before).ToList();
             Assert.Equal(phones.OrderBy(p => p), sent.Select(m => (string)m["Mobile"]).OrderBy(p => p));
-            Assert.All(sent, m => Assert.Equal("明天放假一天【幼乐宝】", (string)m["Content"]));
+            Assert.All(sent, m => Assert.Equal("明天放假一天【" + SMSManager.Signature + "】", (string)m["Content"]));
             Assert.Contains(SMSManager.Get_Record_List(), r => r.phone_list == string.Join(",", phones) && r.content == "明天放假一天");
+        }
+
+        [Fact]
+        public void MessageQuery_FindsTheSentMessagesByPhone()
+        {
+            SMSManager.Insert_Record(new SMSRecord { phone_list = "13911110001,13911110002", content = "家长会通知", created_at = CommonOperation.GetTimeStamp() });
+            SMSManager.Insert_Record(new SMSRecord { phone_list = "13911110003", content = "缴费提醒", created_at = CommonOperation.GetTimeStamp() });
+            DataTable shown = null;
+            Open("VELLENO.Client.UI.MobileMessage.frmMobileMessageQuery", f =>
+            {
+                Ctl<TextBox>(f, "txtPhone").Text = "13911110002";
+                Click(f, "btnQuery_Click");
+                shown = (DataTable)Ctl<DataGridView>(f, "dgvMessage").DataSource;
+                f.Close();
+            });
+
+            Assert.Equal("家长会通知", Assert.Single(shown.Rows.Cast<DataRow>())["内容"]);
+        }
+
+        [Fact]
+        public void MessageBaseSetup_SavesTheSignatureAndShowsTheBalance()
+        {
+            string balance = null;
+            List<string> messages = Open("VELLENO.Client.UI.MobileMessage.frmMobileMessageBaseSetup", f =>
+            {
+                Assert.Equal("kg8901", Ctl<TextBox>(f, "txtUserID").Text);
+                Ctl<TextBox>(f, "txtSignature").Text = "幼乐宝示范园";
+                Click(f, "btnSave_Click");
+                balance = Ctl<Label>(f, "lblBalance").Text;
+                f.Close();
+            });
+            string saved = SMSManager.Signature;
+            SMSManager.SaveSMSConfig("kg8901", "sms8901", "幼乐宝");
+
+            InOrder(messages, "保存成功");
+            Assert.Equal("幼乐宝示范园", saved);
+            Assert.Matches("^[0-9]+条$", balance);
         }
     }
 }
