@@ -180,8 +180,8 @@ namespace VELLENO.Client.UI.MobileMessage
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(700, 485);
             Controls.Add(dgvRecipients);
-            Controls.Add(groupBox1);
             Controls.Add(groupBox2);
+            Controls.Add(groupBox1);
             Name = "frmSendMessage";
             Text = "短信群发";
             Load += frmSendMessage_Load;
