@@ -61,9 +61,9 @@ namespace Tests
         public void Visitor_RegisteredFromTheCardCarriesItsNameAndNumber()
         {
             DataEnumerationManager_bs.InitEnum();
-            Total.EmployeeList = EmployeeManager_bs.Get_List();
             // a card laid on the reader
-            File.WriteAllText(CommonData.TempImagePath + "IDCard.txt", "Name=来访甲\nSex=男\nIDCardNo=440305199001011234\n");
+            string card = CommonData.TempImagePath + "IDCard.txt";
+            File.WriteAllText(card, "Name=来访甲\nSex=男\nIDCardNo=440305199001011234\n");
             Open("DALDEFEN.ClientBiz.FrontDesk.frmVisitorManagement", f =>
             {
                 for (int i = 0; i < 100 && Ctl<TextBox>(f, "txtName").Text == ""; i++) { Application.DoEvents(); Thread.Sleep(50); }
@@ -71,6 +71,7 @@ namespace Tests
                 Click(f, "btnSave_Click");
                 f.Close();
             });
+            File.Delete(card);
 
             VisitorInfo v = Assert.Single(VisitorManager.Get_List(), x => x.name == "来访甲");
             Assert.Equal("440305199001011234", v.certification_number);
