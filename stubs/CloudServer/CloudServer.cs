@@ -15,7 +15,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
-using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -455,8 +454,8 @@ namespace CloudStub
                 && string.Equals(q["token"], Md5((string)emp["basic"]["id"] + "_" + (string)school["token"] + "_" + q["timestamp"] + "_" + go + "_" + Md5(pwd)),
                     StringComparison.OrdinalIgnoreCase);
             string html = ok
-                ? "<html><head><title>" + HttpUtility.HtmlEncode((string)school["name"]) + "</title></head><body><h1>" + HttpUtility.HtmlEncode(m.Groups[2].Value)
-                    + "</h1><p>" + HttpUtility.HtmlEncode((string)emp["basic"]["name"]) + " · " + HttpUtility.HtmlEncode(go) + "</p></body></html>"
+                ? "<html><head><title>" + WebUtility.HtmlEncode((string)school["name"]) + "</title></head><body><h1>" + WebUtility.HtmlEncode(m.Groups[2].Value)
+                    + "</h1><p>" + WebUtility.HtmlEncode((string)emp["basic"]["name"]) + " · " + WebUtility.HtmlEncode(go) + "</p></body></html>"
                 : "<html><head><title>签名错误</title></head><body><h1>签名错误</h1><p>登录链接无效或已失效</p></body></html>";
             Reply(ctx, ok ? 200 : 403, "text/html", html);
         }
