@@ -6,7 +6,10 @@ namespace VELLENO.Common
 {
     public class LogManager
     {
-        public static readonly string ServerLogPath = "C:\\DrareRex\\DALDEFEN Log\\";
+        /// <summary>
+        /// appSettings 中配置了 LogPath（以目录分隔符结尾）时用它作日志目录，否则用原目录
+        /// </summary>
+        public static readonly string ServerLogPath = System.Configuration.ConfigurationManager.AppSettings["LogPath"] ?? "C:\\DrareRex\\DALDEFEN Log\\";
         public static readonly string ServerLogExtension = "-Log.txt";
         public static readonly string ServerLogDateFormat = "yyyy-MM-dd";
         /// <summary>
