@@ -32,5 +32,27 @@ namespace Tests
             Assert.Contains(messages, m => m.Contains("查看日志"));
             Assert.Contains(mark, File.ReadAllText(LogManager.ServerLogPath + DateTime.Now.ToString("yyyy-MM-dd") + "-Log.txt"));
         }
+
+        [Fact]
+        public void ReportsPrintedTogetherEachKeepTheirFile()
+        {
+            string printer = "打印机 " + Guid.NewGuid();
+            string[] classes = { "小一班", "小二班", "小三班" };
+            List<DataTable> grids = classes.Select(c => new DataTable { Columns = { "id", "name", "ClassName", "relativeName" }, Rows = { { "1", "某生", c, "" } } }).ToList();
+            DateTime start = DateTime.Now.AddSeconds(-2);
+            Drive(() => CallStatic("VELLENO.Client.Report.FileReportManager", "PrintReport_StudentSUM", grids), f =>
+            {
+                ComboBox printers = Ctl<ComboBox>(f, "cmbPrinterList");
+                printers.SelectedIndex = printers.Items.Add(printer);
+                Click(f, "btnPrint_Click");
+                f.GetType().GetField("LastSelectedIndex", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static).SetValue(null, 0);
+                f.Close();
+            });
+
+            string[] texts = Directory.GetFiles(Path.GetTempPath(), "*.txt").Where(p => File.GetLastWriteTime(p) >= start)
+                .Select(p => File.ReadAllText(p)).Where(t => t.Contains(printer)).ToArray();
+            Assert.Equal(classes.Length, texts.Length);
+            foreach (string c in classes) Assert.Single(texts, t => t.Contains("\t" + c + "\t"));
+        }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for SAP Crystal Reports (CrystalDecisions.*), which no package registry serves and
 // whose report renderer is not rebuilt. A report keeps the text objects' texts, the data source
 // rows and the print options it is given; the viewer shows them as text and PrintToPrinter
-// writes them to a text file in the temp folder (ReportClass.LastPrintedFile).
+// writes them to a text file of its own in the temp folder (ReportClass.LastPrintedFile).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -73,7 +73,7 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         public void PrintToPrinter(int nCopies, bool collated, int startPageN, int endPageN)
         {
-            string file = Path.Combine(Path.GetTempPath(), GetType().Name + "-" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".txt");
+            string file = Path.Combine(Path.GetTempPath(), GetType().Name + "-" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + "-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(file, "Printer: " + PrintOptions.PrinterName + "\r\nPaperSize: " + (int)PrintOptions.PaperSize
                 + "\r\nCopies: " + nCopies + "\r\n" + ToText(), Encoding.UTF8);
             LastPrintedFile = file;
