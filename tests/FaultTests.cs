@@ -54,5 +54,28 @@ namespace Tests
             Assert.Equal(classes.Length, texts.Length);
             foreach (string c in classes) Assert.Single(texts, t => t.Contains("\t" + c + "\t"));
         }
+
+        [Fact]
+        public void DietArrangement_DayGridsShowTheMenuAndItsSavedWeight()
+        {
+            DALDEFEN.ClientBiz.CommonBiz.InitTotalOthers();
+            DALDEFEN.ClientBiz.Total.dtMenu_Fake.Rows.Add("911", "1", "米饭", "150");
+            DietArrangeMaster m = new DietArrangeMaster { MenuSysNO = "911", MenuName = "米饭", ArrangeType = "L", ArrangeDate = "2024-06-03" };
+            m.WeightList.Add(new DietArrangeItem { GradeSysNO = "15", Weight = "150" });
+            DietArrangeManager.InsertArrangeList(new List<DietArrangeMaster> { m });
+
+            DataGridView lunch = null;
+            Drive(() => Screen("VELLENO.Client.UI.Diet.frmDietArrangeManagement").ShowDialog(), f =>
+            {
+                Ctl<MonthCalendar>(f, "monthCalendar1").SetDate(new DateTime(2024, 6, 3));
+                lunch = Ctl<DataGridView>(f, "dgvLunch");
+                f.Close();
+            });
+
+            Assert.Equal(new[] { "菜谱", "重量" }, lunch.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText).ToArray());
+            DataGridViewRow row = Assert.Single(lunch.Rows.Cast<DataGridViewRow>());
+            Assert.Equal("150", row.Cells[1].FormattedValue);
+            Assert.True(lunch.Columns[1].Width > 50);
+        }
     }
 }
