@@ -56,6 +56,28 @@ namespace Tests
         }
 
         [Fact]
+        public void WorkShiftCalendar_ClickingAWeekdayMarksItOff()
+        {
+            DateTime day = DateTime.Today.AddDays(1 - DateTime.Today.Day);
+            while (day.DayOfWeek != DayOfWeek.Wednesday) day = day.AddDays(1);
+            System.Collections.Hashtable checkDates = null;
+            Drive(() => new DALDEFEN.ClientBiz.Attendance.frmWorkCheckSetDetail().ShowDialog(), f =>
+            {
+                Control calendar = Ctl<Control>(f, "mcUI");
+                // the days get their default colours as they are drawn
+                calendar.Refresh();
+                System.Drawing.Rectangle cell = (System.Drawing.Rectangle)calendar.GetType().GetMethod("DayRect", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(calendar, new object[] { day });
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(calendar, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0) });
+                checkDates = Ctl<System.Collections.Hashtable>(f, "htCheckDates");
+                f.Close();
+            });
+
+            Assert.Equal("-1", checkDates[day.ToString("yyyy-MM-dd")]);
+            Assert.Equal(1, checkDates.Count);
+        }
+
+        [Fact]
         public void DietArrangement_DayGridsShowTheMenuAndItsSavedWeight()
         {
             DALDEFEN.ClientBiz.CommonBiz.InitTotalOthers();
