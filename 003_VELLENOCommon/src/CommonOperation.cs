@@ -190,12 +190,12 @@ namespace VELLENO.Common
         }
 
         /// <summary>
-        /// 查询表格样式：整行选择（只读由各列自定），只显示设计器中的列（数据源的其余列不生成）
+        /// 查询表格样式：整行选择（只读由各列自定）；有设计器列的表格只显示这些列（数据源的其余列不生成）
         /// </summary>
         public static void SetDataGridStyle(DataGridView dgv)
         {
             SetDataGridStyle_Input(dgv);
-            dgv.AutoGenerateColumns = false;
+            dgv.AutoGenerateColumns = dgv.Columns.Count == 0;
             dgv.AllowUserToAddRows = false;
             dgv.AllowUserToDeleteRows = false;
             dgv.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
