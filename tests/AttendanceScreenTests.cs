@@ -46,6 +46,22 @@ namespace Tests
             return child;
         }
 
+        static EmployeeInfo_bs Employee(string name, string card)
+        {
+            EmployeeManager_bs.Insert(new EmployeeInfo_bs { basic = new Employee_Basic { name = name, workgroup = "教师", phone = "138" + card.Substring(2) }, ext = new Employee_Ext { memo = "" } }, card);
+            Load();
+            return Total.EmployeeList.Single(e => e.basic.name == name);
+        }
+
+        /// <summary>A shift as frmWorkCheckSetDetail saves it: exception days only, users of one type.</summary>
+        static void Shift(string name, string start, string end, long userType, long userId, params WorkShift_Date[] days)
+        {
+            WorkShift shift = new WorkShift { shift_name = name, start_time = start, end_time = end, is_same_day = 1, DateList = days.ToList(),
+                UserList = new List<WorkShift_User> { new WorkShift_User { user_type = userType, user_id = userId } } };
+            shift.IgnoreList.Add("id");
+            WorkCheckSetManager.Insert(shift);
+        }
+
         static void Range(Form f, string from, string to)
         {
             Ctl<DateTimePicker>(f, "dtpStart").Value = DateTime.Parse(from);
@@ -72,6 +88,27 @@ namespace Tests
             DataRow row = shown.Rows.Cast<DataRow>().Single(r => (string)r["name"] == "考勤生");
             Assert.Equal(new object[] { "K0001", "4", "5", "80%" }, new[] { row["studentid"], row["count"], row["maxCount"], row["rate"] });
             Assert.DoesNotContain(shown.Rows.Cast<DataRow>(), r => (string)r["name"] == "李小红");
+        }
+    
+        [Fact]
+        public void WorkCheckEmployee_CountsLateAgainstTheShiftsStart()
+        {
+            EmployeeInfo_bs teacher = Employee("早班老师", "0000120011");
+            Shift("早班", "07:30", "16:30", (long)WorkShiftUserType.type_employee, teacher.id);
+            // Monday on time, Tuesday after the shift's 07:30 (though before the default 08:00), Wednesday absent
+            Swipe("0000120011", "2025-03-03 07:20:00", "2025-03-03 16:40:00", "2025-03-04 07:45:00", "2025-03-04 16:40:00");
+
+            DataTable shown = null;
+            Open("DALDEFEN.ClientBiz.Attendance.frmWorkCheckEmployee", f =>
+            {
+                Range(f, "2025-03-03", "2025-03-05");
+                Click(f, "btnQuery_Click");
+                shown = (DataTable)Ctl<DataGridView>(f, "dgvEmployee").DataSource;
+                f.Close();
+            });
+
+            DataRow row = shown.Rows.Cast<DataRow>().Single(r => (string)r["name"] == "早班老师");
+            Assert.Equal(new object[] { "3", "1", "1", "0", "1" }, new[] { row["maxCount"], row["Fully"], row["ArriveLate"], row["LeaveEarly"], row["NoAttendence"] });
         }
     }
 }

@@ -198,8 +198,7 @@ namespace DALDEFEN.ClientBiz.Attendance
                     long shiftStatus = 0;
                     var day = tm.ToString(AppConst.DatePattern);
 
-                    // Default hours 8:00 to 17:00 apply on days that only count as working because
-                    // of the weekday rule or because there is no shift.
+                    // Default hours 8:00 to 17:00 apply when the employee has no shift.
                     long amStartHour = 8;
                     long amStartMin = 0;
                     long pmEndHour = 17;
@@ -222,6 +221,16 @@ namespace DALDEFEN.ClientBiz.Attendance
                         foreach (WorkShift w in ws.workShiftList)
                         {
                             var dateList = w.DateList.Where(d => d.date == day).ToList();
+                            // A working day of a shift, by the weekday rule or by its date list,
+                            // takes the shift's hours. start_time and end_time must be
+                            // "H:mm"-style text. A missing minute part or a non-number throws and
+                            // ends the whole report.
+                            var workTimeToday = w.start_time.Split(':');
+                            var closeTimeToday = w.end_time.Split(':');
+                            amStartHour = long.Parse(workTimeToday[0]);
+                            amStartMin = long.Parse(workTimeToday[1]);
+                            pmEndHour = long.Parse(closeTimeToday[0]);
+                            pmEndMin = long.Parse(closeTimeToday[1]);
 
                             if (dateList.Count == 0)
                             {
@@ -244,15 +253,6 @@ namespace DALDEFEN.ClientBiz.Attendance
                                 else
                                 {
                                     shiftStatus = 1;// 上班
-                                    // start_time and end_time must be "H:mm"-style text. A missing
-                                    // minute part or a non-number throws and ends the whole
-                                    // report.
-                                    var workTimeToday = w.start_time.Split(':');
-                                    var closeTimeToday = w.end_time.Split(':');
-                                    amStartHour = long.Parse(workTimeToday[0]);
-                                    amStartMin = long.Parse(workTimeToday[1]);
-                                    pmEndHour = long.Parse(closeTimeToday[0]);
-                                    pmEndMin = long.Parse(closeTimeToday[1]);
                                     break;
                                 }
                             }
