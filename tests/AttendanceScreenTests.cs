@@ -3,12 +3,15 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DALDEFEN.ClientBiz;
 using DALDEFEN.ClientBiz.Attendance;
 using DALDEFEN.ClientBiz.Files;
 using Interface.Persistence;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using SimServer;
 using VELLENO.Client.UI.Files;
 using Xunit;
@@ -109,6 +112,44 @@ namespace Tests
 
             DataRow row = shown.Rows.Cast<DataRow>().Single(r => (string)r["name"] == "早班老师");
             Assert.Equal(new object[] { "3", "1", "1", "0", "1" }, new[] { row["maxCount"], row["Fully"], row["ArriveLate"], row["LeaveEarly"], row["NoAttendence"] });
+        }
+    
+        [Fact]
+        public void ReportCenter_AbsenceRegisterListsTheMissedSchoolDaysAndIsWrittenToExcel()
+        {
+            StudentInfo child = Child("缺勤生", "0000120021");
+            // the child's shift: Wednesday the 12th is a rest day, Saturday the 15th a school day
+            Shift("幼儿班", "08:00", "17:00", (long)WorkShiftUserType.type_student, child.id,
+                new WorkShift_Date { date = "2025-03-12", shift_status = -1 }, new WorkShift_Date { date = "2025-03-15", shift_status = 1 });
+            // Monday on time, Tuesday late, Thursday on time; no swipe on Wednesday, Friday and Saturday
+            Swipe("0000120021", "2025-03-10 07:50:00", "2025-03-11 09:10:00", "2025-03-13 08:00:00");
+            string file = Path.Combine(Path.GetTempPath(), "absence_" + Guid.NewGuid().ToString("N") + ".xls");
+
+            DataTable shown = null;
+            List<string> messages = Open("DALDEFEN.ClientBiz.Attendance.frmReportCenter", f =>
+            {
+                Ctl<ComboBox>(f, "cmbReport").SelectedValue = "1";
+                Ctl<ComboBox>(f, "cmbClass").SelectedValue = "1";
+                Range(f, "2025-03-10", "2025-03-16");
+                Click(f, "btnQuery_Click");
+                shown = (DataTable)Ctl<DataGridView>(f, "dgvReport").DataSource;
+                Click(f, "btnExport_Click");
+            }, f =>
+            {
+                // Mono's save dialog: the file name box, then Save
+                Controls(f).OfType<ComboBox>().Single(c => c.Text.StartsWith("幼儿缺勤登记")).Text = file;
+                Controls(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            }, f => f.Close());
+
+            string[] missed = { "2025-03-14", "2025-03-15" };
+            Assert.Equal(missed, shown.Rows.Cast<DataRow>().Where(r => (string)r["StudentName"] == "缺勤生").Select(r => (string)r["CheckDate"]).ToArray());
+            Assert.Contains("导出完成", string.Join(" ", messages));
+            ISheet sheet;
+            using (FileStream fs = File.OpenRead(file)) sheet = new HSSFWorkbook(fs).GetSheetAt(0);
+            File.Delete(file);
+            Assert.Equal("幼儿缺勤登记表", sheet.GetRow(0).GetCell(0).StringCellValue);
+            Assert.Equal(missed, Enumerable.Range(3, sheet.LastRowNum - 2).Select(sheet.GetRow).Where(r => r.GetCell(2).StringCellValue == "缺勤生")
+                .Select(r => r.GetCell(0).StringCellValue).ToArray());
         }
     }
 }

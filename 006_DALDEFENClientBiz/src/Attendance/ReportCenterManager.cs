@@ -182,7 +182,7 @@ namespace DALDEFEN.ClientBiz.Attendance
                     dtResult = AnalyseDRAVANIXExcel3(dtSource);
                     break;
                 case "4":
-                    dtResult = AnalyseDRAVANIXExcel4(dtSource);
+                    dtResult = AnalyseDRAVANIXExcel4(dtSource, htParams);
                     break;
                 case "5":
                     dtResult = AnalyseDRAVANIXExcel5(dtSource, dtSource2, dtSource3, htParams);
@@ -322,6 +322,7 @@ namespace DALDEFEN.ClientBiz.Attendance
             List<StudentWithDay> listALL = new List<StudentWithDay>();//班级宝宝集合
             string ClassSysNO = htParams["ClassID"].ToString().Trim();
             string ClassName = string.Empty;
+            DateTime dtStart = DateTime.Parse(htParams["StartTime"].ToString());
             foreach (StudentInfo s in Total.StudentList)//遍历全部小朋友
             {
                  if (ClassSysNO != "-1")
@@ -403,9 +404,8 @@ namespace DALDEFEN.ClientBiz.Attendance
             dtResult1.Columns.Add("ClassName", typeof(string));
             dtResult1.Columns.Add("Year", typeof(string));
             dtResult1.Columns.Add("Month", typeof(string));
-            // Year and month come from the current clock, not from the requested range, so a
-            // report run for an earlier month is labelled with today's month.
-            dtResult1.Rows.Add(ClassName, DateTime.Now.Year.ToString(), DateTime.Now.Month.ToString());
+            // Year and month come from the requested start time.
+            dtResult1.Rows.Add(ClassName, dtStart.Year.ToString(), dtStart.Month.ToString());
             DataSet dsResult = new DataSet();
             dsResult.Tables.Add(dtResult);
             dsResult.Tables.Add(dtResult1);
@@ -477,7 +477,7 @@ namespace DALDEFEN.ClientBiz.Attendance
             return dsResult;
         }
 
-        private static DataSet AnalyseDRAVANIXExcel4(DataTable dtSource)
+        private static DataSet AnalyseDRAVANIXExcel4(DataTable dtSource, Hashtable htParams)
         {
             //1.按班级构建数据
             List<ClassWithDay> listALL = new List<ClassWithDay>();//班级类别集合
@@ -540,9 +540,9 @@ namespace DALDEFEN.ClientBiz.Attendance
             DataTable dtResult1 = new DataTable();
             dtResult1.Columns.Add("Year", typeof(string));
             dtResult1.Columns.Add("Month", typeof(string));
-            // Like the per-child grid, this header takes the year and month from the current date
-            // rather than from the records.
-            dtResult1.Rows.Add(DateTime.Now.Year.ToString(),DateTime.Now.Month.ToString());
+            // Like the per-child grid, this header takes the year and month from the requested start time.
+            DateTime dtStart = DateTime.Parse(htParams["StartTime"].ToString());
+            dtResult1.Rows.Add(dtStart.Year.ToString(), dtStart.Month.ToString());
 
             //3.返回结果
             DataSet dsResult = new DataSet();
