@@ -6,6 +6,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using CloudStub;
 using DALDEFEN.ClientBiz;
 using DALDEFEN.ClientBiz.Attendance;
 using DALDEFEN.ClientBiz.Files;
@@ -150,6 +151,40 @@ namespace Tests
             Assert.Equal("幼儿缺勤登记表", sheet.GetRow(0).GetCell(0).StringCellValue);
             Assert.Equal(missed, Enumerable.Range(3, sheet.LastRowNum - 2).Select(sheet.GetRow).Where(r => r.GetCell(2).StringCellValue == "缺勤生")
                 .Select(r => r.GetCell(0).StringCellValue).ToArray());
+        }
+    
+        [Fact]
+        public void CardManager_ChangesAParentsCardThroughTheBindDialogAndDeletesIt()
+        {
+            Child("换卡生", "0000120031");
+            CloudServer.RegisterCard("0000120032", "test");
+
+            string after = null, deleted = null;
+            List<string> messages = Open("DALDEFEN.ClientBiz.Attendance.frmCardManager", f =>
+            {
+                Ctl<TextBox>(f, "txtName").Text = "换卡生妈";
+                Click(f, "btnQuery_Click");
+                Ctl<DataGridView>(f, "dgvCard").Rows[0].Selected = true;
+                Click(f, "btnBind_Click");
+            }, f =>
+            {
+                Ctl<TextBox>(f, "txtCard").Text = "0000120032";
+                Click(f, "btnQuery_Click");
+            }, f =>
+            {
+                DataGridView grid = Ctl<DataGridView>(f, "dgvCard");
+                after = (string)((DataRowView)grid.Rows[0].DataBoundItem)["CardNumber"];
+                grid.Rows[0].Selected = true;
+                Click(f, "btnDelete_Click");
+                deleted = (string)((DataRowView)grid.Rows[0].DataBoundItem)["CardNumber"];
+                f.Close();
+            });
+
+            Assert.Contains(messages, m => m.Contains("操作成功"));
+            Assert.Equal("0000120032", after);
+            Assert.Equal("", deleted);
+            Relationship link = Assert.Single(StudentManager_bs.GetRelationship_List(), r => r.parent.name == "换卡生妈");
+            Assert.True(VELLENO.Common.CommonOperation.IsFakeCard(link.card));
         }
     }
 }

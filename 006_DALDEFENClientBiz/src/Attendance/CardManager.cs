@@ -93,8 +93,8 @@ namespace DALDEFEN.ClientBiz.Attendance
             {
                 DataRow dtRow = dt.NewRow();
                 dtRow["SysNO"] = e.id;
-                // Staff rows are also tagged "2", the same value used for parents.
-                dtRow["UserType"] = "2";
+                // Staff rows are tagged "3", the staff value of UserType.
+                dtRow["UserType"] = "3";
                 dtRow["CardNumber"] = e.card.card;
                 dtRow["DisplayName"] = e.basic.name;
                 dtRow["Sex"] = (e.basic.gender == 1) ? "男" : "女";
