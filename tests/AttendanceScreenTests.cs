@@ -186,5 +186,36 @@ namespace Tests
             Relationship link = Assert.Single(StudentManager_bs.GetRelationship_List(), r => r.parent.name == "换卡生妈");
             Assert.True(VELLENO.Common.CommonOperation.IsFakeCard(link.card));
         }
+    
+        [Fact]
+        public void WorkCheckSet_AddsAShiftThroughTheDetailDialogAndPutsAChildOnIt()
+        {
+            StudentInfo child = Child("排班生", "0000120041");
+            string[] added = null, removed = null;
+            Open("DALDEFEN.ClientBiz.Attendance.frmWorkCheckSetManagement2", f => Click(f, "btnAdd_Click"), f =>
+            {
+                Ctl<TextBox>(f, "txtWorkCheckName").Text = "午班";
+                Click(f, "btnAddNew_Click");
+            }, f =>
+            {
+                DataGridView grid = Ctl<DataGridView>(f, "dgvShift");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((WorkShift)r.DataBoundItem).shift_name == "午班").Cells[0];
+                ListBox users = Ctl<ListBox>(f, "lstUsers"), members = Ctl<ListBox>(f, "lstMembers");
+                Func<string[]> names = () => members.Items.Cast<DataRowView>().Select(r => (string)r["name"]).ToArray();
+                users.SetSelected(users.Items.Cast<DataRowView>().ToList().FindIndex(r => (long)r["id"] == child.id), true);
+                Click(f, "btnAddUser_Click");
+                added = names();
+                members.SetSelected(0, true);
+                Click(f, "btnRemoveUser_Click");
+                removed = names();
+                f.Close();
+            });
+
+            Assert.Equal(new[] { "小一班 排班生" }, added);
+            Assert.Empty(removed);
+            WorkShift shift = WorkCheckSetManager.GetWorkShiftList().Single(w => w.shift_name == "午班");
+            Assert.Equal(new[] { "08:00", "17:00" }, new[] { shift.start_time, shift.end_time });
+            Assert.Empty(shift.UserList);
+        }
     }
 }
