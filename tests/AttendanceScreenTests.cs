@@ -217,5 +217,38 @@ namespace Tests
             Assert.Equal(new[] { "08:00", "17:00" }, new[] { shift.start_time, shift.end_time });
             Assert.Empty(shift.UserList);
         }
+    
+        [Fact]
+        public void CardManager_ChangesAnEmployeesCardOnlyToARegisteredOne()
+        {
+            EmployeeInfo_bs cook = Employee("换卡厨师", "0000120051");
+            CloudServer.RegisterCard("0000120052", "test");
+            List<string> messages = Open("DALDEFEN.ClientBiz.Attendance.frmCardManager", f =>
+            {
+                Ctl<ComboBox>(f, "cmbUserType").SelectedValue = "3";
+                Ctl<TextBox>(f, "txtName").Text = "换卡厨师";
+                Click(f, "btnQuery_Click");
+                Ctl<DataGridView>(f, "dgvCard").Rows[0].Selected = true;
+                Ctl<TextBox>(f, "txtNewCard").Text = "0000120053";
+                Click(f, "btnBind_Click");
+                Ctl<TextBox>(f, "txtNewCard").Text = "0000120052";
+                Click(f, "btnBind_Click");
+                f.Close();
+            });
+
+            Assert.Contains(messages, m => m.Contains("卡未授权"));
+            Assert.Equal("0000120052", EmployeeManager_bs.Get_List().Single(e => e.id == cook.id).card.card);
+        }
+
+        [Fact]
+        public void Reports_AreLabelledWithTheMonthAskedFor()
+        {
+            Load();
+            foreach (string type in new[] { "2", "4" })
+            {
+                DataRow label = ReportCenterManager.GetAnalysedData(type, "1", "2025-03-01", "2025-04-01").Tables[1].Rows[0];
+                Assert.Equal(new object[] { "2025", "3" }, new[] { label["Year"], label["Month"] });
+            }
+        }
     }
 }
