@@ -40,5 +40,57 @@ namespace Tests
             Assert.Contains(Total.ClassList, c => c.class_id == added.class_id);
             Assert.Equal(new long[] { 42 }, Class_Employee_Relationship_Manager_bs.Get_List().Single(r => r.class_id == added.class_id).managers);
         }
+
+        /// <summary>A child with one parent, inserted through the managers; returns the parent's link.</summary>
+        static Relationship ChildWithParent(string child, string parent, string phone, string card = "")
+        {
+            LoadTotal();
+            StudentManager_bs.InsertStudentInfo(new StudentInfo { basic = new Student_Basic { name = child, class_id = 1, class_name = "小一班" }, ext = new Student_Ext(),
+                relationshipList = { Seed.Parent(parent, phone, card) } });
+            LoadTotal();
+            return Total.RelationshipList.Single(r => r.parent.name == parent);
+        }
+
+        /// <summary>Filters the parent screen by name and makes the first row the current one.</summary>
+        static DataGridView FindParent(Form f, string name)
+        {
+            Ctl<TextBox>(f, "txtName").Text = name;
+            Click(f, "btnQuery_Click");
+            DataGridView grid = Ctl<DataGridView>(f, "dgvRelative");
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            return grid;
+        }
+
+        [Fact]
+        public void RelativeManagement_RefusesAPhoneInUseAndSavesAFreeOne()
+        {
+            ChildWithParent("改号宝", "改号妈", "13700000051");
+            List<string> messages = Open("VELLENO.Client.UI.Files.frmRelativeManagement", f =>
+            {
+                DataGridView grid = FindParent(f, "改号妈");
+                grid.Rows[0].Cells["colPhone"].Value = "13900000021";
+                Click(f, "btnSave_Click");
+                grid.Rows[0].Cells["colPhone"].Value = "13700000052";
+                Click(f, "btnSave_Click");
+                f.Close();
+            });
+
+            Assert.Contains(messages, m => m.Contains("手机号 13900000021 已存在"));
+            Assert.Equal("13700000052", RelativeManager.GetRelativeInfo_List().Single(r => r.basic.name == "改号妈").basic.phone);
+        }
+
+        [Fact]
+        public void RelativeManagement_BindsOnlyACardTheSupplierRegistered()
+        {
+            ChildWithParent("换卡宝", "换卡妈", "13700000061");
+            List<string> messages = Open("VELLENO.Client.UI.Files.frmRelativeManagement",
+                f => { FindParent(f, "换卡妈"); Click(f, "btnCard_Click"); },
+                f => { Ctl<TextBox>(f, "txtCard").Text = "0000770061"; Click(f, "btnQuery_Click"); },
+                f => { CloudStub.CloudServer.RegisterCard("0000770061", "test"); Click(f, "btnQuery_Click"); },
+                f => f.Close());
+
+            Assert.Contains(messages, m => m.Contains("卡未授权"));
+            Assert.Equal("0000770061", StudentManager_bs.GetRelationship_List().Single(r => r.parent.name == "换卡妈").card);
+        }
     }
 }
