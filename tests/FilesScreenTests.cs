@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
 using DALDEFEN.ClientBiz;
 using DALDEFEN.ClientBiz.Files;
 using Interface.Persistence;
@@ -91,6 +92,34 @@ namespace Tests
 
             Assert.Contains(messages, m => m.Contains("卡未授权"));
             Assert.Equal("0000770061", StudentManager_bs.GetRelationship_List().Single(r => r.parent.name == "换卡妈").card);
+        }
+
+        [Fact]
+        public void EmployeeManagement_AddsAnEmployeeWithACardAndPrintsIt()
+        {
+            LoadTotal();
+            List<ReportClass> reports = null;
+            DALDEFEN.ClientBiz.SystemSetting.DataEnumerationManager_bs.InitEnum();
+            CloudStub.CloudServer.RegisterCard("0000770071", "test");
+            Open("VELLENO.Client.UI.Files.frmEmployeeManagement", f => Click(f, "btnAddNew_Click"), f =>
+            {
+                Ctl<TextBox>(f, "txtName").Text = "赵保育";
+                Ctl<TextBox>(f, "txtPhone").Text = "13700000071";
+                Ctl<ComboBox>(f, "cmbGroup").SelectedValue = "职工";
+                Ctl<TextBox>(f, "txtCard").Text = "770071";
+                Click(f, "btnSave_Click");
+            }, f =>
+            {
+                Ctl<TextBox>(f, "txtName").Text = "赵保育";
+                Click(f, "btnQuery_Click");
+                Click(f, "btnCRSingle_Click");
+            }, f => { reports = (List<ReportClass>)Field(f, "ReportList"); f.Close(); }, f => f.Close());
+
+            Assert.Contains("txtWorkGroupName: 职工", Print(Assert.Single(reports)));
+            EmployeeInfo_bs added = Assert.Single(EmployeeManager_bs.Get_List(), e => e.basic.name == "赵保育");
+            Assert.Equal("职工", added.basic.workgroup);
+            Assert.Equal("0000770071", added.card.card);
+            Assert.StartsWith("8901", added.basic.login_name);
         }
     }
 }
