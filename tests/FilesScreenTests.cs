@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using DALDEFEN.ClientBiz;
 using DALDEFEN.ClientBiz.Files;
+using DALDEFEN.ClientBiz.SystemSetting;
 using Interface.Persistence;
 using VELLENO.Client.UI.Files;
 using Xunit;
@@ -99,7 +100,7 @@ namespace Tests
         {
             LoadTotal();
             List<ReportClass> reports = null;
-            DALDEFEN.ClientBiz.SystemSetting.DataEnumerationManager_bs.InitEnum();
+            DataEnumerationManager_bs.InitEnum();
             CloudStub.CloudServer.RegisterCard("0000770071", "test");
             Open("VELLENO.Client.UI.Files.frmEmployeeManagement", f => Click(f, "btnAddNew_Click"), f =>
             {
@@ -120,6 +121,25 @@ namespace Tests
             Assert.Equal("职工", added.basic.workgroup);
             Assert.Equal("0000770071", added.card.card);
             Assert.StartsWith("8901", added.basic.login_name);
+        }
+
+        [Fact]
+        public void DataDefinition_AddsAVisitReasonOnce()
+        {
+            List<string> messages = Open("VELLENO.Client.UI.SystemSetting.frmDataDefinition", f =>
+            {
+                Ctl<ComboBox>(f, "cmbType").SelectedValue = DataEnumerationManager_bs.type_VisitReason;
+                Click(f, "btnQuery_Click");
+                Ctl<TextBox>(f, "txtItemName").Text = "家长会";
+                Click(f, "btnAddNew_Click");
+                Ctl<TextBox>(f, "txtItemName").Text = "家长会";
+                Click(f, "btnAddNew_Click");
+                f.Close();
+            });
+
+            Assert.Contains(messages, m => m.Contains("名称 家长会 已存在"));
+            Assert.Single(DataEnumerationManager_bs.Get_List_VisitReason(), d => d.name == "家长会");
+            Assert.DoesNotContain(DataEnumerationManager_bs.Get_List_EmployeeGroup(), d => d.name == "家长会");
         }
     }
 }
