@@ -3,13 +3,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using DALDEFEN.ClientBiz;
 using DALDEFEN.ClientBiz.Files;
 using DALDEFEN.ClientBiz.SystemSetting;
 using Interface.Persistence;
+using VELLENO.Client.UI;
 using VELLENO.Client.UI.Files;
+using VELLENO.Interfaces.Persistence;
 using Xunit;
 using static Tests.DialogTests;
 
@@ -140,6 +143,57 @@ namespace Tests
             Assert.Contains(messages, m => m.Contains("名称 家长会 已存在"));
             Assert.Single(DataEnumerationManager_bs.Get_List_VisitReason(), d => d.name == "家长会");
             Assert.DoesNotContain(DataEnumerationManager_bs.Get_List_EmployeeGroup(), d => d.name == "家长会");
+        }
+
+        /// <summary>The entries of a tile of the main window, as SetModuleLayout lays them out for the signed-in user.</summary>
+        static Dictionary<string, bool> MenuEntries(string tile)
+        {
+            Dictionary<string, bool> entries = null;
+            List<string> messages = Drive(() => entries = LayOut(tile));
+            Assert.Empty(messages);
+            return entries;
+        }
+
+        static Dictionary<string, bool> LayOut(string tile)
+        {
+            frmNewMain main = new frmNewMain();
+            foreach (string step in new[] { "InitSystemModule", "InitPrivilege" })
+                typeof(frmNewMain).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+            Label label = Ctl<Label>(main, tile);
+            typeof(frmNewMain).GetMethod(tile + "_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { label, EventArgs.Empty });
+            return Ctl<Panel>(main, "palCenter").Controls.Cast<Control>().ToDictionary(c => ((SystemModuleDetail)c.Tag).MenuName, c => c.Enabled);
+        }
+
+        [Fact]
+        public void LoginUserManagement_ATeacherSignsInWithTheSetPasswordAndOnlyItsPrivilegesEnabled()
+        {
+            // the operator's main window registers the menu entries as privileges
+            Assert.True(frmLogin.Login("admin", "admin8901"));
+            MenuEntries("lblFiles");
+            List<string> messages = Open("VELLENO.Client.UI.SystemSetting.frmLoginUserManagement", f =>
+            {
+                Ctl<TextBox>(f, "txtUserName").Text = "刘老师";
+                Click(f, "btnQuery_Click");
+                CheckedListBox privileges = Ctl<CheckedListBox>(f, "clbPrivilege");
+                for (int i = 0; i < privileges.Items.Count; i++)
+                    privileges.SetItemChecked(i, (string)privileges.Items[i] == "档案管理-班级管理");
+                Click(f, "btnSave_Click");
+                Ctl<TextBox>(f, "txtNewPassword").Text = "liu42pass";
+                Click(f, "btnPassword_Click");
+                f.Close();
+            });
+            Assert.Contains(messages, m => m.Contains("密码设置成功"));
+            try
+            {
+                Assert.True(frmLogin.Login("890142", "liu42pass"));
+                Dictionary<string, bool> entries = MenuEntries("lblFiles");
+                Assert.True(entries["档案管理-班级管理"]);
+                Assert.False(entries["档案管理-员工信息"]);
+            }
+            finally
+            {
+                Assert.True(frmLogin.Login("admin", "admin8901"));
+            }
         }
     }
 }

@@ -342,7 +342,8 @@ namespace CloudStub
             JObject emp = Coll("api/v3/kindergarten/" + k + "/employee").FirstOrDefault(o => (string)o["basic"]["phone"] == phone);
             string login = emp == null ? null : (string)emp["basic"]["login_name"];
             string old;
-            if (login == null || !passwords.TryGetValue(login, out old) || old != (string)body["old_password"])
+            // an employee who has no password yet is given a first one without an old one
+            if (login == null || (passwords.TryGetValue(login, out old) && old != (string)body["old_password"]))
                 throw new Fail(400, "原密码错误");
             passwords[login] = (string)body["new_password"];
             return Error(0, "");
