@@ -195,5 +195,26 @@ namespace Tests
                 Assert.True(frmLogin.Login("admin", "admin8901"));
             }
         }
+
+        [Fact]
+        public void LogOperation_ListsTheEntriesOfTheRangeAndDeletesThem()
+        {
+            LogStoreManager_bs.Insert(new log_store_bs { url = "日志测试/今天", logged_day = VELLENO.Common.CommonOperation.GetTimeStamp() });
+            LogStoreManager_bs.Insert(new log_store_bs { url = "日志测试/两月前", logged_day = VELLENO.Common.CommonOperation.GetTimeStamp(DateTime.Now.AddMonths(-2)) });
+            int listed = 0;
+            Open("VELLENO.Client.UI.SystemSetting.frmLogOperation", f =>
+            {
+                Ctl<TextBox>(f, "txtText").Text = "日志测试";
+                Click(f, "btnQuery_Click");
+                DataGridView grid = Ctl<DataGridView>(f, "dgvLog");
+                listed = grid.Rows.Count;
+                grid.SelectAll();
+                Click(f, "btnDelete_Click");
+                f.Close();
+            });
+
+            Assert.Equal(1, listed);
+            Assert.Equal(new[] { "日志测试/两月前" }, LogStoreManager_bs.Get_List().Select(l => l.url).Where(u => u.StartsWith("日志测试")).ToArray());
+        }
     }
 }
