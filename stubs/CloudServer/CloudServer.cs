@@ -200,6 +200,13 @@ namespace CloudStub
                 case "GET":
                     if (!keyed)
                     {
+                        // a child carries the current name of its class, which can be renamed
+                        if (coll.EndsWith("/student"))
+                            foreach (JObject o in Coll(coll))
+                            {
+                                JObject cls = Find("kindergarten/" + s[3] + "/class", (string)o["basic"]["class_id"]);
+                                if (cls != null) o["basic"]["class_name"] = cls["name"];
+                            }
                         int most;
                         return Arr(Coll(coll).Take(int.TryParse(q["most"], out most) ? most : int.MaxValue));
                     }
