@@ -46,14 +46,13 @@ namespace Tests
             Assert.Equal(new long[] { 42 }, Class_Employee_Relationship_Manager_bs.Get_List().Single(r => r.class_id == added.class_id).managers);
         }
 
-        /// <summary>A child with one parent, inserted through the managers; returns the parent's link.</summary>
-        static Relationship ChildWithParent(string child, string parent, string phone, string card = "")
+        /// <summary>A child with one parent, inserted through the managers.</summary>
+        static void ChildWithParent(string child, string parent, string phone)
         {
             LoadTotal();
             StudentManager_bs.InsertStudentInfo(new StudentInfo { basic = new Student_Basic { name = child, class_id = 1, class_name = "小一班" }, ext = new Student_Ext(),
-                relationshipList = { Seed.Parent(parent, phone, card) } });
+                relationshipList = { Seed.Parent(parent, phone) } });
             LoadTotal();
-            return Total.RelationshipList.Single(r => r.parent.name == parent);
         }
 
         /// <summary>Filters the parent screen by name and makes the first row the current one.</summary>
