@@ -199,6 +199,13 @@ namespace CloudStub
                 case "GET":
                     if (!keyed)
                     {
+                        // a child carries the current name of its class, which can be renamed
+                        if (coll.EndsWith("/student"))
+                            foreach (JObject o in Coll(coll))
+                            {
+                                JObject cls = Find("kindergarten/" + s[3] + "/class", (string)o["basic"]["class_id"]);
+                                if (cls != null) o["basic"]["class_name"] = cls["name"];
+                            }
                         int most;
                         return Arr(Coll(coll).Take(int.TryParse(q["most"], out most) ? most : int.MaxValue));
                     }
@@ -341,7 +348,8 @@ namespace CloudStub
             JObject emp = Coll("api/v3/kindergarten/" + k + "/employee").FirstOrDefault(o => (string)o["basic"]["phone"] == phone);
             string login = emp == null ? null : (string)emp["basic"]["login_name"];
             string old;
-            if (login == null || !passwords.TryGetValue(login, out old) || old != (string)body["old_password"])
+            // an employee who has no password yet is given a first one without an old one
+            if (login == null || (passwords.TryGetValue(login, out old) && old != (string)body["old_password"]))
                 throw new Fail(400, "原密码错误");
             passwords[login] = (string)body["new_password"];
             return Error(0, "");
