@@ -34,12 +34,56 @@ namespace Tests
             {
                 BaseForm f = (BaseForm)typeof(frmStudentDetail).Assembly.CreateInstance(module);
                 f.ShowDialog();
-            }, steps.Select(s => (Action<Form>)(f => { try { s(f); } catch (Exception ex) { Console.Error.WriteLine("STEPERR " + ex); throw; } })).ToArray());
+            }, steps);
         }
 
         static DataTable Shown(Form f, string grid)
         {
             return (DataTable)Ctl<DataGridView>(f, grid).DataSource;
+        }
+
+
+        static string NewWarehouse(string name)
+        {
+            DataDefinitionWHManager.InsertWarehouse(new Warehouse { Name = name, Memo = "" });
+            return WarehouseManager_bs.Get_List().Last(w => w.name == name).id.ToString();
+        }
+
+        /// <summary>A new warehouse holding one good, of which qty are taken in; returns the two ids.</summary>
+        static string[] Stocked(string warehouse, string goods, string qty)
+        {
+            string wh = NewWarehouse(warehouse);
+            DataDefinitionWHManager.InsertGoodsInfo(new GoodsInfo { Name = goods, ShortName = goods, Unit = "斤", Memo = "", StockPlace = "", WarehouseSysNO = wh });
+            string id = DataDefinitionWHManager.GetGoodsInfoList(new Hashtable { { "WHSysNO", wh } }).Rows[0]["SysNO"].ToString();
+            if (qty != null)
+            {
+                Stocking stock = new Stocking { StockType = "I", InvoiceType = "1", InvoiceTypeName = "采购入库", SerialNumber = "RK000001", CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+                    Creator = "管理员", Memo = "", WarehouseSysNO = wh, EmployeeSysNO = "41" };
+                stock.ItemList.Add(new StockingItem { GoodsSysNO = id, GoodsName = goods, OriginSysNO = "", OriginName = "", Value = "2", QTY = qty, Unit = "斤", SUMValue = "", Memo = "" });
+                StockManager.InsertStocking(stock);
+            }
+            return new[] { wh, id };
+        }
+
+        /// <summary>Types a line of a stock receipt: the good and its quantity.</summary>
+        static void Line(Form detail, string goods, string name, string qty)
+        {
+            DataGridView grid = Ctl<DataGridView>(detail, "dgvStock");
+            DataGridViewRow row = grid.Rows[grid.Rows.Count > 1 ? 0 : grid.Rows.Add()];
+            row.Cells["GoodsSysNO"].Value = goods;
+            row.Cells["GoodsName"].Value = name;
+            row.Cells["GoodsQTY"].Value = qty;
+            row.Cells["GoodsUnit"].Value = "斤";
+        }
+
+        static string Held(string wh, string goods)
+        {
+            return InventoryManager.GetInventoryList(new Hashtable { { "WHSysNO", wh } }).Select("GoodsSysNO = '" + goods + "'")[0]["QTY"].ToString();
+        }
+
+        static void Choose(Form f, string combo, string value)
+        {
+            Ctl<ComboBox>(f, combo).SelectedValue = value;
         }
 
         [Fact]
@@ -66,6 +110,42 @@ namespace Tests
             string whId = WarehouseManager_bs.Get_List().Single(w => w.name == "字典仓").id.ToString();
             Assert.Equal("41", DataDefinitionWHManager.GetUserList(whId).Tables[1].Rows[0]["UserSysNO"]);
             Assert.Equal("大米", Assert.Single(goods.Rows.Cast<DataRow>())["Name"]);
+        }
+    
+        [Fact]
+        public void StockIn_NewReceiptIsListedAndRaisesTheStock()
+        {
+            string[] ids = Stocked("入库仓", "面粉", null);
+            DataTable shown = null;
+            Open("VELLENO.Client.UI.Warehousing.frmStockInManagement",
+                f => { Choose(f, "cmbWH", ids[0]); Click(f, "btnAdd_Click"); },
+                f => { Line(f, ids[1], "面粉", "10"); Click(f, "btnSave_Click"); f.Close(); },
+                f => { shown = Shown(f, "dgvStock"); f.Close(); });
+
+            Assert.StartsWith("RK", Assert.Single(shown.Rows.Cast<DataRow>())["SerialNumber"].ToString());
+            Assert.Equal("10", Held(ids[0], ids[1]));
+        }
+
+        [Fact]
+        public void StockOut_RefusesMoreThanIsHeldAndTakesOutTheRest()
+        {
+            string[] ids = Stocked("出库仓", "食用油", "10");
+            DataTable shown = null;
+            List<string> messages = Open("VELLENO.Client.UI.Warehousing.frmStockOutManagement",
+                f => { Choose(f, "cmbWH", ids[0]); Click(f, "btnAdd_Click"); },
+                f =>
+                {
+                    Line(f, ids[1], "食用油", "12");
+                    Click(f, "btnSave_Click");
+                    Line(f, ids[1], "食用油", "4");
+                    Click(f, "btnSave_Click");
+                    f.Close();
+                },
+                f => { shown = Shown(f, "dgvStock"); f.Close(); });
+
+            Assert.Contains(messages, m => m.Contains("以下物品数量超出库存限制") && m.Contains("食用油"));
+            Assert.StartsWith("CK", Assert.Single(shown.Rows.Cast<DataRow>())["SerialNumber"].ToString());
+            Assert.Equal("6", Held(ids[0], ids[1]));
         }
     }
 }
