@@ -57,12 +57,18 @@ namespace Tests
             string id = DataDefinitionWHManager.GetGoodsInfoList(new Hashtable { { "WHSysNO", wh } }).Rows[0]["SysNO"].ToString();
             if (qty != null)
             {
-                Stocking stock = new Stocking { StockType = "I", InvoiceType = "1", InvoiceTypeName = "采购入库", SerialNumber = "RK000001", CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
-                    Creator = "管理员", Memo = "", WarehouseSysNO = wh, EmployeeSysNO = "41" };
-                stock.ItemList.Add(new StockingItem { GoodsSysNO = id, GoodsName = goods, OriginSysNO = "", OriginName = "", Value = "2", QTY = qty, Unit = "斤", SUMValue = "", Memo = "" });
-                StockManager.InsertStocking(stock);
+                Take(wh, id, goods, "I", qty);
             }
             return new[] { wh, id };
+        }
+
+        /// <summary>Saves a receipt of one line through StockManager, as the detail dialogs do.</summary>
+        static void Take(string wh, string goods, string name, string type, string qty)
+        {
+            Stocking stock = new Stocking { StockType = type, InvoiceType = "1", InvoiceTypeName = type == "I" ? "采购入库" : "领用出库", SerialNumber = type + "000001",
+                CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), Creator = "管理员", Memo = "", WarehouseSysNO = wh, EmployeeSysNO = "41" };
+            stock.ItemList.Add(new StockingItem { GoodsSysNO = goods, GoodsName = name, OriginSysNO = "", OriginName = "", Value = "", QTY = qty, Unit = "斤", SUMValue = "", Memo = "" });
+            StockManager.InsertStocking(stock);
         }
 
         /// <summary>Types a line of a stock receipt: the good and its quantity.</summary>
@@ -146,6 +152,27 @@ namespace Tests
             Assert.Contains(messages, m => m.Contains("以下物品数量超出库存限制") && m.Contains("食用油"));
             Assert.StartsWith("CK", Assert.Single(shown.Rows.Cast<DataRow>())["SerialNumber"].ToString());
             Assert.Equal("6", Held(ids[0], ids[1]));
+        }
+    
+        [Fact]
+        public void StockQuery_ListsTheItemsInAndOutWithTheirSums()
+        {
+            string[] ids = Stocked("统计仓", "大米", "10");
+            Take(ids[0], ids[1], "大米", "I", "5");
+            Take(ids[0], ids[1], "大米", "O", "4");
+            DataTable shown = null;
+            string total = null;
+            Open("VELLENO.Client.UI.Warehousing.frmStockQuery", f =>
+            {
+                Choose(f, "cmbWH", ids[0]);
+                Click(f, "btnQuery_Click");
+                shown = Shown(f, "dgvStock");
+                total = Ctl<Label>(f, "lblTotal").Text;
+                f.Close();
+            });
+
+            Assert.Equal(3, shown.Rows.Count);
+            Assert.Equal("合计  大米：入库15斤，出库4斤", total);
         }
     }
 }
