@@ -174,5 +174,23 @@ namespace Tests
             Assert.Equal(3, shown.Rows.Count);
             Assert.Equal("合计  大米：入库15斤，出库4斤", total);
         }
+    
+        [Fact]
+        public void InventoryQuery_ShowsWhatTheWarehouseHolds()
+        {
+            string[] ids = Stocked("查询仓", "鸡蛋", "10");
+            Take(ids[0], ids[1], "鸡蛋", "O", "3");
+            DataTable shown = null;
+            Open("VELLENO.Client.UI.Warehousing.frmInventoryManagement", f =>
+            {
+                Choose(f, "cmbWH", ids[0]);
+                Ctl<TextBox>(f, "txtGoodsName").Text = "鸡";
+                Click(f, "btnQuery_Click");
+                shown = Shown(f, "dgvInventory");
+                f.Close();
+            });
+
+            Assert.Equal("7", Assert.Single(shown.Rows.Cast<DataRow>())["QTY"]);
+        }
     }
 }
