@@ -8,9 +8,18 @@ namespace DALDEFEN.ClientBiz
     /// </summary>
     public class FakeDiet
     {
+        /// <summary>
+        /// 食物类型：根为 "0"，食材食谱的食材和菜谱都挂在这些类型下
+        /// </summary>
         public static DataTable GetTableFoodType()
         {
-            return NewTable("SysNO", "ParentID", "TypeName");
+            DataTable dt = NewTable("SysNO", "ParentID", "TypeName");
+            dt.Rows.Add("1", "0", "谷薯类");
+            dt.Rows.Add("2", "0", "蔬菜水果类");
+            dt.Rows.Add("3", "0", "肉蛋奶豆类");
+            dt.Rows.Add("4", "0", "油脂调料类");
+            dt.Rows.Add("5", "0", "菜肴");
+            return dt;
         }
 
         public static DataTable GetTableGrade()
