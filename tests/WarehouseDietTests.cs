@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DALDEFEN.ClientBiz;
 using DALDEFEN.ClientBiz.Warehousing;
+using VELLENO.ClientBiz.Diet;
 using VELLENO.ClientBiz.Warehousing;
 using VELLENO.Client.UI.Files;
 using VELLENO.Common;
@@ -191,6 +192,82 @@ namespace Tests
             });
 
             Assert.Equal("7", Assert.Single(shown.Rows.Cast<DataRow>())["QTY"]);
+        }
+    
+        [Fact]
+        public void DietDefinition_MakesADishWhoseNutrientsComeFromItsIngredientsWeights()
+        {
+            CommonBiz.InitTotalOthers();
+            string nutrients = null;
+            Open("VELLENO.Client.UI.Diet.frmDietDefinitionManagement", f =>
+            {
+                TreeView tree = Ctl<TreeView>(f, "tvGrade");
+                tree.SelectedNode = tree.Nodes[0].Nodes[2];
+                // per 100 g: SysNO, FoodTypeSysNO, Name, AliasName, Weight, AvailableWeight, Calorie, Protein
+                Shown(f, "dgvNutrition").Rows.Add("", "", "鸡蛋", "", "100", "", "144", "13.3");
+                Shown(f, "dgvNutrition").Rows.Add("", "", "番茄", "", "100", "", "19", "0.9");
+                Click(f, "btnSaveNutrition_Click");
+                Shown(f, "dgvMenu").Rows.Add("", "", "番茄炒蛋", "200");
+                DataGridView menus = Ctl<DataGridView>(f, "dgvMenu");
+                menus.CurrentCell = menus.Rows[0].Cells[0];
+                ComboBox ingredient = Ctl<ComboBox>(f, "cmbNutrition");
+                foreach (string[] item in new[] { new[] { "鸡蛋", "120" }, new[] { "番茄", "80" } })
+                {
+                    ingredient.SelectedIndex = ingredient.FindStringExact(item[0]);
+                    Ctl<TextBox>(f, "txtItemWeight").Text = item[1];
+                    Click(f, "btnAddItem_Click");
+                }
+                Click(f, "btnSaveMenu_Click");
+                Click(f, "dgvMenu_SelectionChanged");
+                nutrients = Ctl<Label>(f, "lblMenuNutrition").Text;
+                f.Close();
+            });
+
+            // 1.2 × 144 + 0.8 × 19 kcal, 1.2 × 13.3 + 0.8 × 0.9 g
+            Assert.Contains("热量188千卡，蛋白质16.7克", nutrients);
+            DataRow dish = Total.dtMenu_Fake.Select("Name = '番茄炒蛋'").Single();
+            Assert.Equal(2, Total.dtRelationship_Fake.Select("MenuSysNO = '" + dish["SysNO"] + "'").Length);
+        }
+
+        [Fact]
+        public void DietAnalysis_SumsTheArrangedDishesDayByDayAgainstTheGradesCalorie()
+        {
+            CommonBiz.InitTotalOthers();
+            DietNutrition egg = new DietNutrition("0") { SysNO = DietDefinitionManager.GetMaxSysNO_Nutrition(), FoodTypeSysNO = "3", Name = "鸡蛋", Weight = "100", Calorie = "150" };
+            DietDefinitionManager.InsertNutrition(egg);
+            DietMenu menu = new DietMenu { SysNO = DietDefinitionManager.GetMaxSysNO_Menu(), FoodTypeSysNO = "5", Name = "蒸蛋", Weight = "200" };
+            DietDefinitionManager.InsertMenu(menu);
+            menu.NutritionList.Add(new DietNutrition { SysNO = egg.SysNO, Weight = "100" });
+            DietDefinitionManager.UpdateMenu(menu);
+            foreach (string[] day in new[] { new[] { "2024-06-03", "100" }, new[] { "2024-06-04", "300" } })
+            {
+                DietArrangeMaster m = new DietArrangeMaster { MenuSysNO = menu.SysNO, MenuName = "蒸蛋", ArrangeType = "L", ArrangeDate = day[0] };
+                m.WeightList.Add(new DietArrangeItem { GradeSysNO = "15", Weight = day[1] });
+                DietArrangeManager.InsertArrangeList(new List<DietArrangeMaster> { m });
+            }
+            Total.dtGrade_Fake = new DataTable { Columns = { "SysNO", "Calorie" }, Rows = { { "15", "1500" } } };
+            DataTable shown = null;
+            try
+            {
+                Open("VELLENO.Client.UI.Diet.frmDietAnalysis", f =>
+                {
+                    Ctl<DateTimePicker>(f, "dtpStart").Value = new DateTime(2024, 6, 3);
+                    Ctl<DateTimePicker>(f, "dtpEnd").Value = new DateTime(2024, 6, 5);
+                    Click(f, "btnQuery_Click");
+                    shown = Shown(f, "dgvAnalysis");
+                    f.Close();
+                });
+            }
+            finally
+            {
+                Total.dtGrade_Fake = FakeDiet.GetTableGrade();
+            }
+
+            // 100 g of the 200 g dish holds 50 g egg: 75 kcal; 300 g: 225 kcal; the day without meals is left out
+            Assert.Equal(new object[] { 75.0, 225.0, 150.0 }, shown.Rows.Cast<DataRow>().Select(r => r["Calorie"]).ToArray());
+            Assert.Equal("日均", shown.Rows[2]["Date"]);
+            Assert.Equal("1500", shown.Rows[2]["Recommended"]);
+            Assert.Equal(0.1.ToString("P0"), shown.Rows[2]["Rate"]);
         }
     }
 }
