@@ -88,6 +88,17 @@ namespace Tests
             return InventoryManager.GetInventoryList(new Hashtable { { "WHSysNO", wh } }).Select("GoodsSysNO = '" + goods + "'")[0]["QTY"].ToString();
         }
 
+        /// <summary>Adds a row through the screen's button and types the given column = value pairs.</summary>
+        static void NewRow(Form f, string grid, string add, params string[] values)
+        {
+            Click(f, add);
+            DataRow row = Shown(f, grid).Rows.Cast<DataRow>().Last();
+            for (int i = 0; i < values.Length; i += 2)
+            {
+                row[values[i]] = values[i + 1];
+            }
+        }
+
         static void Choose(Form f, string combo, string value)
         {
             Ctl<ComboBox>(f, combo).SelectedValue = value;
@@ -203,13 +214,11 @@ namespace Tests
             {
                 TreeView tree = Ctl<TreeView>(f, "tvGrade");
                 tree.SelectedNode = tree.Nodes[0].Nodes[2];
-                // per 100 g: SysNO, FoodTypeSysNO, Name, AliasName, Weight, AvailableWeight, Calorie, Protein
-                Shown(f, "dgvNutrition").Rows.Add("", "", "鸡蛋", "", "100", "", "144", "13.3");
-                Shown(f, "dgvNutrition").Rows.Add("", "", "番茄", "", "100", "", "19", "0.9");
+                // values per 100 g
+                NewRow(f, "dgvNutrition", "btnAddNutrition_Click", "Name", "鸡蛋", "Weight", "100", "Calorie", "144", "Protein", "13.3");
+                NewRow(f, "dgvNutrition", "btnAddNutrition_Click", "Name", "番茄", "Weight", "100", "Calorie", "19", "Protein", "0.9");
                 Click(f, "btnSaveNutrition_Click");
-                Shown(f, "dgvMenu").Rows.Add("", "", "番茄炒蛋", "200");
-                DataGridView menus = Ctl<DataGridView>(f, "dgvMenu");
-                menus.CurrentCell = menus.Rows[0].Cells[0];
+                NewRow(f, "dgvMenu", "btnAddMenu_Click", "Name", "番茄炒蛋", "Weight", "200");
                 ComboBox ingredient = Ctl<ComboBox>(f, "cmbNutrition");
                 foreach (string[] item in new[] { new[] { "鸡蛋", "120" }, new[] { "番茄", "80" } })
                 {

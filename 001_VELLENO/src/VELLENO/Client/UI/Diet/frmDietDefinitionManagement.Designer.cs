@@ -32,6 +32,7 @@ namespace VELLENO.Client.UI.Diet
             this.colNZn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colNVA = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colNVC = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.btnAddNutrition = new System.Windows.Forms.Button();
             this.btnSaveNutrition = new System.Windows.Forms.Button();
             this.btnDeleteNutrition = new System.Windows.Forms.Button();
             this.gbMenu = new System.Windows.Forms.GroupBox();
@@ -49,6 +50,7 @@ namespace VELLENO.Client.UI.Diet
             this.btnAddItem = new System.Windows.Forms.Button();
             this.btnDeleteItem = new System.Windows.Forms.Button();
             this.lblMenuNutrition = new System.Windows.Forms.Label();
+            this.btnAddMenu = new System.Windows.Forms.Button();
             this.btnSaveMenu = new System.Windows.Forms.Button();
             this.btnDeleteMenu = new System.Windows.Forms.Button();
             this.gbNutrition.SuspendLayout();
@@ -65,10 +67,11 @@ namespace VELLENO.Client.UI.Diet
             // 
             // gbNutrition 食材
             // 
-            this.gbNutrition.Controls.AddRange(new System.Windows.Forms.Control[] { this.dgvNutrition, this.btnSaveNutrition, this.btnDeleteNutrition });
+            this.gbNutrition.Controls.AddRange(new System.Windows.Forms.Control[] { this.dgvNutrition, this.btnAddNutrition, this.btnSaveNutrition, this.btnDeleteNutrition });
             this.gbNutrition.Location = new System.Drawing.Point(200, 6);
             this.gbNutrition.Size = new System.Drawing.Size(800, 270);
             this.gbNutrition.Text = "食材";
+            this.dgvNutrition.AllowUserToAddRows = false;
             this.dgvNutrition.AutoGenerateColumns = false;
             this.dgvNutrition.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.colNName, this.colNAliasName, this.colNWeight, this.colNCalorie, this.colNProtein, this.colNFat, this.colNCarbohydrate, this.colNCa, this.colNFe, this.colNZn, this.colNVA, this.colNVC });
             this.dgvNutrition.Location = new System.Drawing.Point(8, 20);
@@ -110,6 +113,11 @@ namespace VELLENO.Client.UI.Diet
             this.colNVC.DataPropertyName = "VC";
             this.colNVC.HeaderText = "维生素C(毫克)";
             this.colNVC.Width = 80;
+            this.btnAddNutrition.Location = new System.Drawing.Point(530, 234);
+            this.btnAddNutrition.Name = "btnAddNutrition";
+            this.btnAddNutrition.Size = new System.Drawing.Size(80, 26);
+            this.btnAddNutrition.Text = "新增食材";
+            this.btnAddNutrition.Click += new System.EventHandler(this.btnAddNutrition_Click);
             this.btnSaveNutrition.Location = new System.Drawing.Point(620, 234);
             this.btnSaveNutrition.Name = "btnSaveNutrition";
             this.btnSaveNutrition.Size = new System.Drawing.Size(80, 26);
@@ -123,10 +131,11 @@ namespace VELLENO.Client.UI.Diet
             // 
             // gbMenu 菜谱
             // 
-            this.gbMenu.Controls.AddRange(new System.Windows.Forms.Control[] { this.dgvMenu, this.dgvItem, this.cmbNutrition, this.txtItemWeight, this.btnAddItem, this.btnDeleteItem, this.lblMenuNutrition, this.btnSaveMenu, this.btnDeleteMenu });
+            this.gbMenu.Controls.AddRange(new System.Windows.Forms.Control[] { this.dgvMenu, this.dgvItem, this.cmbNutrition, this.txtItemWeight, this.btnAddItem, this.btnDeleteItem, this.lblMenuNutrition, this.btnAddMenu, this.btnSaveMenu, this.btnDeleteMenu });
             this.gbMenu.Location = new System.Drawing.Point(200, 282);
             this.gbMenu.Size = new System.Drawing.Size(800, 330);
             this.gbMenu.Text = "菜谱";
+            this.dgvMenu.AllowUserToAddRows = false;
             this.dgvMenu.AutoGenerateColumns = false;
             this.dgvMenu.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.colMName, this.colMWeight, this.colMStep, this.colMProperty, this.colMTips });
             this.dgvMenu.Location = new System.Drawing.Point(8, 20);
@@ -181,7 +190,12 @@ namespace VELLENO.Client.UI.Diet
             this.btnDeleteItem.Click += new System.EventHandler(this.btnDeleteItem_Click);
             this.lblMenuNutrition.Location = new System.Drawing.Point(8, 292);
             this.lblMenuNutrition.Name = "lblMenuNutrition";
-            this.lblMenuNutrition.Size = new System.Drawing.Size(600, 20);
+            this.lblMenuNutrition.Size = new System.Drawing.Size(515, 20);
+            this.btnAddMenu.Location = new System.Drawing.Point(530, 288);
+            this.btnAddMenu.Name = "btnAddMenu";
+            this.btnAddMenu.Size = new System.Drawing.Size(80, 26);
+            this.btnAddMenu.Text = "新增菜谱";
+            this.btnAddMenu.Click += new System.EventHandler(this.btnAddMenu_Click);
             this.btnSaveMenu.Location = new System.Drawing.Point(620, 288);
             this.btnSaveMenu.Name = "btnSaveMenu";
             this.btnSaveMenu.Size = new System.Drawing.Size(80, 26);
@@ -225,6 +239,7 @@ namespace VELLENO.Client.UI.Diet
         private System.Windows.Forms.DataGridViewTextBoxColumn colNZn;
         private System.Windows.Forms.DataGridViewTextBoxColumn colNVA;
         private System.Windows.Forms.DataGridViewTextBoxColumn colNVC;
+        private System.Windows.Forms.Button btnAddNutrition;
         private System.Windows.Forms.Button btnSaveNutrition;
         private System.Windows.Forms.Button btnDeleteNutrition;
         private System.Windows.Forms.GroupBox gbMenu;
@@ -242,6 +257,7 @@ namespace VELLENO.Client.UI.Diet
         private System.Windows.Forms.Button btnAddItem;
         private System.Windows.Forms.Button btnDeleteItem;
         private System.Windows.Forms.Label lblMenuNutrition;
+        private System.Windows.Forms.Button btnAddMenu;
         private System.Windows.Forms.Button btnSaveMenu;
         private System.Windows.Forms.Button btnDeleteMenu;
     }

@@ -71,6 +71,16 @@ namespace VELLENO.Client.UI.Diet
 
         #region 食材
 
+        private void btnAddNutrition_Click(object sender, EventArgs e)
+        {
+            DataTable dt = dgvNutrition.DataSource as DataTable;
+            if (dt != null)
+            {
+                dt.Rows.Add(dt.NewRow());
+                dgvNutrition.CurrentCell = dgvNutrition.Rows[dgvNutrition.Rows.Count - 1].Cells[0];
+            }
+        }
+
         private void btnSaveNutrition_Click(object sender, EventArgs e)
         {
             DataTable dt = dgvNutrition.DataSource as DataTable;
@@ -78,8 +88,8 @@ namespace VELLENO.Client.UI.Diet
             {
                 return;
             }
-            // Leaving the current row commits a row being typed in the grid's new row.
-            dgvNutrition.CurrentCell = null;
+            dgvNutrition.EndEdit();
+            BindingContext[dt].EndCurrentEdit();
             try
             {
                 foreach (DataRow dr in dt.Rows)
@@ -193,19 +203,24 @@ namespace VELLENO.Client.UI.Diet
             }
         }
 
+        private void btnAddMenu_Click(object sender, EventArgs e)
+        {
+            DataTable dt = dgvMenu.DataSource as DataTable;
+            if (dt != null)
+            {
+                dt.Rows.Add(dt.NewRow());
+                dgvMenu.CurrentCell = dgvMenu.Rows[dgvMenu.Rows.Count - 1].Cells[0];
+            }
+        }
+
         private void btnSaveMenu_Click(object sender, EventArgs e)
         {
             dgvItem.EndEdit();
-            // Taken before the current row is left, which reloads the ingredients.
-            DataTable items = dtItem;
-            DataTable dt = dgvMenu.DataSource as DataTable;
-            int index = dgvMenu.CurrentRow == null ? -1 : dgvMenu.CurrentRow.Index;
-            // Leaving the current row commits a dish being typed in the grid's new row.
-            dgvMenu.CurrentCell = null;
-            DataRow row = dt == null || index < 0 || index >= dt.Rows.Count ? null : dt.Rows[index];
+            dgvMenu.EndEdit();
+            DataRow row = Selected(dgvMenu);
             if (row == null)
             {
-                MsgManager.Warn("请选择或输入一个菜谱");
+                MsgManager.Warn("请选择一个菜谱");
                 return;
             }
             double weight;
@@ -229,7 +244,7 @@ namespace VELLENO.Client.UI.Diet
             }
             try
             {
-                foreach (DataRow dr in items.Rows)
+                foreach (DataRow dr in dtItem.Rows)
                 {
                     DietNutrition nutrition = new DietNutrition();
                     nutrition.SysNO = dr["SysNO"].ToString();
