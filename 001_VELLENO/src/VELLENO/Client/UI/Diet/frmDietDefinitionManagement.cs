@@ -90,19 +90,19 @@ namespace VELLENO.Client.UI.Diet
             }
             dgvNutrition.EndEdit();
             BindingContext[dt].EndCurrentEdit();
+            DataRow[] rows = dt.Select(string.Empty, string.Empty, DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
+            foreach (DataRow dr in rows)
+            {
+                if (dr["Name"].ToString().Trim() == string.Empty)
+                {
+                    MsgManager.Warn("食材名称不能为空，请重新输入");
+                    return;
+                }
+            }
             try
             {
-                foreach (DataRow dr in dt.Rows)
+                foreach (DataRow dr in rows)
                 {
-                    if (dr.RowState != DataRowState.Added && dr.RowState != DataRowState.Modified)
-                    {
-                        continue;
-                    }
-                    if (dr["Name"].ToString().Trim() == string.Empty)
-                    {
-                        MsgManager.Warn("食材名称不能为空，请重新输入");
-                        return;
-                    }
                     // Every amount of the grid is copied; the ones left empty stay "0".
                     DietNutrition nutrition = new DietNutrition("0");
                     foreach (PropertyInfo p in typeof(DietNutrition).GetProperties())
