@@ -43,7 +43,6 @@ namespace Tests
             return (DataTable)Ctl<DataGridView>(f, grid).DataSource;
         }
 
-
         static string NewWarehouse(string name)
         {
             DataDefinitionWHManager.InsertWarehouse(new Warehouse { Name = name, Memo = "" });
