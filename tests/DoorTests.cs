@@ -180,10 +180,10 @@ namespace Tests
             DataTable shown = null;
             DialogTests.Drive(() => Screen("DALDEFEN.ClientBiz.Attendance.frmRealTime2").ShowDialog(), f =>
             {
-                Xg().Swipe("0000990031");
-                Thread.Sleep(300);
-                xg.Swipe("0000990098");
                 shown = DialogTests.Ctl<DataTable>(f, "dtEvent");
+                Xg().Swipe("0000990031");
+                for (int i = 0; i < 100 && shown.Rows.Count < 1; i++) { Application.DoEvents(); Thread.Sleep(100); }
+                xg.Swipe("0000990098");
                 for (int i = 0; i < 100 && shown.Rows.Count < 2; i++) { Application.DoEvents(); Thread.Sleep(100); }
                 f.Close();
             });

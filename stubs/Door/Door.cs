@@ -38,6 +38,8 @@ namespace DoorStub
         /// <summary>The swipes not yet handed back: card number, time, JPEG.</summary>
         public readonly List<Tuple<string, DateTime, byte[]>> Records = new List<Tuple<string, DateTime, byte[]>>();
         public string Voice = "-2";
+        /// <summary>Work the door does after its reply (the log upload, which the program saves through its window).</summary>
+        Action after;
 
         public static void Main(string[] args)
         {
@@ -90,6 +92,12 @@ namespace DoorStub
                     byte[] data = Encoding.UTF8.GetBytes(reply + (Type == 1 ? "\n" : ""));
                     stream.Write(data, 0, data.Length);
                 }
+                if (after != null)
+                {
+                    Action work = after;
+                    after = null;
+                    try { work(); } catch (WebException e) { Console.WriteLine(e.Message); }
+                }
             }
         }
 
@@ -109,7 +117,7 @@ namespace DoorStub
 
         string Handle(string cmd)
         {
-            if (Type == 1 ? cmd.StartsWith("{") : IPAddress.TryParse(cmd, out IPAddress _))
+            if (Type == 1 ? cmd.StartsWith("{") : cmd.Contains("."))
                 return Connect(Type == 1 ? (string)JObject.Parse(cmd)["server_ip"] : cmd);
             switch (cmd)
             {
@@ -127,7 +135,7 @@ namespace DoorStub
                     case "5": HandBackRecords(); return "ok";
                     case "6": LoadPeople(); return "ok";
                     case "7": Http("GetResource", null); return "ok";
-                    case "10": Http("UploadLog", Zip(new Dictionary<string, byte[]> { { "door.log", Encoding.UTF8.GetBytes("door stand-in log " + DateTime.Now) } })); return "ok";
+                    case "10": after = () => Http("UploadLog", Zip(new Dictionary<string, byte[]> { { "door.log", Encoding.UTF8.GetBytes("door stand-in log " + DateTime.Now) } })); return "ok";
                 }
                 return "4";
             }
