@@ -270,16 +270,16 @@ namespace CloudStub
             }
             if (kind == "student" && obj["check_status"] == null) obj["check_status"] = "out";
             Coll(coll).Add(obj);
-            if (kind == "check") ToggleCheckStatus(coll.Substring(0, coll.Length - 6), (string)obj["card_no"]);
+            if (kind == "check") ToggleCheckStatus(coll.Substring(0, coll.Length - 6), (string)obj["card_no"], (long?)obj["notice_type"]);
             return obj;
         }
 
-        /// <summary>A parent's swipe (kindergarten/K/check) takes the child in or out.</summary>
-        private void ToggleCheckStatus(string school, string card)
+        /// <summary>A parent's swipe (kindergarten/K/check) takes the child in (notice_type 1) or out (0).</summary>
+        private void ToggleCheckStatus(string school, string card, long? notice)
         {
             JObject rel = Find(school + "/relationship", card);
             JObject child = rel == null ? null : Student(school.Substring(13), (string)rel["child"]["child_id"]);
-            if (child != null) child["check_status"] = (string)child["check_status"] == "in" ? "out" : "in";
+            if (child != null) child["check_status"] = notice == 0 ? "out" : "in";
         }
 
         private JObject Student(string k, string childId)

@@ -46,6 +46,7 @@ namespace DALDEFEN.ClientBiz.Attendance
             this.dgvRealTime.ReadOnly = true;
             this.dgvRealTime.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvRealTime_CellClick);
             this.colRecordTime.DataPropertyName = "RecordTime";
+            this.colRecordTime.FillWeight = 160F;
             this.colRecordTime.HeaderText = "刷卡时间";
             this.colRecordTime.Name = "colRecordTime";
             this.colCardNumber.DataPropertyName = "CardNumber";
