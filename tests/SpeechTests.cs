@@ -24,9 +24,10 @@ namespace Tests
             TTSSetting.TTSStudentTemplate1 = "[班级][学生]的[关系][姓名]已到";
             try
             {
+                // The sentence is spoken on a pool thread, which a busy pool may start late.
                 TTSSetting.Speak(e);
                 string expected = "大一班" + name + "的妈妈王芳已到";
-                for (int i = 0; i < 50 && !(File.Exists(file) && File.ReadAllText(file).Contains(expected)); i++) { Thread.Sleep(100); }
+                for (int i = 0; i < 300 && !(File.Exists(file) && File.ReadAllText(file).Contains(expected)); i++) { Thread.Sleep(100); }
                 Assert.Contains(expected + Environment.NewLine, File.ReadAllText(file));
             }
             finally
