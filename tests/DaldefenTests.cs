@@ -75,6 +75,8 @@ namespace Tests
                 CardRecordUploader.Upload("[]", AppEnum.TallenorUploadType.History);
                 Assert.Equal(new[] { "/check", "/employee_check", "/error_card", "/check_history" }, server.Paths.ToArray());
             }
+            // the other tests upload to the cloud stand-in again
+            URLManager.InitURL2();
         }
 
         [Fact]

@@ -11,6 +11,13 @@ namespace Tests
 {
     public class SpeechTests
     {
+        /// <summary>Reads the spoken sentences while leaving the file open to the engine's writes.</summary>
+        static string Spoken(string file)
+        {
+            if (!File.Exists(file)) return string.Empty;
+            using (StreamReader reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return reader.ReadToEnd();
+        }
+
         [Fact]
         public void Speak_WritesTheAnnouncementThroughTheSpeechEngine()
         {
@@ -27,8 +34,8 @@ namespace Tests
                 // The sentence is spoken on a pool thread, which a busy pool may start late.
                 TTSSetting.Speak(e);
                 string expected = "大一班" + name + "的妈妈王芳已到";
-                for (int i = 0; i < 300 && !(File.Exists(file) && File.ReadAllText(file).Contains(expected)); i++) { Thread.Sleep(100); }
-                Assert.Contains(expected + Environment.NewLine, File.ReadAllText(file));
+                for (int i = 0; i < 300 && !Spoken(file).Contains(expected); i++) { Thread.Sleep(100); }
+                Assert.Contains(expected + Environment.NewLine, Spoken(file));
             }
             finally
             {
