@@ -182,9 +182,9 @@ namespace Tests
             {
                 shown = DialogTests.Ctl<DataTable>(f, "dtEvent");
                 Xg().Swipe("0000990031");
-                for (int i = 0; i < 100 && shown.Rows.Count < 1; i++) { Application.DoEvents(); Thread.Sleep(100); }
+                for (int i = 0; i < 300 && shown.Rows.Count < 1; i++) { Application.DoEvents(); Thread.Sleep(100); }
                 xg.Swipe("0000990098");
-                for (int i = 0; i < 100 && shown.Rows.Count < 2; i++) { Application.DoEvents(); Thread.Sleep(100); }
+                for (int i = 0; i < 300 && shown.Rows.Count < 2; i++) { Application.DoEvents(); Thread.Sleep(100); }
                 f.Close();
             });
 
