@@ -144,6 +144,12 @@ namespace VELLENO.Common
 
         public static string GetLocalIPV4()
         {
+            // appSettings 中配置了 LocalIP 时，门口机和闸机按它连回本机
+            string configured = System.Configuration.ConfigurationManager.AppSettings["LocalIP"];
+            if (!string.IsNullOrEmpty(configured))
+            {
+                return configured;
+            }
             foreach (IPAddress ip in Dns.GetHostEntry(Dns.GetHostName()).AddressList)
             {
                 if (ip.AddressFamily == AddressFamily.InterNetwork)
