@@ -59,6 +59,8 @@ namespace DALDEFEN.ClientBiz.FrontDesk
                 }
                 HandRecordManager.Insert(student, inGarden, dtpTime.Value);
                 MsgManager.Show(student.basic.name + (inGarden == 1 ? " 入园" : " 离园") + "签卡成功");
+                // the next sign-in starts from the time it is made
+                dtpTime.Value = DateTime.Now;
             }
             catch (Exception err)
             {
