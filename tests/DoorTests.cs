@@ -64,7 +64,7 @@ namespace Tests
         static List<JObject> Cloud(string url, string card, int least)
         {
             List<JObject> found = null;
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < 300; i++)
             {
                 found = JArray.Parse(HTTPSManager.Get(url)).Cast<JObject>().Where(o => (string)(o["card_no"] ?? o["check_info"]["card_no"]) == card).ToList();
                 if (found.Count >= least) break;
