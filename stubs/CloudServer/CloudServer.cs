@@ -118,6 +118,8 @@ namespace CloudStub
         {
             byte[] data = body as byte[] ?? Encoding.UTF8.GetBytes((string)body);
             ctx.Response.StatusCode = status;
+            // Each answer closes its connection: Mono's HttpWebRequest may otherwise reuse one the listener has dropped.
+            ctx.Response.KeepAlive = false;
             ctx.Response.ContentType = type + (body is string ? "; charset=utf-8" : "");
             ctx.Response.ContentLength64 = data.Length;
             ctx.Response.OutputStream.Write(data, 0, data.Length);
