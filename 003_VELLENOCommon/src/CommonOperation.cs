@@ -196,6 +196,24 @@ namespace VELLENO.Common
         }
 
         /// <summary>
+        /// 表格数据源的副本，列名换成表格的列标题（导出到Excel用）；没有数据时为 null
+        /// </summary>
+        public static System.Data.DataTable GetGridExportTable(DataGridView dgv)
+        {
+            System.Data.DataTable dt = dgv.DataSource as System.Data.DataTable;
+            if (dt == null || dt.Rows.Count == 0)
+            {
+                return null;
+            }
+            dt = dt.Copy();
+            foreach (DataGridViewColumn c in dgv.Columns)
+            {
+                dt.Columns[c.DataPropertyName].ColumnName = c.HeaderText;
+            }
+            return dt;
+        }
+
+        /// <summary>
         /// 查询表格样式：整行选择（只读由各列自定）；有设计器列的表格只显示这些列（数据源的其余列不生成）
         /// </summary>
         public static void SetDataGridStyle(DataGridView dgv)

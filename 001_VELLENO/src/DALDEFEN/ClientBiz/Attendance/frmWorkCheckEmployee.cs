@@ -63,16 +63,11 @@ namespace DALDEFEN.ClientBiz.Attendance
         {
             try
             {
-                DataTable dt = dgvEmployee.DataSource as DataTable;
-                if (dt == null || dt.Rows.Count == 0)
+                DataTable dt = CommonOperation.GetGridExportTable(dgvEmployee);
+                if (dt == null)
                 {
                     MsgManager.Warn("没有数据导出");
                     return;
-                }
-                dt = dt.Copy();
-                foreach (DataGridViewColumn c in dgvEmployee.Columns)
-                {
-                    dt.Columns[c.DataPropertyName].ColumnName = c.HeaderText;
                 }
                 ExcelOperation2.ExcelExportByDialog(dt, "员工考勤");
             }

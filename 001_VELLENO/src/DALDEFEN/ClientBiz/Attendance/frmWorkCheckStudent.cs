@@ -67,16 +67,11 @@ namespace DALDEFEN.ClientBiz.Attendance
         {
             try
             {
-                DataTable dt = dgvStudent.DataSource as DataTable;
-                if (dt == null || dt.Rows.Count == 0)
+                DataTable dt = CommonOperation.GetGridExportTable(dgvStudent);
+                if (dt == null)
                 {
                     MsgManager.Warn("没有数据导出");
                     return;
-                }
-                dt = dt.Copy();
-                foreach (DataGridViewColumn c in dgvStudent.Columns)
-                {
-                    dt.Columns[c.DataPropertyName].ColumnName = c.HeaderText;
                 }
                 ExcelOperation2.ExcelExportByDialog(dt, "学生考勤");
             }

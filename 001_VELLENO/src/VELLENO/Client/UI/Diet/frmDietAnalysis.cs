@@ -129,16 +129,11 @@ namespace VELLENO.Client.UI.Diet
 
         private void btnExcel_Click(object sender, EventArgs e)
         {
-            DataTable dt = dgvAnalysis.DataSource as DataTable;
-            if (dt == null || dt.Rows.Count == 0)
+            DataTable dt = CommonOperation.GetGridExportTable(dgvAnalysis);
+            if (dt == null)
             {
                 MsgManager.Warn("没有可导出的数据");
                 return;
-            }
-            dt = dt.Copy();
-            foreach (System.Windows.Forms.DataGridViewColumn col in dgvAnalysis.Columns)
-            {
-                dt.Columns[col.DataPropertyName].ColumnName = col.HeaderText;
             }
             ExcelOperation2.ExcelExportByDialog(dt, "膳食统计报表");
         }
