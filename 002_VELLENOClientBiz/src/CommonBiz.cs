@@ -62,6 +62,19 @@ namespace VELLENO.ClientBiz
                 dr["Age"] = years.ToString() + "岁" + months.ToString() + "个月";
             }
         }
+        /// <summary>
+        /// 班级的幼儿下拉框，首项为“所有”（SysNO 为 -1）
+        /// </summary>
+        public static void InitStudent(ComboBox cmbStudent, string ClassSysNO)
+        {
+            DataTable dt = StudentManager.GetStutentInfoList(ClassSysNO);
+            dt.Rows.InsertAt(dt.NewRow(), 0);
+            dt.Rows[0]["SysNO"] = "-1";
+            dt.Rows[0]["Name"] = "所有";
+            cmbStudent.DisplayMember = "Name";
+            cmbStudent.ValueMember = "SysNO";
+            cmbStudent.DataSource = dt;
+        }
         public static void InitGrade(TreeView tvGrade)
         {
             try

@@ -47,13 +47,7 @@ namespace VELLENO.Client.UI.Financial
         {
             try
             {
-                DataTable dt = StudentManager.GetStutentInfoList(cmbClass.SelectedValue.ToString());
-                dt.Rows.InsertAt(dt.NewRow(), 0);
-                dt.Rows[0]["SysNO"] = "-1";
-                dt.Rows[0]["Name"] = "所有";
-                cmbStudent.DisplayMember = "Name";
-                cmbStudent.ValueMember = "SysNO";
-                cmbStudent.DataSource = dt;
+                VELLENO.ClientBiz.CommonBiz.InitStudent(cmbStudent, cmbClass.SelectedValue.ToString());
             }
             catch (Exception ex)
             {

@@ -37,13 +37,7 @@ namespace VELLENO.Client.UI.Health
         {
             try
             {
-                DataTable dt = StudentManager.GetStutentInfoList(cmbClass.SelectedValue.ToString());
-                dt.Rows.InsertAt(dt.NewRow(), 0);
-                dt.Rows[0]["SysNO"] = "-1";
-                dt.Rows[0]["Name"] = "所有";
-                cmbStudent.DisplayMember = "Name";
-                cmbStudent.ValueMember = "SysNO";
-                cmbStudent.DataSource = dt;
+                VELLENO.ClientBiz.CommonBiz.InitStudent(cmbStudent, cmbClass.SelectedValue.ToString());
                 btnQuery_Click(null, null);
             }
             catch (Exception ex)
