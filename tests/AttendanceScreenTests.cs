@@ -95,24 +95,57 @@ namespace Tests
         }
     
         [Fact]
-        public void WorkCheckEmployee_CountsLateAgainstTheShiftsStart()
+        public void WorkCheckEmployee_CountsLateAgainstTheShiftsStartAndExportsTheShownColumns()
         {
             EmployeeInfo_bs teacher = Employee("早班老师", "0000120011");
             Shift("早班", "07:30", "16:30", (long)WorkShiftUserType.type_employee, teacher.id);
             // Monday on time, Tuesday after the shift's 07:30 (though before the default 08:00), Wednesday absent
             Swipe("0000120011", "2025-03-03 07:20:00", "2025-03-03 16:40:00", "2025-03-04 07:45:00", "2025-03-04 16:40:00");
 
+            string file = Path.Combine(Path.GetTempPath(), "employee_" + Guid.NewGuid().ToString("N") + ".xls");
             DataTable shown = null;
             Open("DALDEFEN.ClientBiz.Attendance.frmWorkCheckEmployee", f =>
             {
                 Range(f, "2025-03-03", "2025-03-05");
                 Click(f, "btnQuery_Click");
                 shown = (DataTable)Ctl<DataGridView>(f, "dgvEmployee").DataSource;
-                f.Close();
-            });
+                Click(f, "btnExcel_Click");
+            }, f =>
+            {
+                Controls(f).OfType<ComboBox>().Single(c => c.Text.StartsWith("员工考勤")).Text = file;
+                Controls(f).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            }, f => f.Close());
 
             DataRow row = shown.Rows.Cast<DataRow>().Single(r => (string)r["name"] == "早班老师");
             Assert.Equal(new object[] { "3", "1", "1", "0", "1" }, new[] { row["maxCount"], row["Fully"], row["ArriveLate"], row["LeaveEarly"], row["NoAttendence"] });
+            // the workbook has the grid's columns under their headers, and no other
+            IRow header;
+            using (FileStream fs = File.OpenRead(file)) header = new HSSFWorkbook(fs).GetSheetAt(0).GetRow(0);
+            File.Delete(file);
+            Assert.Equal(new[] { "姓名", "应出勤天数", "全勤", "迟到", "早退", "上午未打卡", "下午未打卡", "缺勤" }, header.Cells.Select(c => c.StringCellValue).ToArray());
+        }
+
+        [Fact]
+        public void WorkCheckEmployee_OpensWithTheErrorShownWhenTheGroupsCannotBeRead()
+        {
+            string url = DALDEFEN.ClientBiz.HttpR.URLManager.URL_DataEnumeration;
+            DALDEFEN.ClientBiz.HttpR.URLManager.URL_DataEnumeration = "http://127.0.0.1:1/data_enumeration";
+            string[] groups = null;
+            List<string> messages;
+            try
+            {
+                messages = Open("DALDEFEN.ClientBiz.Attendance.frmWorkCheckEmployee", f =>
+                {
+                    groups = Ctl<ComboBox>(f, "cmbGroup").Items.Cast<string>().ToArray();
+                    f.Close();
+                });
+            }
+            finally
+            {
+                DALDEFEN.ClientBiz.HttpR.URLManager.URL_DataEnumeration = url;
+            }
+            Assert.Single(messages);
+            Assert.Equal(new[] { "所有" }, groups);
         }
     
         [Fact]

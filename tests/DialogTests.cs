@@ -306,9 +306,12 @@ namespace Tests
         public void Receipt_IsSavedAndPrintedOnTheChosenPrinter()
         {
             LoadTotal();
-            StudentInfo student = StudentManager_bs.InsertStudentInfo(new StudentInfo { basic = new Student_Basic { name = "交费生", class_id = 1, class_name = "小一班" }, ext = new Student_Ext() });
+            StudentInfo student = StudentManager_bs.InsertStudentInfo(new StudentInfo { basic = new Student_Basic { name = "交费生", class_id = 1, class_name = "小一班" }, ext = new Student_Ext { student_id = "S0302" } });
+            LoadTotal();
+            string shown = null;
             List<string> messages = Drive(() => new frmReceipt_And_Print().ShowDialog(), f =>
             {
+                shown = Ctl<Label>(f, "lblSerialNumber").Text;
                 Ctl<ComboBox>(f, "cmbStudent").SelectedValue = student.id.ToString();
                 Ctl<DataGridView>(f, "dgvReceipt").Rows.Add("学费", "￥ 800", "1", "￥ 800", "", "3");
                 Click(f, "btnPrint_Click");
@@ -324,10 +327,12 @@ namespace Tests
             }, f => f.Close());
 
             Assert.Contains(messages, m => m.Contains("打印完成"));
-            Assert.Contains(DALDEFEN.ClientBiz.Financial.FinancialReceiptManager_bs.Get_List(), r => r.student_id == student.id && r.items.Count == 1);
+            Assert.Contains(DALDEFEN.ClientBiz.Financial.FinancialReceiptManager_bs.Get_List(), r => r.student_id == student.id && r.items.Count == 1 && r.serial_number == shown);
             string text = File.ReadAllText(ReportClass.LastPrintedFile);
             Assert.Contains("Printer: 收据打印机", text);
             Assert.Contains("txtStudentName: 交费生", text);
+            Assert.Contains("txtStudentID: S0302", text);
+            Assert.Contains("txtSerialNumber: " + shown, text);
             Assert.Contains("学费\t￥ 800\t1\t￥ 800", text);
         }
 

@@ -84,6 +84,27 @@ namespace Tests
         }
 
         [Fact]
+        public void RelativeManagement_SavesTheRowEditedBeforeEnterAndItsLinkFollows()
+        {
+            ChildWithParent("回车宝", "回车妈", "13700000071");
+            ChildWithParent("回车贝", "回车爸", "13700000072");
+            Open("VELLENO.Client.UI.Files.frmRelativeManagement", f =>
+            {
+                DataGridView grid = FindParent(f, "回车");
+                grid.Rows[0].Cells["colName"].Value = "回车新妈";
+                grid.Rows[0].Cells["colPhone"].Value = "13700000073";
+                // Enter moves to the next row
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                Click(f, "btnSave_Click");
+                f.Close();
+            });
+
+            Assert.Contains(RelativeManager.GetRelativeInfo_List(), r => r.basic.name == "回车新妈" && r.basic.phone == "13700000073");
+            Relationship link = StudentManager_bs.GetRelationship_List().Single(r => r.child.name == "回车宝");
+            Assert.Equal(new[] { "回车新妈", "13700000073" }, new[] { link.parent.name, link.parent.phone });
+        }
+
+        [Fact]
         public void RelativeManagement_BindsOnlyACardTheSupplierRegistered()
         {
             ChildWithParent("换卡宝", "换卡妈", "13700000061");
@@ -214,6 +235,24 @@ namespace Tests
 
             Assert.Equal(1, listed);
             Assert.Equal(new[] { "日志测试/两月前" }, LogStoreManager_bs.Get_List().Select(l => l.url).Where(u => u.StartsWith("日志测试")).ToArray());
+        }
+
+        [Fact]
+        public void LogOperation_ListsTheSeededLogsOfTheRangeWhoseFilesAreServed()
+        {
+            string[] urls = null;
+            Open("VELLENO.Client.UI.SystemSetting.frmLogOperation", f =>
+            {
+                Ctl<DateTimePicker>(f, "dtpStart").Value = new DateTime(2026, 12, 9);
+                Ctl<DateTimePicker>(f, "dtpEnd").Value = new DateTime(2026, 12, 31);
+                Ctl<TextBox>(f, "txtText").Text = "/cdn/log/";
+                Click(f, "btnQuery_Click");
+                urls = ((System.Data.DataTable)Ctl<DataGridView>(f, "dgvLog").DataSource).Rows.Cast<System.Data.DataRow>().Select(r => (string)r["url"]).ToArray();
+                f.Close();
+            });
+
+            Assert.Equal(new[] { "2026-12-11-Log.txt", "2026-12-13-Log.txt" }, urls.Select(System.IO.Path.GetFileName).ToArray());
+            Assert.All(urls, u => Assert.Contains("Time At:", new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(u)));
         }
     }
 }

@@ -82,6 +82,27 @@ namespace Tests
         }
     
         [Fact]
+        public void PhysicalExamination_AnEditStillOpenInTheCurrentRowIsSaved()
+        {
+            StudentInfo student = Child("改高生", 1, "小一班");
+            Run("VELLENO.Client.UI.Health.frmPhysicalExaminationManagement", f =>
+            {
+                Ctl<ComboBox>(f, "cmbClass").SelectedValue = 1L;
+                Ctl<ComboBox>(f, "cmbStudent").SelectedValue = student.id.ToString();
+                Click(f, "btnAddNew_Click");
+                Grid(f, "dgvExam").Rows[0].ItemArray = new object[] { "", "秋季体检", "2026-09-01", "102.5", "16", "" };
+                Click(f, "btnSave_Click");
+                // typed in the current row, which the grid has not left
+                DataRowView row = (DataRowView)f.BindingContext[Grid(f, "dgvExam")].Current;
+                row.BeginEdit();
+                row["身高"] = "103";
+                Click(f, "btnSave_Click");
+            });
+
+            Assert.Equal("103", Assert.Single(HealthExamManager.Get_List(student.id.ToString())).basic_height);
+        }
+
+        [Fact]
         public void MorningCheck_SavesTheClassChecksAndCountsThemInTheSummary()
         {
             StudentInfo student = Child("发烧生", 2, "中一班");
@@ -108,6 +129,7 @@ namespace Tests
         public void Immune_RecordsAVaccineForTheChildAndPrintsTheChildsVaccines()
         {
             StudentInfo student = Child("接种生", 3, "大一班");
+            bool[] readOnly = null;
             List<string> printed = Run("VELLENO.Client.UI.Health.frmImmuneManagement", f =>
             {
                 Ctl<ComboBox>(f, "cmbClass").SelectedValue = 3L;
@@ -117,8 +139,12 @@ namespace Tests
                 Grid(f, "dgvImmune").Rows[0]["ImmuneSubName"] = "第一针";
                 Click(f, "btnSave_Click");
                 Click(f, "btnPrintByStudent_Click");
+                // a saved record has no update; a new row is typed in
+                Click(f, "btnAddNew_Click");
+                readOnly = Ctl<DataGridView>(f, "dgvImmune").Rows.Cast<DataGridViewRow>().Select(r => r.ReadOnly).ToArray();
             });
 
+            Assert.Equal(new[] { true, false }, readOnly);
             ImmuneRecord_bs saved = Assert.Single(ImmuneManager.Get_List(), r => r.name == "乙肝疫苗");
             Assert.Equal(new[] { student.id }, saved.students.Select(s => s.student_id).ToArray());
             string text = Assert.Single(printed);

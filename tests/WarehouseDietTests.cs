@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DALDEFEN.ClientBiz;
 using DALDEFEN.ClientBiz.Warehousing;
+using Interface.Persistence;
 using VELLENO.ClientBiz.Diet;
 using VELLENO.ClientBiz.Warehousing;
 using VELLENO.Client.UI.Files;
@@ -72,10 +73,10 @@ namespace Tests
         }
 
         /// <summary>Types a line of a stock receipt: the good and its quantity.</summary>
-        static void Line(Form detail, string goods, string name, string qty)
+        static void Line(Form detail, string goods, string name, string qty, int line = 0)
         {
             DataGridView grid = Ctl<DataGridView>(detail, "dgvStock");
-            DataGridViewRow row = grid.Rows[grid.Rows.Count > 1 ? 0 : grid.Rows.Add()];
+            DataGridViewRow row = grid.Rows[grid.Rows.Count > line + 1 ? line : grid.Rows.Add()];
             row.Cells["GoodsSysNO"].Value = goods;
             row.Cells["GoodsName"].Value = name;
             row.Cells["GoodsQTY"].Value = qty;
@@ -134,12 +135,14 @@ namespace Tests
         {
             string[] ids = Stocked("入库仓", "面粉", null);
             DataTable shown = null;
+            string number = null;
             Open("VELLENO.Client.UI.Warehousing.frmStockInManagement",
                 f => { Choose(f, "cmbWH", ids[0]); Click(f, "btnAdd_Click"); },
-                f => { Line(f, ids[1], "面粉", "10"); Click(f, "btnSave_Click"); f.Close(); },
+                f => { number = Ctl<Label>(f, "lblSerialNumber").Text; Line(f, ids[1], "面粉", "10"); Click(f, "btnSave_Click"); f.Close(); },
                 f => { shown = Shown(f, "dgvStock"); f.Close(); });
 
-            Assert.StartsWith("RK", Assert.Single(shown.Rows.Cast<DataRow>())["SerialNumber"].ToString());
+            Assert.StartsWith("RK", number);
+            Assert.Equal(number, Assert.Single(shown.Rows.Cast<DataRow>())["SerialNumber"].ToString());
             Assert.Equal("10", Held(ids[0], ids[1]));
         }
 
@@ -148,10 +151,12 @@ namespace Tests
         {
             string[] ids = Stocked("出库仓", "食用油", "10");
             DataTable shown = null;
+            string number = null;
             List<string> messages = Open("VELLENO.Client.UI.Warehousing.frmStockOutManagement",
                 f => { Choose(f, "cmbWH", ids[0]); Click(f, "btnAdd_Click"); },
                 f =>
                 {
+                    number = Ctl<Label>(f, "lblSerialNumber").Text;
                     Line(f, ids[1], "食用油", "12");
                     Click(f, "btnSave_Click");
                     Line(f, ids[1], "食用油", "4");
@@ -161,8 +166,47 @@ namespace Tests
                 f => { shown = Shown(f, "dgvStock"); f.Close(); });
 
             Assert.Contains(messages, m => m.Contains("以下物品数量超出库存限制") && m.Contains("食用油"));
-            Assert.StartsWith("CK", Assert.Single(shown.Rows.Cast<DataRow>())["SerialNumber"].ToString());
+            Assert.Equal(number, Assert.Single(shown.Rows.Cast<DataRow>())["SerialNumber"].ToString());
             Assert.Equal("6", Held(ids[0], ids[1]));
+            // 更新时间 is the stock-out's, not the first stock-in's
+            Assert.NotEqual(0, InventoryManager_bs.Get_List(ids[0]).Single().updated_at);
+        }
+
+        [Fact]
+        public void StockOut_EachLineHasItsClassBoxOverItsCellAndKeepsItsClass()
+        {
+            LoadTotal();
+            string[] ids = Stocked("去向仓", "牛奶", "10");
+            string[] boxes = null, cells = null;
+            Open("VELLENO.Client.UI.Warehousing.frmStockOutManagement",
+                f => { Choose(f, "cmbWH", ids[0]); Click(f, "btnAdd_Click"); },
+                f =>
+                {
+                    DataGridView grid = Ctl<DataGridView>(f, "dgvStock");
+                    for (int i = 0; i < 2; i++)
+                    {
+                        // a line typed in the new row, as a user does
+                        grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["GoodsName"];
+                        grid.BeginEdit(true);
+                        grid.NotifyCurrentCellDirty(true);
+                        grid.EndEdit();
+                        Line(f, ids[1], "牛奶", "2", i);
+                    }
+                    Application.DoEvents();
+                    // the box of each line, as GetUIStock finds it
+                    ComboBox[] lines = new[] { 0, 1 }.Select(i => grid.Controls.OfType<ComboBox>().First(c => (int)c.Tag == i)).ToArray();
+                    boxes = lines.Select(c => c.Left + "," + c.Top + "," + c.Width).ToArray();
+                    cells = new[] { 0, 1 }.Select(i => grid.GetCellDisplayRectangle(1, i, true)).Select(r => r.Left + "," + r.Top + "," + r.Width).ToArray();
+                    lines[0].SelectedValue = "1";
+                    lines[1].SelectedValue = "2";
+                    Click(f, "btnSave_Click");
+                    f.Close();
+                },
+                f => f.Close());
+
+            Assert.Equal(cells, boxes);
+            Assert.DoesNotContain(boxes, b => b.EndsWith(",0"));
+            Assert.Equal(new[] { "小一班", "中一班" }, StockingManager_bs.Get_List(ids[0]).Last().items.Select(i => i.origin_name).ToArray());
         }
     
         [Fact]
@@ -209,7 +253,7 @@ namespace Tests
         {
             CommonBiz.InitTotalOthers();
             string nutrients = null;
-            Open("VELLENO.Client.UI.Diet.frmDietDefinitionManagement", f =>
+            List<string> messages = Open("VELLENO.Client.UI.Diet.frmDietDefinitionManagement", f =>
             {
                 TreeView tree = Ctl<TreeView>(f, "tvGrade");
                 tree.SelectedNode = tree.Nodes[0].Nodes[2];
@@ -225,6 +269,11 @@ namespace Tests
                     Ctl<TextBox>(f, "txtItemWeight").Text = item[1];
                     Click(f, "btnAddItem_Click");
                 }
+                // a weight typed in the ingredient grid is checked as the add box checks it
+                DataRow tomato = Shown(f, "dgvItem").Rows[1];
+                tomato["Weight"] = "abc";
+                Click(f, "btnSaveMenu_Click");
+                tomato["Weight"] = "80";
                 Click(f, "btnSaveMenu_Click");
                 Click(f, "dgvMenu_SelectionChanged");
                 nutrients = Ctl<Label>(f, "lblMenuNutrition").Text;
@@ -232,6 +281,7 @@ namespace Tests
             });
 
             // 1.2 × 144 + 0.8 × 19 kcal, 1.2 × 13.3 + 0.8 × 0.9 g
+            Assert.Contains(messages, m => m.Contains("番茄 的重量必须是大于0的数字"));
             Assert.Contains("热量188千卡，蛋白质16.7克", nutrients);
             DataRow dish = Total.dtMenu_Fake.Select("Name = '番茄炒蛋'").Single();
             Assert.Equal(2, Total.dtRelationship_Fake.Select("MenuSysNO = '" + dish["SysNO"] + "'").Length);

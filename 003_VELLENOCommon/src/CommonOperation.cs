@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
@@ -196,7 +198,7 @@ namespace VELLENO.Common
         }
 
         /// <summary>
-        /// 表格数据源的副本，列名换成表格的列标题（导出到Excel用）；没有数据时为 null
+        /// 表格显示的列（列名换成表格的列标题）的数据（导出到Excel用）；没有数据时为 null
         /// </summary>
         public static System.Data.DataTable GetGridExportTable(DataGridView dgv)
         {
@@ -205,8 +207,9 @@ namespace VELLENO.Common
             {
                 return null;
             }
-            dt = dt.Copy();
-            foreach (DataGridViewColumn c in dgv.Columns)
+            List<DataGridViewColumn> shown = dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList();
+            dt = dt.DefaultView.ToTable(false, shown.Select(c => c.DataPropertyName).ToArray());
+            foreach (DataGridViewColumn c in shown)
             {
                 dt.Columns[c.DataPropertyName].ColumnName = c.HeaderText;
             }

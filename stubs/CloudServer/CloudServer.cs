@@ -3,7 +3,8 @@
 //   the Qiniu upload host at /upload/ (multipart token, key, file -> {"hash","key"}) with the stored files at /cdn/{key},
 //   the SMS gateway at /sms/{GetAvailableQTY|SendSingle|SendBatch} (form UserID, Password, Mobile, Content; plain-text replies),
 //   the school web portal at /portal/redirect_entry (checks the MD5 sign-in link that WebManager builds).
-// Records are JSON objects kept in memory per collection path, loaded from a seed file (seed.json).
+// Records are JSON objects kept in memory per collection path, loaded from a seed file (seed.json), with the files it
+// serves at /cdn/ (the stored logs that log_store links to).
 // The card supplier's registry (api/v3/kindergarten/K/card) starts empty and cannot be filled over HTTP.
 using System;
 using System.Collections.Generic;
@@ -76,6 +77,8 @@ namespace CloudStub
             passwords = seed["passwords"].ToObject<Dictionary<string, string>>();
             foreach (JObject a in seed["sms_accounts"])
                 smsAccounts[(string)a["UserID"]] = a;
+            foreach (JProperty f in seed["files"])
+                files[f.Name] = Encoding.UTF8.GetBytes((string)f.Value);
             nextId = store.Values.SelectMany(l => l).SelectMany(o => o.Descendants().OfType<JProperty>())
                 .Where(p => (p.Name == "id" || p.Name == "class_id" || p.Name == "uid") && p.Value.Type == JTokenType.Integer)
                 .Select(p => (long)p.Value).DefaultIfEmpty(0).Max();
@@ -207,6 +210,13 @@ namespace CloudStub
                             {
                                 JObject cls = Find("kindergarten/" + s[3] + "/class", (string)o["basic"]["class_id"]);
                                 if (cls != null) o["basic"]["class_name"] = cls["name"];
+                            }
+                        // a link carries the current name and phone of its parent, which can be edited
+                        if (coll.EndsWith("/relationship"))
+                            foreach (JObject o in Coll(coll))
+                            {
+                                JObject parent = Coll("api/v3/kindergarten/" + s[1] + "/relative").FirstOrDefault(p => (string)p["basic"]["parent_id"] == (string)o["parent"]["parent_id"]);
+                                if (parent != null) { o["parent"]["name"] = parent["basic"]["name"]; o["parent"]["phone"] = parent["basic"]["phone"]; }
                             }
                         int most;
                         return Arr(Coll(coll).Take(int.TryParse(q["most"], out most) ? most : int.MaxValue));

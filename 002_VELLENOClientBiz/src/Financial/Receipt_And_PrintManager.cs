@@ -516,9 +516,9 @@ namespace VELLENO.ClientBiz.Financial
             dt.Columns.Add("GradeName", typeof(string));
             dt.Columns.Add("ClassSysNO", typeof(string));
             dt.Columns.Add("ClassName", typeof(string));
+            dt.Columns.Add("StudentID", typeof(string));
 
-            // Gives the same student row shape as GetPerson but without StudentID. The grade is
-            // fixed in the same way.
+            // Gives the same student row shape as GetPerson. The grade is fixed in the same way.
             List<StudentInfo> sList = DALDEFEN.ClientBiz.Total.StudentList.Where(s => s.id.ToString() == StudentSysNO).ToList();
             if (sList.Count > 0)
             {
@@ -529,6 +529,7 @@ namespace VELLENO.ClientBiz.Financial
                 dr["GradeName"] = string.Empty;
                 dr["ClassSysNO"] = sList[0].basic.class_id;
                 dr["ClassName"] = sList[0].basic.class_name;
+                dr["StudentID"] = (sList[0].ext == null) ? string.Empty : sList[0].ext.student_id;
                 dt.Rows.Add(dr);
             }
             return dt;

@@ -238,6 +238,7 @@ namespace VELLENO.ClientBiz.Warehousing
                         ItemList[0].quality -= item.quality;
                     }
 
+                    ItemList[0].updated_at = CommonOperation.GetTimeStamp();
                     InventoryManager_bs.Update(stock_bs.warehouse_id.ToString(), ItemList[0]);
                 }
                 else

@@ -22,9 +22,16 @@ namespace DALDEFEN.ClientBiz.Attendance
             CommonOperation.SetDataGridStyle(dgvEmployee);
             // 组别名称中含“所有”时统计全部员工
             cmbGroup.Items.Add("所有");
-            foreach (Interface.Persistence.DataEnumeration_bs item in DALDEFEN.ClientBiz.SystemSetting.DataEnumerationManager_bs.Get_List_EmployeeGroup())
+            try
             {
-                cmbGroup.Items.Add(item.name);
+                foreach (Interface.Persistence.DataEnumeration_bs item in DALDEFEN.ClientBiz.SystemSetting.DataEnumerationManager_bs.Get_List_EmployeeGroup())
+                {
+                    cmbGroup.Items.Add(item.name);
+                }
+            }
+            catch (Exception ex)
+            {
+                MsgManager.OnError(ex);
             }
             cmbGroup.SelectedIndex = 0;
             dtpStart.Value = DateTime.Today.AddDays(1 - DateTime.Today.Day);

@@ -80,10 +80,10 @@ namespace DALDEFEN.ClientBiz.FrontDesk
             // 
             // rbIn
             // 
-            rbIn.AutoSize = true;
             rbIn.Checked = true;
             rbIn.Location = new System.Drawing.Point(60, 80);
             rbIn.Name = "rbIn";
+            rbIn.Size = new System.Drawing.Size(70, 16);
             rbIn.TabIndex = 2;
             rbIn.TabStop = true;
             rbIn.Text = "入园";

@@ -242,6 +242,14 @@ namespace VELLENO.Client.UI.Diet
                 MsgManager.Warn("重量必须是大于0的数字");
                 return;
             }
+            foreach (DataRow dr in dtItem.Rows)
+            {
+                if (!double.TryParse(dr["Weight"].ToString().Trim(), out weight) || weight <= 0)
+                {
+                    MsgManager.Warn(dr["Name"] + " 的重量必须是大于0的数字");
+                    return;
+                }
+            }
             try
             {
                 foreach (DataRow dr in dtItem.Rows)

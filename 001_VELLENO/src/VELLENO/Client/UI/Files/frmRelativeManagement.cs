@@ -59,6 +59,7 @@ namespace VELLENO.Client.UI.Files
                             child == null ? link.child.name : child.basic.name, className);
                     }
                 }
+                dt.AcceptChanges();
                 dgvRelative.DataSource = dt;
                 lblQty.Text = dt.Rows.Count.ToString() + "条";
             }
@@ -86,8 +87,11 @@ namespace VELLENO.Client.UI.Files
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            DataRowView row = SelectedRow();
-            if (row == null) return;
+            DataRowView current = SelectedRow();
+            if (current == null) return;
+            current.EndEdit();
+            // the edited row, which Enter may have left for the next one
+            DataRow row = current.Row.Table.Rows.Cast<DataRow>().FirstOrDefault(r => r.RowState == DataRowState.Modified) ?? current.Row;
             try
             {
                 string name = row["name"].ToString().Trim();

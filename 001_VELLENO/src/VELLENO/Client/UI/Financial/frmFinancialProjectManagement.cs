@@ -77,6 +77,7 @@ namespace VELLENO.Client.UI.Financial
                 DataTable dt = dgvProject.DataSource as DataTable;
                 if (dt == null) return;
                 dgvProject.EndEdit();
+                BindingContext[dt].EndCurrentEdit();
                 DataTable dtParent = FinancialProjectManager.GetParentInfo();
                 foreach (DataRow dr in dt.Rows)
                 {
@@ -153,6 +154,7 @@ namespace VELLENO.Client.UI.Financial
                 DataTable dt = dgvGroup.DataSource as DataTable;
                 if (dt == null) return;
                 dgvGroup.EndEdit();
+                BindingContext[dt].EndCurrentEdit();
                 DataTable dtProject = FinancialProjectManager.GetProjectList(new Hashtable());
                 foreach (DataRow dr in dt.Rows)
                 {

@@ -22,6 +22,10 @@ namespace VELLENO.Client.UI.Financial
         }
 
         #region "Method"
+        /// <summary>
+        /// 当前流水号的基数
+        /// </summary>
+        private int SNBase;
 
         private void frmReceipt_And_Print_Load(object sender, EventArgs e)
         {
@@ -127,8 +131,8 @@ namespace VELLENO.Client.UI.Financial
         {
             try
             {
-                string SerialNumber = Receipt_And_PrintManager.GetSerialNumber();
-                lblSerialNumber.Text = SerialNumber;
+                SNBase = Receipt_And_PrintManager.GetSNBase();
+                lblSerialNumber.Text = Receipt_And_PrintManager.GetSerialNumber(SNBase);
             }
             catch (Exception ex)
             {
@@ -492,9 +496,8 @@ namespace VELLENO.Client.UI.Financial
                 // The total is copied from the label text, already currency-formatted, not
                 // recomputed.
                 Receipt.TotalSUMValue = lblQty.Text;
-                // The serial number is generated here from a fresh SNBase. The number shown at
-                // load came from a separate call.
-                Receipt.SNBase = Receipt_And_PrintManager.GetSNBase();
+                // The serial number shown, from the base drawn when it was shown.
+                Receipt.SNBase = SNBase;
                 Receipt.SerialNumber = Receipt_And_PrintManager.GetSerialNumber(Receipt.SNBase);
 
                 Receipt.PayType = cmbPayType.SelectedValue.ToString();
@@ -514,6 +517,7 @@ namespace VELLENO.Client.UI.Financial
                 Receipt.Person.Student.ClassName = dtPerson.Rows[0]["ClassName"].ToString().Trim();
                 Receipt.Person.Student.SysNO = dtPerson.Rows[0]["StudentSysNO"].ToString().Trim();
                 Receipt.Person.Student.Name = dtPerson.Rows[0]["StudentName"].ToString().Trim();
+                Receipt.Person.Student.StudentID = dtPerson.Rows[0]["StudentID"].ToString().Trim();
 
                 // Columns are read by index in designer order: 0 Name, 1 Value, 2 Count, 3
                 // SUMValue, 4 Reason, 5 SysNO. Rows with an empty name, including the new-row

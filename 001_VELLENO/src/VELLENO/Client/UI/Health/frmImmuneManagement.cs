@@ -75,6 +75,8 @@ namespace VELLENO.Client.UI.Health
                 string[] headers = { "疫苗", "剂次", "接种日期", "说明", "备注", "人数" };
                 for (int i = 0; i < headers.Length; i++) dgvImmune.Columns[i + 1].HeaderText = headers[i];
                 dgvImmune.Columns["Qty"].ReadOnly = true;
+                // ImmuneManager has no update, so a saved record is not typed in; new rows stay typable
+                foreach (DataGridViewRow row in dgvImmune.Rows) row.ReadOnly = true;
             }
             catch (Exception ex)
             {
@@ -96,6 +98,7 @@ namespace VELLENO.Client.UI.Health
                 DataTable dt = dgvImmune.DataSource as DataTable;
                 if (dt == null) return;
                 dgvImmune.EndEdit();
+                BindingContext[dt].EndCurrentEdit();
                 List<StudentInfo> students = Total.StudentList.Where(s => StudentSysNO == "-1"
                     ? s.basic.class_id.ToString() == cmbClass.SelectedValue.ToString() : s.id.ToString() == StudentSysNO).ToList();
                 foreach (DataRow dr in dt.Rows)

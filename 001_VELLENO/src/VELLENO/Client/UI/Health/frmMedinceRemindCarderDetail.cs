@@ -97,6 +97,7 @@ namespace VELLENO.Client.UI.Health
                 DataTable dt = dgvRemind.DataSource as DataTable;
                 if (dt == null) return;
                 dgvRemind.EndEdit();
+                BindingContext[dt].EndCurrentEdit();
                 foreach (DataRow dr in dt.Rows)
                 {
                     if (dr.RowState != DataRowState.Added && dr.RowState != DataRowState.Modified) continue;

@@ -86,6 +86,7 @@ namespace VELLENO.Client.UI.Health
                 DataTable dt = dgvCheck.DataSource as DataTable;
                 if (dt == null) return;
                 dgvCheck.EndEdit();
+                BindingContext[dt].EndCurrentEdit();
                 MorningCheck_bs record = new MorningCheck_bs();
                 record.checked_at = CommonOperation.GetTimeStamp(dtpBegin.Value.Date);
                 long recorder;

@@ -87,6 +87,7 @@ namespace VELLENO.Client.UI.Health
                 DataTable dt = dgvExam.DataSource as DataTable;
                 if (dt == null) return;
                 dgvExam.EndEdit();
+                BindingContext[dt].EndCurrentEdit();
                 foreach (DataRow dr in dt.Rows)
                 {
                     if (dr.RowState != DataRowState.Added && dr.RowState != DataRowState.Modified) continue;

@@ -171,6 +171,7 @@ namespace VELLENO.Client.UI.MobileMessage
             // 
             // dgvRecipients
             // 
+            dgvRecipients.AllowUserToAddRows = false;
             dgvRecipients.Dock = System.Windows.Forms.DockStyle.Fill;
             dgvRecipients.Name = "dgvRecipients";
             // 

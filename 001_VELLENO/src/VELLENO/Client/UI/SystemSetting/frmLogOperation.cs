@@ -8,8 +8,8 @@ using Interface.Persistence;
 namespace VELLENO.Client.UI.SystemSetting
 {
     /// <summary>
-    /// 系统日志: the operation log that the backend keeps (log_store), by the day it was logged
-    /// (a timestamp in milliseconds, as the other records keep time) and by its text.
+    /// 系统日志: the stored logs that the backend keeps (log_store), each the download link (url) of one day's
+    /// log file, by the day it was logged (a timestamp in milliseconds, as the other records keep time) and by its link.
     /// </summary>
     public partial class frmLogOperation : VELLENO.Common.CommonForm.BaseForm
     {

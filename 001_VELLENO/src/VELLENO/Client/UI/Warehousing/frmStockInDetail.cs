@@ -25,6 +25,8 @@ namespace VELLENO.Client.UI.Warehousing
 
         private string BaseWHSysNO = string.Empty;
 
+        private int SNBase;
+
 
         public frmStockInDetail()
         {
@@ -501,10 +503,8 @@ namespace VELLENO.Client.UI.Warehousing
         {
             try
             {
-                string sn = string.Empty;
-                sn = StockManager.GetSerialNumber_In();
-
-                this.lblSerialNumber.Text = sn;
+                this.SNBase = StockManager.GetSNBase("I");
+                this.lblSerialNumber.Text = StockManager.GetSerialNumber_In(this.SNBase);
 
             }
             catch (Exception ex)
@@ -547,9 +547,8 @@ namespace VELLENO.Client.UI.Warehousing
             stock.StockType = "I";
             stock.InvoiceType = this.cmbInvoiceType.SelectedValue.ToString();
             stock.InvoiceTypeName = this.cmbInvoiceType.Text.Trim();
-            // A serial base and serial number are fetched on every call, including the call in
-            // dgvStock_CellEndEdit that only counts lines.
-            stock.SNBase = StockManager.GetSNBase("I");
+            // The serial number shown, from the base drawn when it was shown.
+            stock.SNBase = this.SNBase;
             stock.SerialNumber = StockManager.GetSerialNumber_In(stock.SNBase);
             stock.CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             stock.Creator = VELLENO.Common.AppConst.LoginUserName;

@@ -7,6 +7,7 @@ namespace VELLENO.Client.UI.Warehousing
     using System;
     using System.Collections.Generic;
     using System.Data;
+    using System.Linq;
     using System.Drawing;
     using System.Windows.Forms;
     using VELLENO.Common;
@@ -36,6 +37,11 @@ namespace VELLENO.Client.UI.Warehousing
         /// 是否新增
         /// </summary>
         bool IsAdd = false;
+
+        /// <summary>
+        /// 流水号的基数
+        /// </summary>
+        int SNBase;
 
         /// <summary>
         /// 保存按钮 
@@ -267,6 +273,26 @@ namespace VELLENO.Client.UI.Warehousing
             // Row 0, the new-row placeholder, already exists before the handler is attached, so it
             // is given its combo here.
             SetGridViewComboBox(0);
+            // Under Mono the rows that the user adds raise no RowsAdded, and a row's cell moves when the grid
+            // scrolls, so each row is given its combo, laid over its cell, whenever the grid is drawn.
+            dgvStock.Paint += (ss, ee) => PlaceGridComboBoxes();
+        }
+
+        private void PlaceGridComboBoxes()
+        {
+            for (int i = 0; i < this.dgvStock.Rows.Count; i++)
+            {
+                if (!this.dgvStock.Controls.OfType<ComboBox>().Any(c => (int)c.Tag == i))
+                {
+                    SetGridViewComboBox(i);
+                }
+            }
+            foreach (ComboBox cb in this.dgvStock.Controls.OfType<ComboBox>().Where(c => (int)c.Tag < this.dgvStock.Rows.Count))
+            {
+                Rectangle rectangle = this.dgvStock.GetCellDisplayRectangle(1, (int)cb.Tag, true);
+                cb.Location = rectangle.Location;
+                cb.Width = rectangle.Width;
+            }
         }
 
         /// <summary>
@@ -292,6 +318,9 @@ namespace VELLENO.Client.UI.Warehousing
                     else cb.DropDownStyle = ComboBoxStyle.DropDownList;
                 };
 				
+                //动态绑定数据源Combobox的Tag为GridView的行索引
+                cb.Tag = rowIndex;
+
                 this.dgvStock.Controls.Add(cb);
 
                 //获得gridview每行中的出处货物
@@ -301,9 +330,6 @@ namespace VELLENO.Client.UI.Warehousing
                 cb.Size = rectangle.Size;
                 cb.Top = rectangle.Top;
                 cb.Left = rectangle.Left;
-
-                //动态绑定数据源Combobox的Tag为GridView的行索引
-                cb.Tag = rowIndex;
 
                 //设置每行的Combox框字体大小
                 cb.Font = new System.Drawing.Font(cb.Font.FontFamily, 11);
@@ -488,10 +514,9 @@ namespace VELLENO.Client.UI.Warehousing
         {
             try
             {
-                string serialNumber = StockManager.GetSerialNumber_Out();
-                // Display only: GetUIStock never reads this label and asks StockManager for its
-                // own serial number.
-                this.lblSerialNumber.Text = serialNumber;
+                // GetUIStock saves the number shown, from this base.
+                this.SNBase = StockManager.GetSNBase("O");
+                this.lblSerialNumber.Text = StockManager.GetSerialNumber_Out(this.SNBase);
             }
             catch (Exception ex)
             {
@@ -538,13 +563,12 @@ namespace VELLENO.Client.UI.Warehousing
         /// <returns></returns>
         private Stocking GetUIStock()
         {
-            // Built fresh on each call, including a new SNBase and serial number and the current
-            // time.
+            // Built fresh on each call, with the serial number shown and the current time.
             Stocking m_Stock = new Stocking();
             m_Stock.StockType = "O";
             m_Stock.InvoiceType = this.cmbInvoiceType.SelectedValue.ToString();
             m_Stock.InvoiceTypeName = this.cmbInvoiceType.Text.Trim();
-            m_Stock.SNBase = StockManager.GetSNBase("O");
+            m_Stock.SNBase = this.SNBase;
             m_Stock.SerialNumber = StockManager.GetSerialNumber_Out(m_Stock.SNBase);
             m_Stock.CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             m_Stock.Creator = AppConst.LoginUserName;
