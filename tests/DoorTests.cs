@@ -135,6 +135,26 @@ namespace Tests
             finally { door.Stop(); }
         }
 
+        [Fact]
+        public void SendResource_DeliversTheMenuSavedOnTheMenuScreen()
+        {
+            Door door = Door.Start(1, 3423, 8090);
+            try
+            {
+                List<string> messages = DialogTests.Drive(() => Screen("DALDEFEN.ClientBiz.Attendance.frmMenuConfig").ShowDialog(), f =>
+                {
+                    DialogTests.Ctl<TextBox>(f, "txt1b1").Text = "小米粥";
+                    DialogTests.Click(f, "btnOK_Click");
+                });
+                Assert.Contains(messages, m => m.Contains("操作成功"));
+                List<Type_A_Machine> doors = new List<Type_A_Machine> { AgDoor("食堂门") };
+                Assert.Empty(Type_A_MachineManager.Connect(doors));
+                Assert.Empty(Type_A_MachineManager.SendResource(doors, "127.0.0.1"));
+                Assert.Contains("<Breakfast1>小米粥</Breakfast1>", door.Menu);
+            }
+            finally { door.Stop(); }
+        }
+
         static Form Screen(string moduleName)
         {
             return (Form)typeof(frmStudentDetail).Assembly.CreateInstance(moduleName);

@@ -264,7 +264,7 @@ namespace VELLENO.Common
         #endregion
 
         #region djc智能应答机
-        public static readonly string djc_Path = @"D:\Drarerex\djc_guardclient";
+        public static readonly string djc_Path = ConfigurationManager.AppSettings["DoorResourcePath"] ?? @"D:\Drarerex\djc_guardclient";
         #endregion
         
         /// <summary>

@@ -3,8 +3,9 @@
 // It answers each command with "ok" or an error code ("3" the server address is wrong, "4" door error, "5" server-side
 // or IO error). For the commands that need its data channel it first calls the program's services at the address the
 // connect gave it: type 1 the REST WCFAndroidNewDoorRESTService, type 3 the SOAP WCFNewDoorMachineWebService (and the
-// REST WCFNewDoorMachineRESTService for the photos). It keeps the people it was given and the records it swiped; each
-// card number typed on its input is sent to the program as a live swipe with a generated JPEG.
+// REST WCFNewDoorMachineRESTService for the photos). It keeps the people it was given, the records it swiped and the menu
+// (cook/cook.xml) of the resource zip it took, answering "5" to a resource that is no zip; each card number typed on its
+// input is sent to the program as a live swipe with a generated JPEG.
 // Usage: Door [type=1|3] [port=3423] [program's HTTP port=8090]
 using System;
 using System.Collections.Generic;
@@ -38,6 +39,8 @@ namespace DoorStub
         /// <summary>The swipes not yet handed back: card number, time, JPEG.</summary>
         public readonly List<Tuple<string, DateTime, byte[]>> Records = new List<Tuple<string, DateTime, byte[]>>();
         public string Voice = "-2";
+        /// <summary>The cook/cook.xml of the last resource zip; null when it held none.</summary>
+        public string Menu;
         /// <summary>Work the door does after its reply (the log upload, which the program saves through its window).</summary>
         Action after;
 
@@ -134,7 +137,7 @@ namespace DoorStub
                     case "4": People.Clear(); return "ok";
                     case "5": HandBackRecords(); return "ok";
                     case "6": LoadPeople(); return "ok";
-                    case "7": Http("GetResource", null); return "ok";
+                    case "7": return TakeResource(Http("GetResource", null));
                     case "10": after = () => Http("UploadLog", Zip(new Dictionary<string, byte[]> { { "door.log", Encoding.UTF8.GetBytes("door stand-in log " + DateTime.Now) } })); return "ok";
                 }
                 return "4";
@@ -220,6 +223,25 @@ namespace DoorStub
                 Soap().SendDataToServer(ds, "2", self);
             }
             lock (Records) Records.RemoveAll(records.Contains);
+        }
+
+        /// <summary>The door takes only a zip, and keeps the menu it holds.</summary>
+        string TakeResource(byte[] zip)
+        {
+            try
+            {
+                using (ZipArchive archive = new ZipArchive(new MemoryStream(zip)))
+                {
+                    ZipArchiveEntry cook = archive.Entries.FirstOrDefault(e => e.FullName.EndsWith("cook/cook.xml"));
+                    Menu = cook == null ? null : new StreamReader(cook.Open()).ReadToEnd();
+                }
+                return "ok";
+            }
+            catch (InvalidDataException e)
+            {
+                Console.WriteLine("resource is no zip: " + e.Message);
+                return "5";
+            }
         }
 
         /// <summary>The type-1 door's record time: card_yyyy.M.d.H.m.s</summary>

@@ -11,7 +11,7 @@ namespace DALDEFEN.ClientBiz.Attendance
         /// This is public and mutable, so GetMenu and SetMenu use whatever value it holds at call
         /// time.
         /// </summary>
-        public static string FilePath = @"D:\Drarerex\djc_guardclient\cook\cook.xml";
+        public static string FilePath = Path.Combine(AppConst.djc_Path, "cook", "cook.xml");
         /// <summary>
         /// Five days of 14 empty slots each make 70 in all: 3 breakfast, 4 lunch, 4 supper and 3
         /// additional. Every name here must match what GetMenu looks up, or the next read fails and
@@ -217,11 +217,9 @@ namespace DALDEFEN.ClientBiz.Attendance
                 // Parsing happens inside the try, so an edit that breaks the template XML is
                 // logged rather than thrown.
                 XElement xml = XElement.Parse(XMLTemplate);
-                // This directory is written out separately rather than taken from FilePath. If
-                // FilePath moves, this path no longer matches the folder Save needs.
-                if (!Directory.Exists(@"D:\Drarerex\djc_guardclient\cook\"))
+                if (!Directory.Exists(Path.GetDirectoryName(FilePath)))
                 {
-                    Directory.CreateDirectory(@"D:\Drarerex\djc_guardclient\cook\");
+                    Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
                 }
                 // Save replaces any existing file at FilePath, including whatever menu text it
                 // held.

@@ -170,9 +170,9 @@ namespace DALDEFEN.ClientBiz.Attendance
 
                 // XElement.Save does not create missing folders. CreateDirectory makes this folder
                 // and any missing parent folders.
-                if (!Directory.Exists(@"D:\Drarerex\djc_guardclient\cook\"))
+                if (!Directory.Exists(Path.GetDirectoryName(MenuManager.FilePath)))
                 {
-                    Directory.CreateDirectory(@"D:\Drarerex\djc_guardclient\cook\");
+                    Directory.CreateDirectory(Path.GetDirectoryName(MenuManager.FilePath));
                 }
                 // An existing file at FilePath is overwritten. This runs only after every element
                 // has been filled.
