@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using DALDEFEN.ClientBiz.Attendance;
 using Interface.Persistence;
@@ -42,6 +43,28 @@ namespace Tests
                 TTSSetting.RealtimeVoiceType = "-1";
                 TTSSetting.TTSStudentTemplate1 = string.Empty;
             }
+        }
+
+        [Fact]
+        public void Init_TheShippedTsCfgAnnouncesAChildArriving()
+        {
+            string name = "小明" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string file = Path.Combine(Path.GetTempPath(), "speech.txt");
+            CardEvent e = new CardEvent();
+            e.CardHolder = new User("2") { DisplayName = "王芳", Relationship = "妈妈" };
+            e.Student = new User("1") { DisplayName = name, ClassName = "小一班", InGarden = "0" };
+            TTSChooser.InitEngine();
+            // the ts.cfg that the build puts beside the program (the test host runs elsewhere)
+            typeof(CommonData).GetField("_TTSSettingFileName", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ts.cfg"));
+            TTSSetting.Init();
+            try
+            {
+                TTSSetting.Speak(e);
+                string expected = "小一班" + name + "的妈妈王芳已到园";
+                for (int i = 0; i < 300 && !Spoken(file).Contains(expected); i++) { Thread.Sleep(100); }
+                Assert.Contains(expected + Environment.NewLine, Spoken(file));
+            }
+            finally { TTSSetting.RealtimeVoiceType = "-1"; }
         }
     }
 }
