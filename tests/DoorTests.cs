@@ -136,7 +136,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SendResource_DeliversTheMenuSavedOnTheMenuScreen()
+        public void SendResource_DeliversTheMenuSavedOnTheMenuScreenToAgAndXgDoors()
         {
             Door door = Door.Start(1, 3423, 8090);
             try
@@ -151,6 +151,9 @@ namespace Tests
                 Assert.Empty(Type_A_MachineManager.Connect(doors));
                 Assert.Empty(Type_A_MachineManager.SendResource(doors, "127.0.0.1"));
                 Assert.Contains("<Breakfast1>小米粥</Breakfast1>", door.Menu);
+                Xg().Menu = null;
+                Assert.Empty(LanleDorManager.SendResource(new List<LanleDorDoor> { new LanleDorDoor { Name = "XG门", IP = "127.0.0.1", Port = "8101" } }));
+                Assert.Contains("<Breakfast1>小米粥</Breakfast1>", xg.Menu);
             }
             finally { door.Stop(); }
         }

@@ -84,7 +84,7 @@ namespace Tests
         }
 
         [Fact]
-        public void RelativeManagement_SavesTheRowEditedBeforeEnterAndItsLinkFollows()
+        public void RelativeManagement_SavesEachRowEditedBeforeOneSaveAndTheLinksFollow()
         {
             ChildWithParent("回车宝", "回车妈", "13700000071");
             ChildWithParent("回车贝", "回车爸", "13700000072");
@@ -93,13 +93,15 @@ namespace Tests
                 DataGridView grid = FindParent(f, "回车");
                 grid.Rows[0].Cells["colName"].Value = "回车新妈";
                 grid.Rows[0].Cells["colPhone"].Value = "13700000073";
-                // Enter moves to the next row
+                // Enter moves to the next row, which is edited too
                 grid.CurrentCell = grid.Rows[1].Cells[0];
+                grid.Rows[1].Cells["colName"].Value = "回车新爸";
                 Click(f, "btnSave_Click");
                 f.Close();
             });
 
             Assert.Contains(RelativeManager.GetRelativeInfo_List(), r => r.basic.name == "回车新妈" && r.basic.phone == "13700000073");
+            Assert.Contains(RelativeManager.GetRelativeInfo_List(), r => r.basic.name == "回车新爸");
             Relationship link = StudentManager_bs.GetRelationship_List().Single(r => r.child.name == "回车宝");
             Assert.Equal(new[] { "回车新妈", "13700000073" }, new[] { link.parent.name, link.parent.phone });
         }

@@ -172,6 +172,22 @@ namespace Tests
             Assert.NotEqual(0, InventoryManager_bs.Get_List(ids[0]).Single().updated_at);
         }
 
+        /// <summary>Types two lines of one good in 出库's new row, as a user does; returns each line's class box as GetUIStock finds it.</summary>
+        static ComboBox[] TypedLines(Form f, string goods, string name)
+        {
+            DataGridView grid = Ctl<DataGridView>(f, "dgvStock");
+            for (int i = 0; i < 2; i++)
+            {
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["GoodsName"];
+                grid.BeginEdit(true);
+                grid.NotifyCurrentCellDirty(true);
+                grid.EndEdit();
+                Line(f, goods, name, "2", i);
+            }
+            Application.DoEvents();
+            return new[] { 0, 1 }.Select(i => grid.Controls.OfType<ComboBox>().First(c => (int)c.Tag == i)).ToArray();
+        }
+
         [Fact]
         public void StockOut_EachLineHasItsClassBoxOverItsCellAndKeepsItsClass()
         {
@@ -183,18 +199,7 @@ namespace Tests
                 f =>
                 {
                     DataGridView grid = Ctl<DataGridView>(f, "dgvStock");
-                    for (int i = 0; i < 2; i++)
-                    {
-                        // a line typed in the new row, as a user does
-                        grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["GoodsName"];
-                        grid.BeginEdit(true);
-                        grid.NotifyCurrentCellDirty(true);
-                        grid.EndEdit();
-                        Line(f, ids[1], "牛奶", "2", i);
-                    }
-                    Application.DoEvents();
-                    // the box of each line, as GetUIStock finds it
-                    ComboBox[] lines = new[] { 0, 1 }.Select(i => grid.Controls.OfType<ComboBox>().First(c => (int)c.Tag == i)).ToArray();
+                    ComboBox[] lines = TypedLines(f, ids[1], "牛奶");
                     boxes = lines.Select(c => c.Left + "," + c.Top + "," + c.Width).ToArray();
                     cells = new[] { 0, 1 }.Select(i => grid.GetCellDisplayRectangle(1, i, true)).Select(r => r.Left + "," + r.Top + "," + r.Width).ToArray();
                     lines[0].SelectedValue = "1";
@@ -207,6 +212,34 @@ namespace Tests
             Assert.Equal(cells, boxes);
             Assert.DoesNotContain(boxes, b => b.EndsWith(",0"));
             Assert.Equal(new[] { "小一班", "中一班" }, StockingManager_bs.Get_List(ids[0]).Last().items.Select(i => i.origin_name).ToArray());
+        }
+
+        [Fact]
+        public void StockOut_DeletingALineTakesItsClassBoxAndTheLineLeftKeepsItsClass()
+        {
+            LoadTotal();
+            string[] ids = Stocked("删行仓", "面粉", "10");
+            int boxes = 0;
+            Open("VELLENO.Client.UI.Warehousing.frmStockOutManagement",
+                f => { Choose(f, "cmbWH", ids[0]); Click(f, "btnAdd_Click"); },
+                f =>
+                {
+                    ComboBox[] lines = TypedLines(f, ids[1], "面粉");
+                    lines[0].SelectedValue = "2";
+                    lines[1].SelectedValue = "1";
+                    DataGridView grid = Ctl<DataGridView>(f, "dgvStock");
+                    grid.CurrentCell = grid.Rows[0].Cells["GoodsName"];
+                    Click(f, "mnuItem_Delete_Click");
+                    Application.DoEvents();
+                    boxes = grid.Controls.OfType<ComboBox>().Count();
+                    Click(f, "btnSave_Click");
+                    f.Close();
+                },
+                f => f.Close());
+
+            // the line left and the new row
+            Assert.Equal(2, boxes);
+            Assert.Equal("小一班", StockingManager_bs.Get_List(ids[0]).Last().items.Single().origin_name);
         }
     
         [Fact]

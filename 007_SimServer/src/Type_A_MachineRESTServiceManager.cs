@@ -283,7 +283,8 @@ namespace SimServer
             {
                 MemoryStream ms = new MemoryStream();
                 ICSharpCode.SharpZipLib.Zip.ZipOutputStream s = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(ms);
-                string filePath = AppConst.djc_Path + "\\";
+                s.NameTransform = null;
+                string filePath = AppConst.djc_Path + System.IO.Path.DirectorySeparatorChar;
                 if (System.IO.Directory.Exists(filePath))
                 {
                     bool IsSucceed = ZipManager.ZipFileDictory(filePath, s, string.Empty);

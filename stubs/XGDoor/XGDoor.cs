@@ -1,13 +1,16 @@
 // Stand-in for an XG door terminal (LanleDor, hardware machine_type 4), as SimServer.LanleDorDoorService drives it: it
 // hosts IAGNewDoorService on net.tcp://127.0.0.1:8101/WCFAGNewDoorService/ (security None), keeps the card table that
-// DownloadUserInfo gives it, hands its swipe records back on UploadRecordInfo, and sends each card number typed on its
-// input with a generated JPEG to the program's IAGNewHostService.SendRealTime (net.tcp, at the address the connect gave it).
+// DownloadUserInfo gives it, hands its swipe records back on UploadRecordInfo, keeps the menu (cook/cook.xml) of the
+// resource zip it takes, refusing a resource that is no zip as a server-side error, and sends each card number typed on
+// its input with a generated JPEG to the program's IAGNewHostService.SendRealTime (net.tcp, at the address the connect
+// gave it).
 // Usage: XGDoor [program's WCFAGNewHostService port=8104]
 using System;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.ServiceModel;
 using Interface.Persistence;
@@ -29,6 +32,8 @@ namespace XGDoorStub
         /// <summary>The swipes not yet handed back (CardNumber, RealPic, RecordTime).</summary>
         public readonly DataTable Records = new DataTable("Record") { Columns = { "CardNumber", "RealPic", "RecordTime" } };
         public string Account;
+        /// <summary>The cook/cook.xml of the last resource zip; null when it held none.</summary>
+        public string Menu;
 
         public static void Main(string[] args)
         {
@@ -138,7 +143,21 @@ namespace XGDoorStub
             MemoryStream ms = new MemoryStream();
             data.CopyTo(ms);
             Console.WriteLine("resources: " + ms.Length + " bytes");
-            return new LanleDorResult();
+            try
+            {
+                using (ZipArchive archive = new ZipArchive(ms))
+                {
+                    ZipArchiveEntry cook = archive.Entries.FirstOrDefault(e => e.FullName.EndsWith("cook/cook.xml"));
+                    Menu = cook == null ? null : new StreamReader(cook.Open()).ReadToEnd();
+                }
+                Console.WriteLine("menu: " + (Menu == null ? "none" : Menu.Length + " characters"));
+                return new LanleDorResult();
+            }
+            catch (InvalidDataException e)
+            {
+                Console.WriteLine("resource is no zip: " + e.Message);
+                return Fail(AppEnum.LanleDorErrorType.ServerExecuteError);
+            }
         }
 
         public string TestString()

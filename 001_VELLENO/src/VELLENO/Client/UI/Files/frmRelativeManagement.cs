@@ -90,33 +90,37 @@ namespace VELLENO.Client.UI.Files
             DataRowView current = SelectedRow();
             if (current == null) return;
             current.EndEdit();
-            // the edited row, which Enter may have left for the next one
-            DataRow row = current.Row.Table.Rows.Cast<DataRow>().FirstOrDefault(r => r.RowState == DataRowState.Modified) ?? current.Row;
+            // the edited rows, which Enter may have left for the next one
+            List<DataRow> rows = current.Row.Table.Rows.Cast<DataRow>().Where(r => r.RowState == DataRowState.Modified).ToList();
+            if (rows.Count == 0) rows.Add(current.Row);
             try
             {
-                string name = row["name"].ToString().Trim();
-                string phone = row["phone"].ToString().Trim();
-                if (name.Length == 0 || name.Length > 20)
+                foreach (DataRow row in rows)
                 {
-                    MsgManager.Warn("姓名不能为空，且不能多于20字");
-                    return;
+                    string name = row["name"].ToString().Trim();
+                    string phone = row["phone"].ToString().Trim();
+                    if (name.Length == 0 || name.Length > 20)
+                    {
+                        MsgManager.Warn("姓名不能为空，且不能多于20字");
+                        return;
+                    }
+                    if (!CommonOperation.IsMobilePhoneNumber(phone))
+                    {
+                        MsgManager.Warn("手机号非法");
+                        return;
+                    }
+                    RelativeInfo rel = RelativeManager.GetRelativeInfo_Single(long.Parse(row["id"].ToString()));
+                    if (phone != rel.basic.phone && RelativeManager.CheckPhoneExist(phone))
+                    {
+                        MsgManager.Warn("手机号 " + phone + " 已存在");
+                        return;
+                    }
+                    rel.basic.name = name;
+                    rel.basic.phone = phone;
+                    if (rel.ext == null) rel.ext = new Relative_Ext { memo = string.Empty };
+                    rel.ext.display_name = name;
+                    if (RelativeManager.UpdateRelativeInfo(rel) == null) throw new Exception("保存家长信息失败");
                 }
-                if (!CommonOperation.IsMobilePhoneNumber(phone))
-                {
-                    MsgManager.Warn("手机号非法");
-                    return;
-                }
-                RelativeInfo rel = RelativeManager.GetRelativeInfo_Single(long.Parse(row["id"].ToString()));
-                if (phone != rel.basic.phone && RelativeManager.CheckPhoneExist(phone))
-                {
-                    MsgManager.Warn("手机号 " + phone + " 已存在");
-                    return;
-                }
-                rel.basic.name = name;
-                rel.basic.phone = phone;
-                if (rel.ext == null) rel.ext = new Relative_Ext { memo = string.Empty };
-                rel.ext.display_name = name;
-                if (RelativeManager.UpdateRelativeInfo(rel) == null) throw new Exception("保存家长信息失败");
                 CommonBiz.InitTotalStudent();
                 MsgManager.Show("保存成功");
                 btnQuery_Click(null, null);

@@ -276,6 +276,15 @@ namespace VELLENO.Client.UI.Warehousing
             // Under Mono the rows that the user adds raise no RowsAdded, and a row's cell moves when the grid
             // scrolls, so each row is given its combo, laid over its cell, whenever the grid is drawn.
             dgvStock.Paint += (ss, ee) => PlaceGridComboBoxes();
+            // A removed row's combo goes with it, and the combos below keep up with their rows' new numbers.
+            dgvStock.RowsRemoved += (ss, ee) =>
+            {
+                foreach (ComboBox cb in this.dgvStock.Controls.OfType<ComboBox>().ToList())
+                {
+                    if ((int)cb.Tag >= ee.RowIndex + ee.RowCount) cb.Tag = (int)cb.Tag - ee.RowCount;
+                    else if ((int)cb.Tag >= ee.RowIndex) cb.Dispose();
+                }
+            };
         }
 
         private void PlaceGridComboBoxes()
