@@ -54,6 +54,7 @@ namespace DALDEFEN.ClientBiz.Attendance
         }
         private void btnQuery_Click(object sender, EventArgs e)
         {
+            ucCommonProgress ucCommon = null;
             try
             {
                 Hashtable ht = new Hashtable();
@@ -75,7 +76,7 @@ namespace DALDEFEN.ClientBiz.Attendance
                 DataTable table;
 
 
-                ucCommonProgress ucCommon = new ucCommonProgress();
+                ucCommon = new ucCommonProgress();
 
                 this.Controls.Add(ucCommon);
                 ucCommon.BringToFront();
@@ -118,6 +119,12 @@ namespace DALDEFEN.ClientBiz.Attendance
             }
             catch (Exception err)
             {
+                if (ucCommon != null)
+                {
+                    ucCommon.Hide();
+                    this.Controls.Remove(ucCommon);
+                }
+                this.Cursor = Cursors.Default;
                 MsgManager.OnError(err.Message);
             }
         }
