@@ -185,10 +185,18 @@ namespace DALDEFEN.ClientBiz.Attendance
                     // The old card is copied into card_ids before it is overwritten, because the
                     // delete below looks rows up by that old number.
                     relationship.card = card;
-                    Files.StudentManager_bs.DeleteRelationship_ByCard(card_ids);
-                    // The delete must run first, so the insert carries the new card and the old
-                    // binding is gone.
-                    Files.StudentManager_bs.InsertRelationship(relationship);
+                    try
+                    {
+                        Files.StudentManager_bs.DeleteRelationship_ByCard(card_ids);
+                        // The delete must run first, so the insert carries the new card and the old
+                        // binding is gone.
+                        Files.StudentManager_bs.InsertRelationship(relationship);
+                    }
+                    catch
+                    {
+                        relationship.card = card_ids[0];
+                        throw;
+                    }
                 }
 
                 MsgManager.Show("操作成功");
