@@ -337,7 +337,7 @@ namespace DALDEFEN.ClientBiz.Attendance
                 // -1 matches the "-1" placeholder row and is kept when no camera is chosen.
                 obj.channel_1_camera = -1;
 
-                if (cmbChannel1.SelectedIndex!=0)
+                if (cmbChannel1.SelectedIndex > 0)
                 {
                     obj.channel_1_camera = long.Parse(cmbChannel1.SelectedValue.ToString());
                 }
