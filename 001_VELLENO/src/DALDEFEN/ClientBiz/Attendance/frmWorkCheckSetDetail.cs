@@ -622,7 +622,7 @@ namespace DALDEFEN.ClientBiz.Attendance
             this.mcUI.Header.TextColor = System.Drawing.Color.White;
             this.mcUI.ImageList = null;
             this.mcUI.Location = new System.Drawing.Point(3, 17);
-            this.mcUI.MaxDate = new System.DateTime(2021, 1, 11, 1, 22, 44, 437);
+            this.mcUI.MaxDate = System.DateTime.MaxValue;
             this.mcUI.MinDate = new System.DateTime(2001, 1, 11, 1, 22, 44, 437);
             this.mcUI.Month.BackgroundImage = null;
             this.mcUI.Month.DateFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
