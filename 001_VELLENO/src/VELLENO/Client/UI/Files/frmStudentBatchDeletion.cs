@@ -405,7 +405,7 @@ namespace VELLENO.Client.UI.Files
             // 
             // Column8
             // 
-            this.Column8.DataPropertyName = "Type";
+            this.Column8.DataPropertyName = "student_type";
             this.Column8.HeaderText = "类型";
             this.Column8.MinimumWidth = 70;
             this.Column8.Name = "Column8";
