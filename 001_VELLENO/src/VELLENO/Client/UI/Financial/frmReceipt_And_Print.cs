@@ -187,6 +187,7 @@ namespace VELLENO.Client.UI.Financial
                     dgvReceipt.Rows[e.RowIndex].Cells["ProjectSUMValue"].Value = string.Empty;
                     dgvReceipt.Rows[e.RowIndex].Cells["ProjectReason"].Value = string.Empty;
                     dgvReceipt.Rows[e.RowIndex].Cells["ProjectSysNO"].Value = string.Empty;
+                    CalcTotalSUMValue();
                     #endregion
                 }
                 else
@@ -275,6 +276,7 @@ namespace VELLENO.Client.UI.Financial
                                 {
                                     {
                                         dgvReceipt.Rows.RemoveAt(e.RowIndex);
+                                        CalcTotalSUMValue();
                                     }
                                 }));
                             }
@@ -768,7 +770,7 @@ namespace VELLENO.Client.UI.Financial
                         this.dgvReceipt.Rows[e.RowIndex].Selected = true;
                         // The current cell is moved to the clicked row because the delete handler
                         // acts on CurrentCell.
-                        this.dgvReceipt.CurrentCell = this.dgvReceipt.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                        this.dgvReceipt.CurrentCell = this.dgvReceipt.Rows[e.RowIndex].Cells[Math.Max(e.ColumnIndex, 0)];
                         this.mnuItem.Show(Control.MousePosition.X, Control.MousePosition.Y);
                     }
                 }
@@ -792,6 +794,7 @@ namespace VELLENO.Client.UI.Financial
                         this.dgvReceipt.BeginInvoke((Action)(() =>
                         {
                             this.dgvReceipt.Rows.RemoveAt(this.dgvReceipt.CurrentCell.RowIndex);
+                            CalcTotalSUMValue();
                         }));
                     }
                 }
