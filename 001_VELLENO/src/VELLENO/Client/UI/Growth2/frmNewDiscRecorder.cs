@@ -139,6 +139,8 @@ namespace VELLENO.Client.UI.Growth2
                     }
 
                     IStream fileSystem = GetFileSystem(fileList);
+                    if (fileSystem == null)
+                        return;
 
                     data.Update += new DiscFormat2Data_EventHandler(discFormatData_Update);
                     try
@@ -151,6 +153,7 @@ namespace VELLENO.Client.UI.Growth2
                         {
                             MsgManager.OnError(ex);
                         }));
+                        return;
                     }
                     finally
                     {
@@ -175,20 +178,26 @@ namespace VELLENO.Client.UI.Growth2
                 }
                 catch (Exception ex)
                 {
-                    this.Invoke(new Action(() =>
-                    {
-                        MsgManager.OnError(ex);
-                    }));
+                    if (!this.IsDisposed && this.IsHandleCreated)
+                        this.Invoke(new Action(() =>
+                        {
+                            MsgManager.OnError(ex);
+                        }));
                 }
                 finally
                 {
                     //解锁界面
-                    this.Invoke(new Action(() =>
+                    try
                     {
-                        lblProgress.Text = "准备中";
-                        pbProgress.Value = 0;
-                        this.btnStart.Enabled = true;
-                    }));
+                        this.Invoke(new Action(() =>
+                        {
+                            lblProgress.Text = "准备中";
+                            pbProgress.Value = 0;
+                            this.btnStart.Enabled = true;
+                        }));
+                    }
+                    catch (ObjectDisposedException) { }
+                    catch (InvalidOperationException) { }
                 }
             });
         }
