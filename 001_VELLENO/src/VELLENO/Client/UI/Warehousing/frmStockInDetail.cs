@@ -276,6 +276,7 @@ namespace VELLENO.Client.UI.Warehousing
                                 this.dgvStock.BeginInvoke((Action)(() =>
                                 {
                                     this.dgvStock.Rows.RemoveAt(e.RowIndex);
+                                    CalcTotalSUMValue();
                                 }));
                             }
                         }
@@ -595,6 +596,7 @@ namespace VELLENO.Client.UI.Warehousing
                     this.dgvStock.BeginInvoke((Action)(() =>
                     {
                         this.dgvStock.Rows.RemoveAt(this.dgvStock.CurrentCell.RowIndex);
+                        CalcTotalSUMValue();
                     }));
                 }
             }
@@ -608,7 +610,7 @@ namespace VELLENO.Client.UI.Warehousing
         {
             if (e.Button == MouseButtons.Right)
             {
-                if (e.RowIndex < 0)
+                if (e.RowIndex < 0 || e.ColumnIndex < 0)
                 {
                     return;
                 }
