@@ -171,6 +171,10 @@ namespace VELLENO.ClientBiz.Diet
                     foreach (DataRow relationshiprow in temprowsRelationshipTable)
                     {
                         DataRow[] temprowsNutrition = DALDEFEN.ClientBiz.Total.dtNutrition_Fake.Select("SysNO = '" + relationshiprow["NutritionSysNO"].ToString().Trim() + "'");
+                        if (temprowsNutrition.Length == 0)
+                        {
+                            continue;
+                        }
                         if (temprowsNutrition.Length > 0)
                         {
                             Calorie = temprowsNutrition[0]["Calorie"].ToString().Trim();
