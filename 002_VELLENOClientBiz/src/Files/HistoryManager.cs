@@ -29,8 +29,8 @@ namespace VELLENO.ClientBiz.Files
             // RelationShip links, which DeleteCurrentInfo removes. Both memo columns are stored
             // empty here.
             InsertRelativeInfoHistory(StudentSysNO, string.Empty, string.Empty);
-            // This is the step that makes the student a leaver: live student, link and relative
-            // rows are gone afterwards. Each of the three steps is a separate ExecuteNonQuery
+            // This is the step that makes the student a leaver: live student and link rows, and
+            // relatives no other student still links to, are gone afterwards. Each of the three steps is a separate ExecuteNonQuery
             // call.
             DeleteCurrentInfo(StudentSysNO);
         }
@@ -117,6 +117,8 @@ a.SysNO,'{1}','{2}'
                                                                JOIN VELLENOInfo.dbo.StudentInfo c WITH(NOLOCK)
                                                                  ON b.StudentSysNO = c.SysNO
                                                                 WHERE  c.SysNO = '{0}' 
+                                                                  AND NOT EXISTS (SELECT 1 FROM VELLENOInfo.dbo.RelationShip r WITH(NOLOCK)
+                                                                                  WHERE r.RelativeSysNO = a.SysNO AND r.StudentSysNO <> '{0}')
                             )
 
                             DELETE FROM VELLENOInfo.dbo.Relationship
@@ -218,6 +220,9 @@ a.SysNO,'{1}','{2}'
                                                                JOIN VELLENOInfo.dbo.StudentInfo c WITH(NOLOCK)
                                                                  ON b.StudentSysNO = c.SysNO
                                                                 WHERE  c.ClassSysNO = '{0}' 
+                                                                  AND NOT EXISTS (SELECT 1 FROM VELLENOInfo.dbo.RelationShip r WITH(NOLOCK)
+                                                                                  JOIN VELLENOInfo.dbo.StudentInfo s WITH(NOLOCK) ON r.StudentSysNO = s.SysNO
+                                                                                  WHERE r.RelativeSysNO = a.SysNO AND s.ClassSysNO <> '{0}')
                             )
 
                             DELETE FROM VELLENOInfo.dbo.Relationship
