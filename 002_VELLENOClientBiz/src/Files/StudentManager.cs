@@ -312,8 +312,8 @@ namespace VELLENO.ClientBiz.Files
                                         FROM VELLENOInfo.dbo.StudentInfo a WITH(NOLOCK)
                                         LEFT JOIN VELLENOInfo.dbo.ClassInfo b WITH(NOLOCK)
                                         ON a.ClassSysNO = b.SysNO
-                                        LEFT JOIN VELLENOInfo.dbo.Relationship rs WITH(NOLOCK)
-                                        ON a.SysNO = rs.StudentSysNO
+                                        OUTER APPLY (SELECT TOP 1 r.SysNO FROM VELLENOInfo.dbo.Relationship r WITH(NOLOCK)
+                                        WHERE r.StudentSysNO = a.SysNO) rs
                                 WHERE 1 = 1
                             ");
             foreach (string p in htParams.Keys)
