@@ -57,9 +57,9 @@ namespace VELLENO.ClientBiz.Growth
                 strSQLP = string.Format(INSERTmedia, EscapeSql(StudentSysNO), EscapeSql(str));
                 strSQL.Append(strSQLP);
             }
-            // The delete and the inserts go as one batch of text and are not sent through
-            // TransactionExecute.
-            SQLHelper.ExecuteNonQuery(strSQL.ToString());
+            // The delete and the inserts go as one batch through TransactionExecute, so an error
+            // rolls them all back.
+            SQLHelper.TransactionExecute(strSQL.ToString());
         }
 
         private static string EscapeSql(string value)
