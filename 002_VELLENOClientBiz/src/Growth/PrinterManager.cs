@@ -65,9 +65,8 @@ namespace VELLENO.ClientBiz.Growth
             int y = e.MarginBounds.Y;
             int width = CurrentImage.Width;
             int height = CurrentImage.Height;
-            // Integer division: images smaller than the margins give 0 on both sides and take the
-            // else branch.
-            if (width / e.MarginBounds.Width > height / e.MarginBounds.Height)
+            // Compares the width and height ratios to pick the side that limits the scale.
+            if ((double)width / e.MarginBounds.Width > (double)height / e.MarginBounds.Height)
             {
                 width = e.MarginBounds.Width;
                 height = CurrentImage.Height * e.MarginBounds.Width / CurrentImage.Width;
@@ -77,9 +76,8 @@ namespace VELLENO.ClientBiz.Growth
                 height = e.MarginBounds.Height;
                 width = CurrentImage.Width * e.MarginBounds.Height / CurrentImage.Height;
             }
-            // The image is stretched over the full page bounds, so the width and height computed
-            // above do not set the drawn size.
-            Rectangle destRect = new Rectangle(e.PageBounds.X, e.PageBounds.Y, e.PageBounds.Size.Width, e.PageBounds.Size.Height);
+            // The image is drawn inside the margins at the width and height computed above.
+            Rectangle destRect = new Rectangle(x, y, width, height);
 
             e.Graphics.DrawImage(CurrentImage, destRect, 0, 0, CurrentImage.Width, CurrentImage.Height, GraphicsUnit.Pixel);
         }
