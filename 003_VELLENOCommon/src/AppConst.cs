@@ -204,14 +204,21 @@ namespace VELLENO.Common
             {
                 return _UploadRealtime;
             }
-            // Writes straight to the config file. The in-memory flag changes before the save, so
-            // it stays changed even if GetConfig returns null or the "UploadRealtime" key is
-            // absent and the write throws.
+            // Writes straight to the config file. The in-memory flag changes before the save. If
+            // GetConfig returns null nothing is saved, and a missing "UploadRealtime" key is added.
             set
             {
                 _UploadRealtime = value;
 
                 System.Configuration.Configuration config = GetConfig();
+                if (config == null)
+                {
+                    return;
+                }
+                if (config.AppSettings.Settings["UploadRealtime"] == null)
+                {
+                    config.AppSettings.Settings.Add("UploadRealtime", "0");
+                }
                 if (_UploadRealtime)
                 {
                     config.AppSettings.Settings["UploadRealtime"].Value = "1";
@@ -229,9 +236,8 @@ namespace VELLENO.Common
         /// </summary>
         public static System.Configuration.Configuration GetConfig()
         {
-            // Uses the current working directory, not the executable's folder, together with a
-            // fixed config file name.
-            string sExeFile = Directory.GetCurrentDirectory();
+            // Uses the executable's folder together with a fixed config file name.
+            string sExeFile = Application.StartupPath;
             sExeFile += @"\幼乐宝幼儿园管理云.exe.config";
             ExeConfigurationFileMap configFile = new ExeConfigurationFileMap();
             configFile.ExeConfigFilename = sExeFile;
