@@ -77,7 +77,15 @@ namespace VELLENO.Common
         {
             Thread.Sleep(100);
             byte[] buffer = new byte[200];
-            int receivelength = port.Read(buffer, 0, buffer.Length);
+            int receivelength;
+            try
+            {
+                receivelength = port.Read(buffer, 0, buffer.Length);
+            }
+            catch (InvalidOperationException)
+            {
+                return;
+            }
             byte[] buff = new byte[receivelength];
             Array.Copy(buffer, buff, receivelength);
             OnDataReceived(buff);
