@@ -44,12 +44,14 @@ namespace VELLENO.Common.CommonForm
         private System.ComponentModel.IContainer components = null;
         private static frmWaiting frm = null;
         private static Form caller = null;
+        private static readonly ManualResetEvent ready = new ManualResetEvent(true);
         public frmWaiting()
         {
             InitializeComponent();
         }
         private void frmWaiting_Load(object sender, EventArgs e)
         {
+            ready.Set();
             this.TopMost = true;
             frmWaiting_move m = new frmWaiting_move();
             m.Show(this);
@@ -66,6 +68,7 @@ namespace VELLENO.Common.CommonForm
         public static void ShowWaiting(Form OuterCaller)
         {
             caller = OuterCaller;
+            ready.Reset();
             System.Threading.Thread t = new System.Threading.Thread(() =>
             {
                 frm = new frmWaiting();
@@ -78,9 +81,10 @@ namespace VELLENO.Common.CommonForm
         {
             try
             {
-                // The wait gives the display thread time to assign frm. If frm is still null
-                // afterwards, nothing is closed.
+                // The wait lets the display thread assign frm and create its handle. If frm is still
+                // null afterwards, nothing is closed.
                 System.Threading.Thread.Sleep(1000);
+                ready.WaitOne();
                 if (frm != null)
                 {
                     frm.Invoke(new System.Windows.Forms.MethodInvoker(() => {
