@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using VELLENO.Common;
@@ -16,6 +17,7 @@ namespace VELLENO.Common.Excel
         //设置前单元样式申明
         private ICellStyle style;
         private IFont font12;
+        private Dictionary<string, ICellStyle> styles;
 
         /// <summary>
         /// Must run before any SetContent call, since it creates the sheet, the shared style and
@@ -36,6 +38,7 @@ namespace VELLENO.Common.Excel
             sheet = hssfworkbook.CreateSheet("Sheet1");
 
             style = hssfworkbook.CreateCellStyle();
+            styles = new Dictionary<string, ICellStyle>();
             style.VerticalAlignment = VerticalAlignment.Center;
             style.Alignment = HorizontalAlignment.Center;
 
@@ -47,11 +50,18 @@ namespace VELLENO.Common.Excel
 
         }
         /// <summary>
-        /// "12" reuses font12; any other size string makes a new font on each call. Unknown sizes
-        /// fall back to 12 pt.
+        /// "12" reuses font12; any other size string makes a new font once per size and wrap
+        /// setting. Unknown sizes fall back to 12 pt.
         /// </summary>
         private void SetStyle_Font(ICell cell, string Font, bool Wraped)
         {
+            string key = Font + "|" + Wraped;
+            ICellStyle cellStyle;
+            if (styles.TryGetValue(key, out cellStyle))
+            {
+                cell.CellStyle = cellStyle;
+                return;
+            }
 
             IFont newFont = font12;
             if (Font != "12")
@@ -80,11 +90,14 @@ namespace VELLENO.Common.Excel
             }
 
 
-            // style is one object assigned to every cell, so its wrap and font are those of the
-            // latest call for all of these cells.
-            style.WrapText = Wraped;
-            style.SetFont(newFont);
-            cell.CellStyle = style;
+            // Each font size and wrap setting gets its own copy of style, so cells styled earlier
+            // keep their own look.
+            cellStyle = hssfworkbook.CreateCellStyle();
+            cellStyle.CloneStyleFrom(style);
+            cellStyle.WrapText = Wraped;
+            cellStyle.SetFont(newFont);
+            styles[key] = cellStyle;
+            cell.CellStyle = cellStyle;
 
         }
 
