@@ -49,9 +49,9 @@ namespace VELLENO.Common.Report
                     short id = Marshal.ReadInt16(new IntPtr(paperSize.ToInt64() + i * 2));
                     int width = Marshal.ReadInt32(new IntPtr(paperDimensions.ToInt64() + i * 2 * 4));
                     int height = Marshal.ReadInt32(new IntPtr(paperDimensions.ToInt64() + i * 2 * 4 + 4));
-                    // Dictionary.Add throws ArgumentException if the driver reports the same name
-                    // twice.
-                    dic.Add(paperName, Convert.ToInt32(id));
+                    // If the driver reports the same name twice, the first ID is kept.
+                    if (!dic.ContainsKey(paperName))
+                        dic.Add(paperName, Convert.ToInt32(id));
                 }
             }
             Marshal.FreeCoTaskMem(InPtr);
