@@ -112,11 +112,11 @@ namespace VELLENO.Common
                         Marshal.Copy(intPtr, data, 0, audioLen);
                         str.Write(data, 0, data.Length);
                     }
-                    else
+                    else if (synthStatus == SynthStatus.TTS_FLAG_STILL_HAVE_DATA)
                     {
                         // Empty chunks are retried every 100 ms, up to 50 times (about 5 seconds),
-                        // before giving up without playing. Resetting synthStatus keeps polling
-                        // even if the engine reported that it was finished.
+                        // before giving up without playing. An empty chunk with the finished status
+                        // ends the loop and the audio is played.
                         again += 1;
                         if (again > 50)
                         {
