@@ -16,10 +16,13 @@ namespace VELLENO.Common
         {
             // Reset before BeginConnect, or a Set left over from the previous call would end the
             // wait at once.
-            TimeoutObject.Reset();
-            socketexception = null;
-
             TcpClient tcpclient = new TcpClient();
+            lock (syncRoot)
+            {
+                currentClient = tcpclient;
+                TimeoutObject.Reset();
+                socketexception = null;
+            }
 
             tcpclient.BeginConnect(IP, Port,
                 new AsyncCallback(CallBackMethod), tcpclient);
@@ -56,28 +59,38 @@ namespace VELLENO.Common
         }
         private static void CallBackMethod(IAsyncResult asyncresult)
         {
-            try
+            lock (syncRoot)
             {
-                IsConnectionSuccessful = false;
-                TcpClient tcpclient = asyncresult.AsyncState as TcpClient;
-                // If the client was closed after a timeout, Client can be null; EndConnect is
-                // skipped and the attempt counts as failed.
-                if (tcpclient.Client != null)
+                // A callback from an earlier, abandoned attempt must not touch the shared state.
+                if (!ReferenceEquals(asyncresult.AsyncState, currentClient))
                 {
-                    tcpclient.EndConnect(asyncresult);
-                    IsConnectionSuccessful = true;
+                    return;
+                }
+                try
+                {
+                    IsConnectionSuccessful = false;
+                    TcpClient tcpclient = asyncresult.AsyncState as TcpClient;
+                    // If the client was closed after a timeout, Client can be null; EndConnect is
+                    // skipped and the attempt counts as failed.
+                    if (tcpclient.Client != null)
+                    {
+                        tcpclient.EndConnect(asyncresult);
+                        IsConnectionSuccessful = true;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    IsConnectionSuccessful = false;
+                    socketexception = ex;
+                }
+                finally
+                {
+                    TimeoutObject.Set();
                 }
             }
-            catch (Exception ex)
-            {
-                IsConnectionSuccessful = false;
-                socketexception = ex;
-            }
-            finally
-            {
-                TimeoutObject.Set();
-            }
         }
+        private static readonly object syncRoot = new object();
+        private static TcpClient currentClient;
         private static bool IsConnectionSuccessful = false;
         private static ManualResetEvent TimeoutObject = new ManualResetEvent(false);
 
