@@ -265,9 +265,9 @@ namespace VELLENO.Common
                             Directory.CreateDirectory(fileName);
                             continue;
                         }
-                        // File.Create overwrites an existing file. The parent folder must already
-                        // exist; it does when directory entries come before their files, which is
-                        // the order ZipFileDictory writes them in.
+                        // File.Create overwrites an existing file. The parent folder is created
+                        // first, since an archive need not hold entries for its directories.
+                        Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                         streamWriter = File.Create(fileName);
                         int size = 2048;
                         byte[] data = new byte[2048];
