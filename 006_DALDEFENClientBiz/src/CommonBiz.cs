@@ -240,8 +240,8 @@ namespace DALDEFEN.ClientBiz
                 }
                 else
                 {
-                    // The replaced menu is looked up by its server id, not former_id.
-                    DataRow[] dr = Total.dtMenu_Fake.Select("SysNO = '" + menu.id + "'");
+                    // The replaced menu is looked up by its former_id, the same key its links use.
+                    DataRow[] dr = Total.dtMenu_Fake.Select("SysNO = '" + menu.former_id + "'");
                     if (dr.Length > 0)//如果向后台拉取的对象完全更新（store_type等于1）的，需要把本地已有的对象先删除
                     {
                         foreach (DataRow d in dr)
