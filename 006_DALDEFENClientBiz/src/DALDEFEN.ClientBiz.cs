@@ -276,6 +276,10 @@ namespace SimServer.Biz
             /// 药嘱同步
             /// </summary>
             private static ManualResetEvent syncMedicine = new ManualResetEvent(true);
+            /// <summary>
+            /// 刷卡状态与记录列表互斥
+            /// </summary>
+            private static readonly object syncRecord = new object();
 
             /// <summary>
             /// 等待刷新（有刷卡时WaitOne，结束时Set）
@@ -403,8 +407,10 @@ namespace SimServer.Biz
                 {
                     syncStudentList.WaitOne();
 
+                    bool locked = false;
                     try
                     {
+                        Monitor.Enter(syncRecord, ref locked);
                         syncCardEvent.Reset();
 
                         if (Event != null)
@@ -501,11 +507,12 @@ namespace SimServer.Biz
                     }
                     catch (Exception ex)
                     {
-                        throw ex;
+                        LogManager.WriteLog(ex);
                     }
                     finally
                     {
                         syncCardEvent.Set();
+                        if (locked) Monitor.Exit(syncRecord);
                     }
                 }));
             }
@@ -664,19 +671,22 @@ namespace SimServer.Biz
             /// <param name="student">添加记录</param>
             public static void AddRecord(StudentInfoAndroid student)
             {
-                var temp = StudentStatus.RecordList.Where(r => r.StudentSysNO == student.StudentSysNO).ToList();
-
-                if (temp.Count > 0)
+                lock (syncRecord)
                 {
-                    foreach (StudentInfoAndroid t in temp)
+                    var temp = StudentStatus.RecordList.Where(r => r.StudentSysNO == student.StudentSysNO && (student.StudentSysNO != string.Empty || r.RelativeSysNO == student.RelativeSysNO)).ToList();
+
+                    if (temp.Count > 0)
                     {
-                        StudentStatus.RecordList.Remove(t);
+                        foreach (StudentInfoAndroid t in temp)
+                        {
+                            StudentStatus.RecordList.Remove(t);
+                        }
                     }
+
+                    student.RecordTime = DateTime.Now;
+
+                    StudentStatus.RecordList.Add(student.Copy());
                 }
-
-                student.RecordTime = DateTime.Now;
-
-                StudentStatus.RecordList.Add(student.Copy());
             }
 
             /// <summary>
@@ -685,15 +695,18 @@ namespace SimServer.Biz
             /// <returns>记录列表</returns>
             public static List<StudentInfoAndroid> GetRecordListInternal()
             {
-                for (int i = StudentStatus.RecordList.Count - 1; i >= 0; i--)
+                lock (syncRecord)
                 {
-                    if (DateTime.Now - StudentStatus.RecordList[i].RecordTime > TimeSpan.FromSeconds(30))
+                    for (int i = StudentStatus.RecordList.Count - 1; i >= 0; i--)
                     {
-                        StudentStatus.RecordList.RemoveAt(i);
+                        if (DateTime.Now - StudentStatus.RecordList[i].RecordTime > TimeSpan.FromSeconds(30))
+                        {
+                            StudentStatus.RecordList.RemoveAt(i);
+                        }
                     }
-                }
 
-                return StudentStatus.RecordList;
+                    return new List<StudentInfoAndroid>(StudentStatus.RecordList);
+                }
             }
         }
 }
