@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 
@@ -10,8 +11,8 @@ using NPOI.HPSF;
 namespace DALDEFEN.ClientBiz.ExcelR
 {
     /// <summary>
-    /// Base for the Excel exports: one workbook with a single sheet "Sheet1", and one shared
-    /// centred cell style that every SetContent call reuses.
+    /// Base for the Excel exports: one workbook with a single sheet "Sheet1", and one centred
+    /// base cell style from which each font size and wrap setting gets its own cell style.
     /// </summary>
     class ExcelBase
     {
@@ -19,6 +20,7 @@ namespace DALDEFEN.ClientBiz.ExcelR
         protected ISheet sheet;
         private ICellStyle style;
         private IFont font12;
+        private Dictionary<string, ICellStyle> styles;
 
         /// <summary>
         /// Must run before any SetContent or WriteToFile call, since it creates the workbook,
@@ -37,6 +39,7 @@ namespace DALDEFEN.ClientBiz.ExcelR
 
             sheet = hssfworkbook.CreateSheet("Sheet1");
             style = hssfworkbook.CreateCellStyle(); // 定义一个style对象的样式
+            styles = new Dictionary<string, ICellStyle>();
 
             style.VerticalAlignment = VerticalAlignment.Center;  // 上下居中
             style.Alignment = HorizontalAlignment.Center;   // 左右居中
@@ -49,8 +52,16 @@ namespace DALDEFEN.ClientBiz.ExcelR
         // 设置Row 和 Style
         private void SetStyle_Font(ICell cell, string Font, bool Wraped)   // "12" "8"  "10"   "18"
         {
-            // Size "12" reuses the cached font; any other size creates a new font object in the
-            // workbook for each call.
+            string key = Font + "|" + Wraped;
+            ICellStyle cellStyle;
+            if (styles.TryGetValue(key, out cellStyle))
+            {
+                cell.CellStyle = cellStyle;
+                return;
+            }
+
+            // Size "12" reuses the cached font; any other size creates one new font object in the
+            // workbook per size and wrap setting.
             IFont font = font12;
             if (Font != "12")
             {
@@ -78,12 +89,14 @@ namespace DALDEFEN.ClientBiz.ExcelR
                 }
             }
 
-            // The style object is shared, so the wrap flag and font set here apply to every cell
-            // that uses it, including cells styled earlier. The last call decides how all cells
-            // look.
-            style.WrapText = Wraped;
-            style.SetFont(font);
-            cell.CellStyle = style;
+            // Each font size and wrap setting gets its own style, copied from the shared centred
+            // style, so cells styled earlier keep their own look.
+            cellStyle = hssfworkbook.CreateCellStyle();
+            cellStyle.CloneStyleFrom(style);
+            cellStyle.WrapText = Wraped;
+            cellStyle.SetFont(font);
+            styles[key] = cellStyle;
+            cell.CellStyle = cellStyle;
         }
 
         // 设置 边框
