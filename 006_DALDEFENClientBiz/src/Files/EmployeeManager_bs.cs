@@ -168,7 +168,7 @@ namespace DALDEFEN.ClientBiz.Files
                 // name already handed out in loginNameList.
                 while (Total.EmployeeList.Where(e => e.basic.login_name == tempName).Count() > 0 || loginNameList.Contains(tempName))
                 {
-                    // With a range of 1 to 99 and 99 names taken, this loop never ends.
+                    // The range of 1 to 99 is used only while fewer than 99 names are taken, so a free number remains.
                     tempName = URLManager.SchoolID.ToString() + get_ran(loginNameList);
                 }
                 loginName = tempName;
@@ -187,9 +187,9 @@ namespace DALDEFEN.ClientBiz.Files
         private static string get_ran(List<string> loginNameList)
         {
             int num;//最大值
-            // The upper bound grows with the number of taken names: 1 to 99 while fewer than 100
+            // The upper bound grows with the number of taken names: 1 to 99 while fewer than 99
             // names exist, otherwise 1 to 999.
-            if (Total.EmployeeList.Count + loginNameList.Count < 100)
+            if (Total.EmployeeList.Count + loginNameList.Count < 99)
             {
                 num = 100;
             }
