@@ -86,8 +86,8 @@ namespace DALDEFEN.ClientBiz.Files
         }
         public static StudentInfo InsertStudentInfo(StudentInfo student)
         {
-            // The caller's object is changed in place: after this call its memo holds the encoded
-            // text.
+            // The caller's object is changed in place: after a successful call its memo holds the
+            // encoded text.
             student.ext.memo = CommonOperation.SetBase64_string(student.ext.memo);
             string data = jsonOperation.GetJson(student);
             string url  =URLManager.URL_Student;
@@ -97,9 +97,14 @@ namespace DALDEFEN.ClientBiz.Files
             if (retVal == null)
             {
                 LogManager.WriteLog("返回值null" + Environment.NewLine + Environment.NewLine + url + Environment.NewLine + Environment.NewLine + data);
+                student.ext.memo = CommonOperation.GetBase64_string(student.ext.memo);
                 return null;
             }
             StudentInfo result = (StudentInfo)JsonConvert.DeserializeObject(retVal, typeof(StudentInfo));
+            if (result.ext != null)
+            {
+                result.ext.memo = CommonOperation.GetBase64_string(result.ext.memo);
+            }
             result.relationshipList = student.relationshipList;
             // The relationships are posted only after the student exists, and they use the
             // server-returned basic so the child id matches.
@@ -130,9 +135,14 @@ namespace DALDEFEN.ClientBiz.Files
             if (retVal == null)
             {
                 LogManager.WriteLog("返回值null" + Environment.NewLine + Environment.NewLine + url + Environment.NewLine + Environment.NewLine + data);
+                student.ext.memo = CommonOperation.GetBase64_string(student.ext.memo);
                 return null;
             }
             StudentInfo result = (StudentInfo)JsonConvert.DeserializeObject(retVal, typeof(StudentInfo));
+            if (result.ext != null)
+            {
+                result.ext.memo = CommonOperation.GetBase64_string(result.ext.memo);
+            }
             // The server-side delete must use the student's old parent list, before the new list
             // is written over it below.
             DeleteRelationship(student.basic.child_id,  student.oldRelationship_parentID_list);
@@ -204,7 +214,11 @@ namespace DALDEFEN.ClientBiz.Files
             {
                 // Each relationship is pointed at this student's basic record before it is posted.
                 r.child = student.basic;
-                result.Add(InsertRelationship(r));
+                Relationship inserted = InsertRelationship(r);
+                if (inserted != null)
+                {
+                    result.Add(inserted);
+                }
             }
             return result;
         }
