@@ -77,9 +77,9 @@ namespace DALDEFEN.ClientBiz
             string BaseURL = DALDEFEN.ClientBiz.HttpR.URLManager.GetBase("UploadBaseURL", "https://cdn.uploads.example/");
 
             string bucket = "sampleuploads";
-            string key = "Upload" + CommonOperation.GetTimeStamp();
-            // The key is the base64 of "Upload" plus the timestamp, e.g. "Upload123" becomes
-            // "VXBsb2FkMTIz". Two uploads with the same timestamp therefore get the same key.
+            string key = "Upload" + CommonOperation.GetTimeStamp() + Guid.NewGuid().ToString("N");
+            // The key is the base64 of "Upload" plus the timestamp and a GUID, e.g. "Upload123" becomes
+            // "VXBsb2FkMTIz". The GUID keeps two uploads with the same timestamp on different keys.
             key = Convert.ToBase64String(Encoding.UTF8.GetBytes(key));
             // The upload token expires 3600 seconds after it is created.
             PutPolicy policy = new PutPolicy(bucket, 3600);
