@@ -33,18 +33,21 @@ namespace DALDEFEN.ClientBiz.Warehousing
 
         public static void Insert(string warehouseID, Goods entity)
         {
-            // Encodes the memo in place, so the caller's object holds the encoded text afterwards.
-            // Calling Insert or Update twice with the same object encodes it twice.
-            entity.memo = CommonOperation.SetBase64_string(entity.memo);
+            // Encodes the memo for the request only; the caller's object keeps the plain text afterwards.
+            string memo = entity.memo;
+            entity.memo = CommonOperation.SetBase64_string(memo);
             string jsonString = jsonOperation.GetJson(entity);
+            entity.memo = memo;
             string url = string.Format(URLManager.URL_Goods, warehouseID);
             string json = HTTPSManager.Upload(url, jsonString);
         }
 
         public static void Update(string warehouseID, Goods entity)
         {
-            entity.memo = CommonOperation.SetBase64_string(entity.memo);
+            string memo = entity.memo;
+            entity.memo = CommonOperation.SetBase64_string(memo);
             string jsonString = jsonOperation.GetJson(entity);
+            entity.memo = memo;
             // The URL format is expected to take the warehouse id at {0}; the goods id is appended
             // as the final path segment.
             string url = string.Format(URLManager.URL_Goods, warehouseID) + "/" + entity.id;
