@@ -25,17 +25,20 @@ namespace DALDEFEN.ClientBiz.Warehousing
         }
         public static void Insert(Warehouse_bs entity)
         {
-            // The entity is changed in place, so calling Insert or Update twice on one object
-            // encodes the memo twice.
-            entity.memo = CommonOperation.SetBase64_string(entity.memo);
+            // The memo is encoded only for the request; the entity keeps its plain memo.
+            string memo = entity.memo;
+            entity.memo = CommonOperation.SetBase64_string(memo);
             string data = jsonOperation.GetJson(entity);
+            entity.memo = memo;
             string url = URLManager.URL_Warehouse;
             string retVal = HTTPSManager.Upload(url, data); 
         }
         public static void Update(Warehouse_bs entity)
         {
-            entity.memo = CommonOperation.SetBase64_string(entity.memo);
+            string memo = entity.memo;
+            entity.memo = CommonOperation.SetBase64_string(memo);
             string data = jsonOperation.GetJson(entity);
+            entity.memo = memo;
             string url = URLManager.URL_Warehouse + "/" + entity.id;
             string retVal = HTTPSManager.Upload(url, data); 
         }
