@@ -20,6 +20,7 @@ namespace SimServer
             {
                 IAGNewDoorService service = GetService(door);
                 LanleDorResult result = service.Connect(AppConst.LocalIP);
+                CloseService(service);
                 error = GetErrorRecord(result,door);
             }
             catch (Exception e)
@@ -36,6 +37,7 @@ namespace SimServer
             {
                 IAGNewDoorService service = GetService(door);
                 LanleDorResult result = service.Disconnect();
+                CloseService(service);
                 error = GetErrorRecord(result, door);
             }
             catch (Exception e)
@@ -52,6 +54,7 @@ namespace SimServer
             {
                 IAGNewDoorService service = GetService(door);
                 LanleDorResult result = service.SyncTime(DateTime.Now);
+                CloseService(service);
                 error = GetErrorRecord(result, door);
             }
             catch (Exception e)
@@ -68,6 +71,7 @@ namespace SimServer
             {
                 IAGNewDoorService service = GetService(door);
                 LanleDorResult result = service.DeleteUserInfo();
+                CloseService(service);
                 error = GetErrorRecord(result, door);
             }
             catch (Exception e)
@@ -84,6 +88,7 @@ namespace SimServer
             {
                 IAGNewDoorService service = GetService(door);
                 LanleDorResult result = service.DownloadUserInfo(dtData);
+                CloseService(service);
                 error = GetErrorRecord(result, door);
             }
             catch (Exception e)
@@ -104,6 +109,7 @@ namespace SimServer
                     IAGNewDoorService service = GetService(door);
 
                     LanleDorResult result = service.SendResource(s);
+                    CloseService(service);
                     error = GetErrorRecord(result, door);
                 }
             }
@@ -121,6 +127,7 @@ namespace SimServer
             {
                 IAGNewDoorService service = GetService(door);
                 System.Data.DataTable dtRecord = service.UploadRecordInfo();                        
+                CloseService(service);
                 List<a_record> recordList = new List<a_record>();
                 foreach (System.Data.DataRow row in dtRecord.Rows)
                 {
@@ -145,7 +152,22 @@ namespace SimServer
             NetTcpBinding binding = new NetTcpBinding();
             binding.Security.Mode = SecurityMode.None;
             var factory = new ChannelFactory<IAGNewDoorService>((System.ServiceModel.Channels.Binding)binding, remoteAddress);
-            return factory.CreateChannel();
+            IAGNewDoorService channel = factory.CreateChannel();
+            ((ICommunicationObject)channel).Faulted += (sender, e) => ((ICommunicationObject)sender).Abort();
+            ((ICommunicationObject)channel).Closed += (sender, e) => factory.Abort();
+            return channel;
+        }
+        private static void CloseService(IAGNewDoorService service)
+        {
+            ICommunicationObject channel = (ICommunicationObject)service;
+            try
+            {
+                channel.Close();
+            }
+            catch (Exception)
+            {
+                channel.Abort();
+            }
         }
         private static ErrorRecord GetErrorRecord(LanleDorResult result,LanleDorDoor door) 
         {
@@ -180,6 +202,7 @@ namespace SimServer
             {
                 IAGNewDoorService service = GetService(door);
                 String s = service.SetTallenorA(tallenorA, tallenorP, schoolID);
+                CloseService(service);
             }
             catch (Exception e)
             {
