@@ -16,6 +16,11 @@ namespace SimServer
 
         public static Stream GetPeoplePhotoFile()
         {
+            MemoryStream photoMemory = PhotoStream as MemoryStream;
+            if (photoMemory != null)
+            {
+                return new MemoryStream(photoMemory.ToArray());
+            }
             return PhotoStream;
         }
         
