@@ -12,12 +12,11 @@ namespace SimServer
         private static string Send(string cmd, IPAddress IP, int TimeoutSeconds)
         {
             string str = string.Empty;
-            TimeoutSeconds = 0;
             var client = TimeoutTCPClient.Connect(IP, AppConst.TCPPortNewDoorMachine, 6000);
             NetworkStream myNetworkStream = client.GetStream(); Byte[] sendBytes = System.Text.Encoding.UTF8.GetBytes(cmd);
             myNetworkStream.Write(sendBytes, 0, sendBytes.Length);
             sendBytes = new Byte[256];
-            client.ReceiveTimeout = TimeoutSeconds;
+            client.ReceiveTimeout = TimeoutSeconds * 1000;
             Int32 bytes = myNetworkStream.Read(sendBytes, 0, sendBytes.Length); 
             str = System.Text.Encoding.UTF8.GetString(sendBytes, 0, bytes);
             myNetworkStream.Close();
