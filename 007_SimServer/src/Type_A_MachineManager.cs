@@ -385,9 +385,9 @@ namespace SimServer
                     a_record r_error = new a_record();
                     r_error.card_number = r.card_number;
                     r_error.record_time = r.record_time;
-                    // This clears real_pic on the source record, not on r_error, so unknown cards
-                    // are reported with a null picture.
-                    r.real_pic = string.Empty;
+                    // The picture name is copied from the source record so unknown cards are
+                    // reported with their picture.
+                    r_error.real_pic = r.real_pic;
                     errorlist.Add(r_error);
                 }
             }
