@@ -24,9 +24,9 @@ namespace SimServer
         static string Send(string cmd, IPAddress IP, int Port, int TimeoutSeconds)
         {
             string resultStr = string.Empty;
-            // The passed timeout is discarded; a ReceiveTimeout of 0 means the read below waits
-            // with no limit.
-            TimeoutSeconds = 0;
+            // The passed timeout is turned into milliseconds, the unit ReceiveTimeout expects for
+            // the read below.
+            TimeoutSeconds *= 1000;
 
             // 6000 is passed to the connect helper as a fixed limit that does not depend on
             // TimeoutSeconds.
