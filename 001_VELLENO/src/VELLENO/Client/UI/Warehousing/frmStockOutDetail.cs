@@ -662,8 +662,8 @@ namespace VELLENO.Client.UI.Warehousing
         {
             if (e.Button == MouseButtons.Right)
             {
-                // Header clicks (row -1) are ignored.
-                if (e.RowIndex >= 0)
+                // Header clicks (row or column -1) are ignored.
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
                 {
                     this.dgvStock.ClearSelection();
                     this.dgvStock.Rows[e.RowIndex].Selected = true;
