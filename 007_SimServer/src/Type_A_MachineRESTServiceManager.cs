@@ -22,9 +22,10 @@ namespace SimServer
 
         public static Stream GetPeoplePhotoFile()
         {
+            // Each terminal gets its own copy, since the service closes the stream it returns.
             if (PhotoStream != null)
             {
-                PhotoStream.Position = 0;
+                return new MemoryStream(((MemoryStream)PhotoStream).ToArray());
             }
             return PhotoStream;
         }
