@@ -85,6 +85,8 @@ namespace Tests
             };
             StudentInfo added = StudentManager_bs.InsertStudentInfo(student);
             Assert.False(string.IsNullOrEmpty(added.basic.child_id));
+            // the student kept in the cache shows the memo as typed
+            Assert.Equal("花生过敏", added.ext.memo);
             StudentInfo listed = StudentManager_bs.GetStudentInfo_List().Single(s => s.id == added.id);
             Assert.Equal("花生过敏", listed.ext.memo);
             Assert.Equal("out", listed.check_status);

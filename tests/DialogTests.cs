@@ -337,6 +337,38 @@ namespace Tests
         }
 
         [Fact]
+        public void Receipt_ADeletedLineLeavesThePrintedTotal()
+        {
+            LoadTotal();
+            StudentInfo student = StudentManager_bs.InsertStudentInfo(new StudentInfo { basic = new Student_Basic { name = "退项生", class_id = 1, class_name = "小一班" }, ext = new Student_Ext { student_id = "S0303" } });
+            LoadTotal();
+            Drive(() => new frmReceipt_And_Print().ShowDialog(), f =>
+            {
+                Ctl<ComboBox>(f, "cmbStudent").SelectedValue = student.id.ToString();
+                DataGridView grid = Ctl<DataGridView>(f, "dgvReceipt");
+                grid.Rows.Add("学费", "￥ 800", "1", "￥ 800", "", "3");
+                grid.Rows.Add("餐费", "￥ 300", "1", "￥ 300", "", "4");
+                // a count edited: the total holds both lines
+                f.GetType().GetMethod("dgvReceipt_CellEndEdit", Any).Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(2, 1) });
+                // the editor opened on the first line before its text was added is not committed
+                grid.CancelEdit();
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                Click(f, "mnuItem_Delete_Click");
+                Application.DoEvents();
+                Click(f, "btnPrint_Click");
+            }, f =>
+            {
+                ComboBox printers = Ctl<ComboBox>(f, "cmbPrinterList");
+                printers.SelectedIndex = printers.Items.Add("收据打印机");
+                Click(f, "btnPrint_Click");
+                f.GetType().GetField("LastSelectedIndex", Any).SetValue(null, 0);
+                f.Close();
+            }, f => f.Close());
+
+            Assert.Contains("txtTotalSUMValue: ￥ 800.00", File.ReadAllText(ReportClass.LastPrintedFile));
+        }
+
+        [Fact]
         public void StudentSum_PrintsOneReportPerClassWithTheSummaryColumns()
         {
             DataTable grid = new DataTable { Columns = { "id", "name", "ClassName", "relativeName" } };

@@ -116,8 +116,18 @@ namespace Tests
         public void Swipe_OfAnUnknownCardGoesToErrorCard()
         {
             Xg().Swipe("0000990099");
+            xg.Swipe("0000990098");
             JObject error = Assert.Single(Cloud(URLManager.URL_ErrorCardCheck, "0000990099", 1));
             Assert.Empty(Cloud(URLManager.URL_CardRecord_Parent, "0000990099", 0));
+            // the tablets list both unknown cards: the second swipe does not replace the first
+            List<string> listed = null;
+            for (int i = 0; i < 50; i++)
+            {
+                listed = SimServer.Biz.StudentStatusManager.GetRecordListInternal().Select(r => r.RelativeSysNO).ToList();
+                if (listed.Contains("0000990098")) break;
+                Thread.Sleep(100);
+            }
+            Assert.Contains("0000990099", listed);
         }
 
         [Fact]
