@@ -271,8 +271,8 @@ namespace DALDEFEN.ClientBiz.Attendance
                 DataTable tb = new DataTable();
                 tb.Columns.Add("ChannelNO", typeof(string));
                 tb.Columns.Add("ChannelText", typeof(string));
-                // Row 0 means no camera. The save handler checks SelectedIndex != 0 and otherwise
-                // stores -1.
+                // Row 0 means no camera. The save handler reads a camera only when SelectedIndex > 0
+                // and otherwise stores -1.
                 tb.Rows.Add("-1", "-=不选择=-");
 
                 List<camera> Channels = CameraManager_bs.Get_List();
