@@ -1,4 +1,4 @@
-// Tests of the 安全管理 screens (issue 12): each is created as frmNewMain creates it and its job done against
+// Tests of the 安全管理 screens: each is created as frmNewMain creates it and its job done against
 // the cloud stand-in; the swipes come in as a door terminal hands its stored records to SimServer.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Tests of the faults of issue 10: the log, print files, the work-shift calendar, the diet grids and the receipt grid.
+// Tests of faults in the log, the print files, the work-shift calendar, the diet grids and the receipt grid.
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,4 @@
-// Tests of the 档案管理 and 系统设置 screens of issue 11, each created as frmNewMain creates it and
+// Tests of the 档案管理 and 系统设置 screens, each created as frmNewMain creates it and
 // driven through its own handlers against the cloud stand-in.
 using System;
 using System.Collections.Generic;
