@@ -151,7 +151,7 @@ namespace SimServer
             EndpointAddress remoteAddress = new EndpointAddress(@"net.tcp://"+door.IP+":8101/WCFAGNewDoorService/");
             NetTcpBinding binding = new NetTcpBinding();
             binding.Security.Mode = SecurityMode.None;
-            var factory = new ChannelFactory<IAGNewDoorService>((System.ServiceModel.Channels.Binding)binding, remoteAddress);
+            var factory = new ChannelFactory<IAGNewDoorService>(binding, remoteAddress);
             IAGNewDoorService channel = factory.CreateChannel();
             ((ICommunicationObject)channel).Faulted += (sender, e) => ((ICommunicationObject)sender).Abort();
             ((ICommunicationObject)channel).Closed += (sender, e) => factory.Abort();
