@@ -218,21 +218,19 @@ namespace DALDEFEN.ClientBiz
                         DataRow[] drRelationship = Total.dtRelationship_Fake.Select("MenuSysNO = '" + menu.former_id + "'");
                         foreach (DataRow d in drRelationship)
                         {
-                            DataRow dr_relationship = d;
-                            Total.dtRelationship_Fake.Rows.Remove(dr_relationship);
+                            Total.dtRelationship_Fake.Rows.Remove(d);
                         }
 
                         foreach (Interface.Persistence.DietNutritionPreview_bs nut in menu.nutrition_units)
                         {
-                            Interface.Persistence.DietNutritionPreview_bs each_nutrition = nut;
                             DataRow dr_relationship = Total.dtRelationship_Fake.NewRow();
-                            dr_relationship["SysNO"] = each_nutrition.id;
+                            dr_relationship["SysNO"] = nut.id;
                             // Links are keyed by former_id here, matching the local SysNO that the
                             // edit kept.
                             dr_relationship["MenuSysNO"] = menu.former_id;
-                            dr_relationship["NutritionSysNO"] = each_nutrition.nutrition_id;
-                            dr_relationship["Weight"] = each_nutrition.weight;
-                            dr_relationship["preview_id"] = each_nutrition.id;
+                            dr_relationship["NutritionSysNO"] = nut.nutrition_id;
+                            dr_relationship["Weight"] = nut.weight;
+                            dr_relationship["preview_id"] = nut.id;
                             Total.dtRelationship_Fake.Rows.Add(dr_relationship);
                         }
                     }
@@ -246,8 +244,7 @@ namespace DALDEFEN.ClientBiz
                     {
                         foreach (DataRow d in dr)
                         {
-                            DataRow dr_m = d;
-                            Total.dtMenu_Fake.Rows.Remove(dr_m);
+                            Total.dtMenu_Fake.Rows.Remove(d);
                         }
                     }
 
@@ -268,20 +265,18 @@ namespace DALDEFEN.ClientBiz
                     DataRow[] drRelationship = Total.dtRelationship_Fake.Select("MenuSysNO = '" + menu.former_id + "'");
                     foreach (DataRow d in drRelationship)
                     {
-                        DataRow dr_relationship = d;
-                        Total.dtRelationship_Fake.Rows.Remove(dr_relationship);
+                        Total.dtRelationship_Fake.Rows.Remove(d);
                     }
 
                     //遍历dietMenuList中的每一行的每一个配料
                     foreach (Interface.Persistence.DietNutritionPreview_bs nut in menu.nutrition_units)
                     {
-                        Interface.Persistence.DietNutritionPreview_bs each_nutrition = nut;
                         DataRow dr_relationship = Total.dtRelationship_Fake.NewRow();
-                        dr_relationship["SysNO"] = each_nutrition.id;
+                        dr_relationship["SysNO"] = nut.id;
                         dr_relationship["MenuSysNO"] = menu.id;
-                        dr_relationship["NutritionSysNO"] = each_nutrition.nutrition_id;
-                        dr_relationship["Weight"] = each_nutrition.weight;
-                        dr_relationship["preview_id"] = each_nutrition.id;
+                        dr_relationship["NutritionSysNO"] = nut.nutrition_id;
+                        dr_relationship["Weight"] = nut.weight;
+                        dr_relationship["preview_id"] = nut.id;
                         Total.dtRelationship_Fake.Rows.Add(dr_relationship);
                     }
                 }
@@ -289,8 +284,7 @@ namespace DALDEFEN.ClientBiz
 
             foreach (System.Data.DataRow dw in deletedMenulist)
             {
-                DataRow dr_m = dw;
-                Total.dtMenu_Fake.Rows.Remove(dr_m);
+                Total.dtMenu_Fake.Rows.Remove(dw);
             }
 
             // Committing the changes clears the row states before the tables are written back.
@@ -359,8 +353,7 @@ namespace DALDEFEN.ClientBiz
                     {
                         foreach (DataRow d in dr)
                         {
-                            DataRow dr_n = d;
-                            Total.dtNutrition_Fake.Rows.Remove(dr_n);
+                            Total.dtNutrition_Fake.Rows.Remove(d);
                         }
                     }
 
@@ -407,8 +400,7 @@ namespace DALDEFEN.ClientBiz
 
             foreach (System.Data.DataRow dw in deletedNutritionlist)
             {
-                DataRow dr_n = dw;
-                Total.dtNutrition_Fake.Rows.Remove(dr_n);
+                Total.dtNutrition_Fake.Rows.Remove(dw);
             }
 
             Total.dtNutrition_Fake.AcceptChanges();//没有这一句，目前发现dt无法写入到Fake.sql，故加上

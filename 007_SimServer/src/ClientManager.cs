@@ -59,17 +59,16 @@ namespace SimServer
                 IBroadcastCallBack[] callBack = callBackList.ToArray();
                 foreach (IBroadcastCallBack channel in callBack)
                 {
-                    IBroadcastCallBack target = channel;
                     ThreadPool.QueueUserWorkItem(delegate(object a)
                     {
                         try
                         {
-                            target.OnBroadcast(broadcaster);
+                            channel.OnBroadcast(broadcaster);
                         }
                             //连接超时
                         catch (Exception ex)
                         {
-                            RemoveCallback(target);
+                            RemoveCallback(channel);
                             LogManager.WriteLog(ex);
                         }
                     });

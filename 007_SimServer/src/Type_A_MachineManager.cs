@@ -398,18 +398,17 @@ namespace SimServer
 
             foreach (Check_Info info in inlist)
             {
-                Check_Info l = info;
-                DateTime recordTime = CommonOperation.GetDateTimeFromTimeStamp(l.timestamp);
+                DateTime recordTime = CommonOperation.GetDateTimeFromTimeStamp(info.timestamp);
                 // Child swipes newer than 2 hours are uploaded one by one; older ones are sent
                 // together as one history upload.
                 if ((DateTime.Now - recordTime).TotalHours < 2)
                 {
-                    string logonInfo = jsonOperation.GetJson(l);
+                    string logonInfo = jsonOperation.GetJson(info);
                     CardRecordUploader.Upload(logonInfo, AppEnum.TallenorUploadType.Realtime_Parent);
                 }
                 else
                 {
-                    historylist.Add(l);
+                    historylist.Add(info);
                 }
             }
 
@@ -421,8 +420,7 @@ namespace SimServer
 
             foreach (Check_Info f in outlist)
             {
-                Check_Info l = f;
-                string logInInfo = jsonOperation.GetJson(l);
+                string logInInfo = jsonOperation.GetJson(f);
                 CardRecordUploader.Upload(logInInfo, AppEnum.TallenorUploadType.Realtime_Employee);
             }
             
@@ -445,27 +443,24 @@ namespace SimServer
             Dictionary<string, Dictionary<DateTime, List<Check_Info>>> cardInfoList = new Dictionary<string, Dictionary<DateTime, List<Check_Info>>>();
             foreach (Check_Info info in infoList)
             {
-                Check_Info i = info;
-
                 //卡号第一层
-                if (!cardInfoList.ContainsKey(i.card_no))
+                if (!cardInfoList.ContainsKey(info.card_no))
                 {
-                    cardInfoList[i.card_no] = new Dictionary<DateTime, List<Check_Info>>();
+                    cardInfoList[info.card_no] = new Dictionary<DateTime, List<Check_Info>>();
                 }
 
                 //日期
-                DateTime recordDate = CommonOperation.GetDateTimeFromTimeStamp(i.timestamp).Date;
-                if (!cardInfoList[i.card_no].ContainsKey(recordDate))
+                DateTime recordDate = CommonOperation.GetDateTimeFromTimeStamp(info.timestamp).Date;
+                if (!cardInfoList[info.card_no].ContainsKey(recordDate))
                 {
-                    cardInfoList[i.card_no][recordDate] = new List<Check_Info>();
+                    cardInfoList[info.card_no][recordDate] = new List<Check_Info>();
                 }
 
-                cardInfoList[i.card_no][recordDate].Add(i);
+                cardInfoList[info.card_no][recordDate].Add(info);
             }
 
             //对每个小朋友的每天的打卡记录进行出入判断
-            var pair = cardInfoList;
-            foreach (var p in pair)
+            foreach (var p in cardInfoList)
             {
                 var value = Total.RelationshipList.Where(r => r.card == p.Key).ToList();
 
@@ -484,8 +479,7 @@ namespace SimServer
                         //原有的打卡记录
                         foreach (Check_Info item in record.Value)
                         {
-                            Check_Info i = item;
-                            list.Add(i);
+                            list.Add(item);
                         }
 
                         //添加流水账记录

@@ -163,9 +163,8 @@ namespace VELLENO.ClientBiz.Financial
             List<FinancialProjectGroup_bs> lst = FinancialProjectGroupManager_bs.Get_List();
             List<FinancialProjectGroup_bs> query = new List<FinancialProjectGroup_bs>();
 
-            foreach (FinancialProjectGroup_bs i in lst)
+            foreach (FinancialProjectGroup_bs g in lst)
             {
-                FinancialProjectGroup_bs g = i;
                 // Both filters are substring tests on trimmed text, and a group must pass every
                 // filter given. Keys other than Name and ShortName are ignored.
                 if (htParams.ContainsKey("Name"))
@@ -189,9 +188,8 @@ namespace VELLENO.ClientBiz.Financial
 
             System.Data.DataTable dt = GetTable1();
 
-            foreach (FinancialProjectGroup_bs i in query)
+            foreach (FinancialProjectGroup_bs g in query)
             {
-                FinancialProjectGroup_bs g = i;
 
                 System.Data.DataRow row = dt.NewRow();
                 row["SysNO"] = g.id;

@@ -88,8 +88,7 @@ namespace VELLENO.ClientBiz.Growth
                 List<string> LinesCollection = GetLines(d.TextContent);
                 foreach (string item in LinesCollection)
                 {
-                    string temp = item;
-                    allPageLinesCollection.Add(temp);
+                    allPageLinesCollection.Add(item);
                 }
             }
             //按照每页15行文字进行集合切割
@@ -97,8 +96,7 @@ namespace VELLENO.ClientBiz.Growth
             int i = 0;
             foreach (string item in allPageLinesCollection)
             {
-                string temp = item;
-                LinesInOnePageCollection.Add(temp);
+                LinesInOnePageCollection.Add(item);
                 i++;
                 if (i == 15)
                 {

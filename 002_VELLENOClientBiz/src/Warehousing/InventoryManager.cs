@@ -28,15 +28,14 @@ namespace VELLENO.ClientBiz.Warehousing
             //判断，当有库存相同的货品时，汇总入出库数量
             foreach (StockingItem into in ItemList)
             {
-                StockingItem toItem = into;
                 bool added = false;
                 foreach (StockingItem order in neworder)
                 {
-                    if (order.GoodsSysNO == toItem.GoodsSysNO)
+                    if (order.GoodsSysNO == into.GoodsSysNO)
                     {
                         added = true;
                         double quality = double.Parse(order.QTY);
-                        double tato = double.Parse(toItem.QTY);
+                        double tato = double.Parse(into.QTY);
                         // Quantities are kept as strings, so they are parsed, summed and written
                         // back; "2" and "3.5" for one good give "5.5". A quantity that is not
                         // numeric throws FormatException.
@@ -46,14 +45,13 @@ namespace VELLENO.ClientBiz.Warehousing
                 }
                 if (!added)
                 {
-                    neworder.Add(toItem.Copy());
+                    neworder.Add(into.Copy());
                 }
             }
             string names = string.Empty;
             foreach (StockingItem item in neworder)
             {
-                StockingItem toItem = item;
-                names += "," + toItem.GoodsSysNO;
+                names += "," + item.GoodsSysNO;
             }
             // With no items, the leading comma is never added and an empty list is returned before
             // stock is read.
@@ -66,24 +64,23 @@ namespace VELLENO.ClientBiz.Warehousing
             DataTable dtInventory = GetInventoryByGoodsSysNO(warehoueID, names);
             foreach (StockingItem neworderitem in neworder)
             {
-                StockingItem toItem = neworderitem;
                 // The id is put inside quotes in the filter expression, so an id holding a quote
                 // character would break the Select.
-                DataRow[] drFind = dtInventory.Select("GoodsSysNO ='" + toItem.GoodsSysNO + "'");
+                DataRow[] drFind = dtInventory.Select("GoodsSysNO ='" + neworderitem.GoodsSysNO + "'");
                 if (drFind.Length > 0)
                 {
                     string goodsSysNO = drFind[0]["GoodsSysNO"].ToString().Trim();
                     string stock = drFind[0]["QTY"].ToString().Trim();
-                    if (toItem.GoodsSysNO == goodsSysNO)
+                    if (neworderitem.GoodsSysNO == goodsSysNO)
                     {
                         double qty = 0, quality = 0;
-                        qty = double.Parse(toItem.QTY);
+                        qty = double.Parse(neworderitem.QTY);
                         quality = double.Parse(stock);
                         // A good is reported only when stock minus the summed quantity is below
                         // zero; stock that exactly covers the request passes.
                         if (quality - qty < 0)
                         {
-                            ReturnList.Add(toItem);
+                            ReturnList.Add(neworderitem);
                         }
                     }
                 }
@@ -91,7 +88,7 @@ namespace VELLENO.ClientBiz.Warehousing
                 {
                     // A good with no inventory row in this warehouse counts as having no stock, so
                     // it is always reported.
-                    ReturnList.Add(toItem);
+                    ReturnList.Add(neworderitem);
                 }
             }
             return ReturnList;

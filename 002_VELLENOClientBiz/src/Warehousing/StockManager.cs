@@ -413,7 +413,6 @@ namespace VELLENO.ClientBiz.Warehousing
 
             foreach (Stocking_bs so in ResultList)
             {
-                Stocking_bs locsto = so;
                 // The range bounds are parsed on every pass of the loop. StartTime and EndTime are
                 // required keys: a missing key throws, and a bad date throws FormatException.
                 long StartTime = CommonOperation.GetTimeStamp(DateTime.Parse(htParams["StartTime"].ToString().Trim()));
@@ -434,15 +433,14 @@ namespace VELLENO.ClientBiz.Warehousing
                 }
                 if (htParams.ContainsKey("GoodsName"))
                 {
-                    // Each item filter narrows the list left by the previous one through locsto,
-                    // which is the same object as so. This overwrites items on the document
-                    // returned by Get_List. A document with no remaining match is skipped.
+                    // Each item filter narrows the list left by the previous one. This overwrites
+                    // items on the document returned by Get_List. A document with no remaining match is skipped.
                     List<Interface.Persistence.StockingItem_bs> ItemList = so.items.Where(i => i.goods_name.Contains(htParams["GoodsName"].ToString().Trim())).ToList();
                     if (ItemList.Count == 0)
                     {
                         continue;
                     }
-                    locsto.items = ItemList;
+                    so.items = ItemList;
                 }
 
                 if (htParams.ContainsKey("OriginSysNO"))
@@ -452,7 +450,7 @@ namespace VELLENO.ClientBiz.Warehousing
                     {
                         continue;
                     }
-                    locsto.items = ItemList;
+                    so.items = ItemList;
                 }
 
                 if (htParams.ContainsKey("OriginName"))
@@ -462,7 +460,7 @@ namespace VELLENO.ClientBiz.Warehousing
                     {
                         continue;
                     }
-                    locsto.items = ItemList;
+                    so.items = ItemList;
                 }
 
                 if (htParams.ContainsKey("InvoiceType"))
@@ -475,30 +473,28 @@ namespace VELLENO.ClientBiz.Warehousing
                     }
                 }
 
-                Ret.Add(locsto);
+                Ret.Add(so);
             }
 
             foreach (Stocking_bs sto in Ret)
             {
-                Stocking_bs locsto = sto;
-
                 // Writes one row per remaining item, so a document matching on one item
                 // contributes only that item.
-                foreach (Interface.Persistence.StockingItem_bs item in locsto.items)
+                foreach (Interface.Persistence.StockingItem_bs item in sto.items)
                 {
                     DataRow Row = Results.NewRow();
-                    Row["StockSysNO"] = locsto.id;
+                    Row["StockSysNO"] = sto.id;
                     Row["GoodsName"] = item.goods_name;
-                    Row["InvoiceTypeName"] = locsto.invoice_name;
+                    Row["InvoiceTypeName"] = sto.invoice_name;
                     // The origin goes into OriginNameI for stock-in and OriginNameO for stock-out,
                     // and the other column is left empty.
-                    Row["OriginNameI"] = locsto.type == (long)GoodsInvoiceType.In ? item.origin_name : string.Empty;
-                    Row["OriginNameO"] = locsto.type == (long)GoodsInvoiceType.Out ? item.origin_name : string.Empty;
+                    Row["OriginNameI"] = sto.type == (long)GoodsInvoiceType.In ? item.origin_name : string.Empty;
+                    Row["OriginNameO"] = sto.type == (long)GoodsInvoiceType.Out ? item.origin_name : string.Empty;
                     Row["QTY"] = item.quality;
                     Row["Unit"] = item.unit;
                     Row["QTYUnit"] = item.quality + "(" + item.unit + ")";
-                    Row["SerialNumber"] = locsto.serial_number;
-                    Row["CreateTime"] = CommonOperation.GetDateTimeFromTimeStamp(locsto.updated_at);
+                    Row["SerialNumber"] = sto.serial_number;
+                    Row["CreateTime"] = CommonOperation.GetDateTimeFromTimeStamp(sto.updated_at);
                     Row["Memo"] = item.memo;
 
                     Results.Rows.Add(Row);

@@ -68,8 +68,7 @@ namespace VELLENO.Common.Excel
             {
                 newFont = hssfworkbook.CreateFont();
                 newFont.FontName = "宋体";
-                string dong = Font;
-                switch (dong)
+                switch (Font)
                 {
                     case "12":
                         newFont.FontHeight = 12 * 20;

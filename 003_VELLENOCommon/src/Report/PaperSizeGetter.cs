@@ -16,9 +16,8 @@ namespace VELLENO.Common.Report
 
         public static Dictionary<string, int> Get_PaperSizes(string printer)
         {
-            string printerName = printer;
             // 16 is DC_PAPERNAMES. With a null buffer, the call returns only the number of papers.
-            int capCount = FastDeviceCapabilities(16, IntPtr.Zero, -1, printerName);
+            int capCount = FastDeviceCapabilities(16, IntPtr.Zero, -1, printer);
 
             Dictionary<string, int> dic = new Dictionary<string, int>();
 
@@ -30,13 +29,13 @@ namespace VELLENO.Common.Report
             // papers need 1280 bytes.
             int textLen = Marshal.SystemDefaultCharSize * 64;
             IntPtr InPtr = Marshal.AllocCoTaskMem(textLen * capCount);
-            FastDeviceCapabilities(16, InPtr, -1, printerName);
+            FastDeviceCapabilities(16, InPtr, -1, printer);
             // DC_PAPERS (2) writes one 16-bit ID per paper. DC_PAPERSIZE (3) writes one POINT per
             // paper, two 32-bit ints or 8 bytes.
             IntPtr paperSize = Marshal.AllocCoTaskMem(2 * capCount);
-            FastDeviceCapabilities(2, paperSize, -1, printerName);
+            FastDeviceCapabilities(2, paperSize, -1, printer);
             IntPtr paperDimensions = Marshal.AllocCoTaskMem(2 * 4 * capCount);
-            FastDeviceCapabilities(3, paperDimensions, -1, printerName);
+            FastDeviceCapabilities(3, paperDimensions, -1, printer);
             for (int i = 0; i < capCount; i++)
             {
                 string paperName = Marshal.PtrToStringAuto(new IntPtr(InPtr.ToInt64() + textLen * i), 64);

@@ -219,14 +219,12 @@ namespace DALDEFEN.ClientBiz.Attendance
 
             foreach (Relationship r in RecordList2)
             {
-                Relationship entity = r;
-                RecordList1.Add(entity);
+                RecordList1.Add(r);
             }
 
             foreach (Relationship r in RecordList3)
             {
-                Relationship entity = r;
-                RecordList1.Add(entity);
+                RecordList1.Add(r);
             }
             foreach (Relationship r in RecordList1)
             {

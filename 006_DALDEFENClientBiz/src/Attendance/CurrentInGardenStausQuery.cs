@@ -45,12 +45,11 @@ namespace DALDEFEN.ClientBiz.Attendance
 
             foreach (var item in Total.StudentList)
             {
-                StudentInfo s = item;
                 //班组判断
                 if (GroupSysNO != "-1")
                 {
                     // A GroupSysNO of "-1" skips this check and keeps every class.
-                    if (s.basic.class_id.ToString() != GroupSysNO)
+                    if (item.basic.class_id.ToString() != GroupSysNO)
                     {
                         uc.set_V();
                         continue;
@@ -58,7 +57,7 @@ namespace DALDEFEN.ClientBiz.Attendance
                 }
 
                 //寻找最近一条刷卡记录
-                List<dailylog_student> logs = DailyLogManager_Student.Get_List(startTime, endTime,s.basic.child_id);
+                List<dailylog_student> logs = DailyLogManager_Student.Get_List(startTime, endTime,item.basic.child_id);
                 // Status codes: "1" means no swipe today, "3" means checked out, "2" means on
                 // site. InGarendStatus must use the same codes.
                 string temp="";
@@ -70,7 +69,7 @@ namespace DALDEFEN.ClientBiz.Attendance
                 {
                     // For students, on site versus gone home comes from check_status, not from how
                     // many swipes there are.
-                    if (s.check_status == "out")
+                    if (item.check_status == "out")
                     {
                         temp = "3";
                     }
@@ -98,33 +97,32 @@ namespace DALDEFEN.ClientBiz.Attendance
                         return 0;
                 });
 
-                Target.Add(s);
+                Target.Add(item);
                 // Always true here, because the status filter above already dropped anyone with no
                 // logs unless status "1" was asked for; then no time is stored and LastCardTime is
                 // left empty.
                 if (logs.Count > 0)
                 {
-                    dic[s.id] = logs[0].timestamp;
+                    dic[item.id] = logs[0].timestamp;
                 }
                 uc.set_V();
             }
 
             foreach (var item in Target)
             {
-                StudentInfo s = item;
                 DataRow dr = newTable.NewRow();
-                dr["SysNO"] = s.id;
-                dr["DisplayName"] = s.basic.name;
-                dr["Sex"] = s.basic.gender == 1 ? "男" : "女";
+                dr["SysNO"] = item.id;
+                dr["DisplayName"] = item.basic.name;
+                dr["Sex"] = item.basic.gender == 1 ? "男" : "女";
                 // A student without ext data gets an empty student number and counts as day care
                 // in C3.
-                dr["C1"] = s.ext == null?"":s.ext.student_id;
-                dr["C2"] = s.basic.class_name;
-                dr["C3"] = (s.ext == null ? "日托" : (s.ext.student_type == 1 ? "日托" : "全托"));
-                dr["C4"] = s.basic.address;
-                if (dic.ContainsKey(s.id))
+                dr["C1"] = item.ext == null?"":item.ext.student_id;
+                dr["C2"] = item.basic.class_name;
+                dr["C3"] = (item.ext == null ? "日托" : (item.ext.student_type == 1 ? "日托" : "全托"));
+                dr["C4"] = item.basic.address;
+                if (dic.ContainsKey(item.id))
                 {
-                    dr["LastCardTime"] = CommonOperation.GetDateTimeFromTimeStamp(dic[s.id]);
+                    dr["LastCardTime"] = CommonOperation.GetDateTimeFromTimeStamp(dic[item.id]);
                 }
                 else
                 {

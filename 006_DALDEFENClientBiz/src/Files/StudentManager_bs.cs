@@ -111,14 +111,12 @@ namespace DALDEFEN.ClientBiz.Files
             result.relationshipList = InsertRelationship(result);
             foreach (Relationship r in result.relationshipList)
             {
-                Relationship tempRel = r;
-                result.oldRelationship_parentID_list.Add(tempRel.parent.parent_id);
+                result.oldRelationship_parentID_list.Add(r.parent.parent_id);
             }
             Total.StudentList.Add(result);
             foreach (Relationship r in result.relationshipList)
             {
-                Relationship tempRel = r;
-                Total.RelationshipList.Add(tempRel);
+                Total.RelationshipList.Add(r);
             }
             return result;
         }

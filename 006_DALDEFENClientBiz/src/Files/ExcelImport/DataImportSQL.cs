@@ -428,10 +428,9 @@ namespace DALDEFEN.ClientBiz.Files.ExcelImport
             bar.Init(dtEmployeeList.Rows.Count);
             foreach (DataRow dr in dtEmployeeList.Rows)
             {
-                string tmpName = dr[0].ToString().Trim();
+                string employeeName = dr[0].ToString().Trim();
                 try
                 {
-                    string employeeName = tmpName;
                     string employeePassword = dr[1].ToString().Trim();
                     string employeePhone = dr[2].ToString().Trim();
                     string employeeGender = dr[3].ToString().Trim();
@@ -477,7 +476,7 @@ namespace DALDEFEN.ClientBiz.Files.ExcelImport
                 catch (Exception ee)
                 {
                     LogManager.WriteLog(ee);
-                    ErrorMsg = ErrorMsg + tmpName + ":" + ee.Message + Environment.NewLine;
+                    ErrorMsg = ErrorMsg + employeeName + ":" + ee.Message + Environment.NewLine;
                 }
                 bar.set_V();
             }

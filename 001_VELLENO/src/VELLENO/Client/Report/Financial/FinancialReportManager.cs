@@ -111,8 +111,7 @@ namespace VELLENO.Client.Report.Financial
                     }
                 }
                
-                DataTable table = dtData;
-                rpt.SetDataSource(table);
+                rpt.SetDataSource(dtData);
             }
             catch (Exception ex)
             {

@@ -130,8 +130,7 @@ namespace VELLENO.Client.UI.Diet
                     DataTable printTable = this.GetPrintTable();
                     foreach (DietNutrition item in dictionary.Values)
                     {
-                        DietNutrition nutrition = item;
-                        printTable.Rows.Add(new object[] { nutrition.Name, nutrition.Weight });
+                        printTable.Rows.Add(new object[] { item.Name, item.Weight });
                     }
                     if (printTable.Rows.Count == 0)
                     {
