@@ -18,14 +18,14 @@ namespace VELLENO.Common
     /// </summary>
     public class ZipManager
     {
-        #region ZipFileDictory
+        #region ZipFileDirectory
         /// <summary>
         /// Recursive worker. It writes a directory entry for FolderToZip under ParentFolderName,
         /// then each file directly inside it, then recurses into subfolders with this folder's name
         /// added to the prefix. Returns false for a missing folder or any failed file; a failing
         /// subfolder stops the walk at once.
         /// </summary>
-        public static bool ZipFileDictory(string FolderToZip, ZipOutputStream s, string ParentFolderName)
+        public static bool ZipFileDirectory(string FolderToZip, ZipOutputStream s, string ParentFolderName)
         {
             if (!Directory.Exists(FolderToZip))
                 return false;
@@ -97,7 +97,7 @@ namespace VELLENO.Common
             // This sits outside the try, so an exception from GetDirectories reaches the caller.
             folders = Directory.GetDirectories(FolderToZip);
             foreach (string folder in folders)
-                if (!ZipFileDictory(folder, s, Path.Combine(ParentFolderName, Path.GetFileName(FolderToZip))))
+                if (!ZipFileDirectory(folder, s, Path.Combine(ParentFolderName, Path.GetFileName(FolderToZip))))
                     return false;
 
             return res;
@@ -107,7 +107,7 @@ namespace VELLENO.Common
         /// Creates or overwrites ZipedFile at compression level 6. The "" prefix puts the top
         /// folder at the archive root.
         /// </summary>
-        public static bool ZipFileDictory(string FolderToZip, string ZipedFile, string Password)
+        public static bool ZipFileDirectory(string FolderToZip, string ZipedFile, string Password)
         {
             if (!Directory.Exists(FolderToZip))
                 return false;
@@ -116,7 +116,7 @@ namespace VELLENO.Common
             s.SetLevel(6);
             s.Password = Password;
 
-            bool res = ZipFileDictory(FolderToZip, s, "");
+            bool res = ZipFileDirectory(FolderToZip, s, "");
 
             // Finish writes the archive's central directory and must come before Close.
             s.Finish();
@@ -196,7 +196,7 @@ namespace VELLENO.Common
         {
             if (Directory.Exists(FileToZip))
             {
-                return ZipFileDictory(FileToZip, ZipedFile, Password);
+                return ZipFileDirectory(FileToZip, ZipedFile, Password);
             }
             else if (File.Exists(FileToZip))
             {

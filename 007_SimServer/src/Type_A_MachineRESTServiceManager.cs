@@ -248,7 +248,7 @@ namespace SimServer
                 string filePath = AppConst.djc_Path;
                 if (System.IO.Directory.Exists(filePath))
                 {
-                    bool IsSucceed = ZipManager.ZipFileDictory(filePath, s, string.Empty);
+                    bool IsSucceed = ZipManager.ZipFileDirectory(filePath, s, string.Empty);
                     s.Finish();
                     s.Close();
                     if (IsSucceed)
@@ -288,7 +288,7 @@ namespace SimServer
                 string filePath = AppConst.djc_Path + System.IO.Path.DirectorySeparatorChar;
                 if (System.IO.Directory.Exists(filePath))
                 {
-                    bool IsSucceed = ZipManager.ZipFileDictory(filePath, s, string.Empty);
+                    bool IsSucceed = ZipManager.ZipFileDirectory(filePath, s, string.Empty);
                     s.Finish();
                     s.Close();
                     if (IsSucceed)
@@ -348,7 +348,7 @@ namespace SimServer
                 System.GC.Collect();
                 MemoryStream ms = new MemoryStream();
                 ICSharpCode.SharpZipLib.Zip.ZipOutputStream s = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(ms);
-                bool IsSucceed = ZipManager.ZipFileDictory(CommonData.TempFileFolderPath + "Photo", s, string.Empty);
+                bool IsSucceed = ZipManager.ZipFileDirectory(CommonData.TempFileFolderPath + "Photo", s, string.Empty);
                 s.Finish();
                 s.Close();
                 if (IsSucceed)
