@@ -34,12 +34,12 @@ namespace VELLENO.ClientBiz.Warehousing
                     if (order.GoodsSysNO == into.GoodsSysNO)
                     {
                         added = true;
-                        double quality = double.Parse(order.QTY);
-                        double tato = double.Parse(into.QTY);
+                        double orderQTY = double.Parse(order.QTY);
+                        double itemQTY = double.Parse(into.QTY);
                         // Quantities are kept as strings, so they are parsed, summed and written
                         // back; "2" and "3.5" for one good give "5.5". A quantity that is not
                         // numeric throws FormatException.
-                        order.QTY = (quality + tato).ToString();
+                        order.QTY = (orderQTY + itemQTY).ToString();
                         break;
                     }
                 }
@@ -73,12 +73,12 @@ namespace VELLENO.ClientBiz.Warehousing
                     string stock = drFind[0]["QTY"].ToString().Trim();
                     if (neworderitem.GoodsSysNO == goodsSysNO)
                     {
-                        double qty = 0, quality = 0;
+                        double qty = 0, stockQTY = 0;
                         qty = double.Parse(neworderitem.QTY);
-                        quality = double.Parse(stock);
+                        stockQTY = double.Parse(stock);
                         // A good is reported only when stock minus the summed quantity is below
                         // zero; stock that exactly covers the request passes.
-                        if (quality - qty < 0)
+                        if (stockQTY - qty < 0)
                         {
                             ReturnList.Add(neworderitem);
                         }
