@@ -302,6 +302,17 @@ namespace Tests
             Assert.Contains("番茄\t1.200", text);
         }
 
+        /// <summary>The printer dialog's step: prints on the printer a user picks; this machine has none installed.</summary>
+        static void PrintOnReceiptPrinter(Form f)
+        {
+            ComboBox printers = Ctl<ComboBox>(f, "cmbPrinterList");
+            printers.SelectedIndex = printers.Items.Add("收据打印机");
+            Click(f, "btnPrint_Click");
+            // the remembered pick would point past the installed printers in the next dialog
+            f.GetType().GetField("LastSelectedIndex", Any).SetValue(null, 0);
+            f.Close();
+        }
+
         [Fact]
         public void Receipt_IsSavedAndPrintedOnTheChosenPrinter()
         {
@@ -315,16 +326,7 @@ namespace Tests
                 Ctl<ComboBox>(f, "cmbStudent").SelectedValue = student.id.ToString();
                 Ctl<DataGridView>(f, "dgvReceipt").Rows.Add("学费", "￥ 800", "1", "￥ 800", "", "3");
                 Click(f, "btnPrint_Click");
-            }, f =>
-            {
-                // the printer a user picks; this machine has none installed
-                ComboBox printers = Ctl<ComboBox>(f, "cmbPrinterList");
-                printers.SelectedIndex = printers.Items.Add("收据打印机");
-                Click(f, "btnPrint_Click");
-                // the remembered pick would point past the installed printers in the next dialog
-                f.GetType().GetField("LastSelectedIndex", Any).SetValue(null, 0);
-                f.Close();
-            }, f => f.Close());
+            }, PrintOnReceiptPrinter, f => f.Close());
 
             Assert.Contains(messages, m => m.Contains("打印完成"));
             Assert.Contains(DALDEFEN.ClientBiz.Financial.FinancialReceiptManager_bs.Get_List(), r => r.student_id == student.id && r.items.Count == 1 && r.serial_number == shown);
@@ -356,14 +358,7 @@ namespace Tests
                 Click(f, "mnuItem_Delete_Click");
                 Application.DoEvents();
                 Click(f, "btnPrint_Click");
-            }, f =>
-            {
-                ComboBox printers = Ctl<ComboBox>(f, "cmbPrinterList");
-                printers.SelectedIndex = printers.Items.Add("收据打印机");
-                Click(f, "btnPrint_Click");
-                f.GetType().GetField("LastSelectedIndex", Any).SetValue(null, 0);
-                f.Close();
-            }, f => f.Close());
+            }, PrintOnReceiptPrinter, f => f.Close());
 
             Assert.Contains("txtTotalSUMValue: ￥ 800.00", File.ReadAllText(ReportClass.LastPrintedFile));
         }
