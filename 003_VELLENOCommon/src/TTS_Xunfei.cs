@@ -122,7 +122,6 @@ namespace VELLENO.Common
                         {
                             return;
                         }
-                        synthStatus = SynthStatus.TTS_FLAG_STILL_HAVE_DATA;
                     }
                 }
 

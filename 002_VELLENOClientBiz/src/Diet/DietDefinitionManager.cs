@@ -175,18 +175,15 @@ namespace VELLENO.ClientBiz.Diet
                         {
                             continue;
                         }
-                        if (temprowsNutrition.Length > 0)
-                        {
-                            Calorie = temprowsNutrition[0]["Calorie"].ToString().Trim();
-                            Fat = temprowsNutrition[0]["Fat"].ToString().Trim();
-                            Protein = temprowsNutrition[0]["Protein"].ToString().Trim();
-                            VA = temprowsNutrition[0]["VA"].ToString().Trim();
-                            VC = temprowsNutrition[0]["VC"].ToString().Trim();
-                            VE = temprowsNutrition[0]["VE"].ToString().Trim();
-                            Fe = temprowsNutrition[0]["Fe"].ToString().Trim();
-                            Ca = temprowsNutrition[0]["Ca"].ToString().Trim();
-                            Zn = temprowsNutrition[0]["Zn"].ToString().Trim();
-                        }
+                        Calorie = temprowsNutrition[0]["Calorie"].ToString().Trim();
+                        Fat = temprowsNutrition[0]["Fat"].ToString().Trim();
+                        Protein = temprowsNutrition[0]["Protein"].ToString().Trim();
+                        VA = temprowsNutrition[0]["VA"].ToString().Trim();
+                        VC = temprowsNutrition[0]["VC"].ToString().Trim();
+                        VE = temprowsNutrition[0]["VE"].ToString().Trim();
+                        Fe = temprowsNutrition[0]["Fe"].ToString().Trim();
+                        Ca = temprowsNutrition[0]["Ca"].ToString().Trim();
+                        Zn = temprowsNutrition[0]["Zn"].ToString().Trim();
                         DataRow dr = dt.NewRow();
                         dr["SysNO"] = menurow["SysNO"].ToString();
                         dr["Name"] = menurow["Name"].ToString();
