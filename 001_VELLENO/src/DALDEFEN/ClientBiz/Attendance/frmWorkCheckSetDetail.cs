@@ -317,16 +317,16 @@ namespace DALDEFEN.ClientBiz.Attendance
                         return;
                     }
                 }
-                // An edit is done as a delete of the old shift followed by an insert of the new
-                // one.
-                if (oldWorkShift != null)
-                {
-                    WorkCheckSetManager.Delete(oldWorkShift.id.ToString());
-                }
+                // An edit is done as an insert of the new shift followed by a delete of the old
+                // one, so a failed insert leaves the old shift stored.
                 shift.IgnoreList.Add("id");
                 shift.IgnoreList.Add("UserList");
                 shift.IgnoreList.Add("DateList");
                 WorkCheckSetManager.Insert(shift);
+                if (oldWorkShift != null)
+                {
+                    WorkCheckSetManager.Delete(oldWorkShift.id.ToString());
+                }
                 MessageBox.Show("操作成功");
                 this.DialogResult = DialogResult.OK;
                 this.Close();
