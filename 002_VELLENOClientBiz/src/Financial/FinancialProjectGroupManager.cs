@@ -140,16 +140,15 @@ namespace VELLENO.ClientBiz.Financial
                
             }
 
-            // Saving an existing group deletes it and inserts it again, rather than updating it in
-            // place. A non-empty SysNO marks the group as existing.
+            // Saving an existing group inserts it again and then deletes the old one, rather than
+            // updating it in place. If the insert fails, the old group is still there.
+            FinancialProjectGroupManager_bs.Insert(i);
+
+            // A non-empty SysNO marks the group as existing.
             if (group.SysNO.Length > 0)
             {
                 FinancialProjectGroupManager_bs.Delete(group.SysNO);
             }
-
-            // The insert runs after the delete in a separate call. If it fails, the old group is
-            // already gone.
-            FinancialProjectGroupManager_bs.Insert(i);
 
 
        }
