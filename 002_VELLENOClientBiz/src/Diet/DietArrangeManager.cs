@@ -239,11 +239,11 @@ namespace VELLENO.ClientBiz.Diet
                     {
                         dr["GradeSysNO"] = "11";
                     }
-                    else if(iMonth < 5)
+                    else if(iMonth < 6)
                     {
                         dr["GradeSysNO"] = "13";
                     }
-                    else if(iMonth < 6)
+                    else if(iMonth < 7)
                     {
                         dr["GradeSysNO"] = "15";
                     }
