@@ -63,10 +63,13 @@ namespace Tests
             DataEnumerationManager_bs.InitEnum();
             // a card laid on the reader
             string card = CommonData.TempImagePath + "IDCard.txt";
-            File.WriteAllText(card, "Name=来访甲\nSex=男\nIDCardNo=440305199001011234\n");
+            File.WriteAllText(card, "Name=来访乙\nSex=女\nIDCardNo=440305199202022345\n");
             Open("DALDEFEN.ClientBiz.FrontDesk.frmVisitorManagement", f =>
             {
                 for (int i = 0; i < 100 && Ctl<TextBox>(f, "txtName").Text == ""; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                // the reader goes on reading: a card laid after the first one takes its place
+                File.WriteAllText(card, "Name=来访甲\nSex=男\nIDCardNo=440305199001011234\n");
+                for (int i = 0; i < 100 && Ctl<TextBox>(f, "txtName").Text != "来访甲"; i++) { Application.DoEvents(); Thread.Sleep(50); }
                 Click(f, "btnPhoto_Click");
                 Click(f, "btnSave_Click");
                 f.Close();
@@ -96,6 +99,13 @@ namespace Tests
             internal_notification_bs n = Assert.Single(InternalNotificationManager_bs.notificationList, x => x.title == "消防演练");
             Assert.Equal("周五上午十点全园消防演练", n.content);
             Assert.Equal(2, n.class_id);
+
+            // a tablet of class 2 confirms it, and another tablet's call leaves that on class 2's list
+            SimServer.Biz.StudentStatusManager.RefreshNotificationList();
+            SimServer.Biz.ServiceAndroidManager.OnNotificationResponse(n.id.ToString(), "2");
+            NotificationAndroid forClass2 = Assert.Single(SimServer.Biz.ServiceAndroidManager.GetNotification("2"), x => x.NotificationSysNO == n.id.ToString());
+            SimServer.Biz.ServiceAndroidManager.GetNotification("-1");
+            Assert.Equal("1", forClass2.ConfirmStatus);
         }
 
         [Fact]

@@ -151,6 +151,7 @@ namespace VELLENO.Common
             }
             if (SGIDBasic.Syn_SetMaxRFByte((int)iPort, 0x50, 0) != 0)
             {
+                SGIDBasic.Syn_ClosePort(iPort);
                 return;
             }
             try
@@ -171,6 +172,11 @@ namespace VELLENO.Common
                 // Exceptions from the calls inside the try, and from the handler, are swallowed so
                 // the polling loop keeps going.
                 return;
+            }
+            finally
+            {
+                // The port opened above is closed at the end of every pass.
+                SGIDBasic.Syn_ClosePort(iPort);
             }
         }
 

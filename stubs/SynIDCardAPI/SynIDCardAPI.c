@@ -2,7 +2,8 @@
    The reader answers at USB port 1001. The card laid on it is the text file IDCard.txt in the photo folder that
    Syn_SetPhotoPath names: lines "Field=value" named as the fields of SGIDManager.IDCardData (Name, Sex, Nation, Born,
    Address, IDCardNo, GrantDept, UserLifeBegin, UserLifeEnd), in UTF-8. Syn_ReadMsg reads a card once each time the
-   file is laid (written) and fails when there is none, as a real reader does with no card on it. */
+   file is laid (written) and fails when there is none, as a real reader does with no card on it. The port is held by
+   whoever opened it: Syn_OpenPort fails until Syn_ClosePort lets it go. */
 #include <stdio.h>
 #include <string.h>
 #include <sys/stat.h>
@@ -16,6 +17,7 @@ typedef struct {
 
 static char cardFile[1024] = "IDCard.txt";
 static struct timespec lastRead;
+static int portOpen;
 
 int Syn_SetPhotoPath(int iOption, const char *path)
 {
@@ -34,7 +36,8 @@ int Syn_SetBornType(int t) { return 0; }
 int Syn_SetUserLifeBType(int t) { return 0; }
 int Syn_SetUserLifeEType(int t, int o) { return 0; }
 int Syn_FindReader(void) { return 1001; }
-int Syn_OpenPort(int iPort) { return 0; }
+int Syn_OpenPort(int iPort) { if (portOpen) return -1; portOpen = 1; return 0; }
+int Syn_ClosePort(int iPort) { portOpen = 0; return 0; }
 int Syn_SetMaxRFByte(int iPort, unsigned char b, int iIfOpen) { return 0; }
 int Syn_StartFindIDCard(int iPort, unsigned char *iin, int iIfOpen) { return 0; }
 int Syn_SelectIDCard(int iPort, unsigned char *sn, int iIfOpen) { return 0; }
