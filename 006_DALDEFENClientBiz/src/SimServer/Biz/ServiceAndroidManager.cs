@@ -45,8 +45,7 @@ namespace SimServer.Biz
         {
             StudentStatusManager.WaitRefreshNotification();
             List<NotificationAndroid> NotificationListTemp = new List<NotificationAndroid>();
-            // "-1" returns the shared MessageList itself, so the ConfirmStatus set below is
-            // written into the cached items.
+            // "-1" takes every item of the shared MessageList.
             if (ClassSysNO == "-1")
             {
                 NotificationListTemp = StudentStatus.MessageList;
@@ -63,12 +62,13 @@ namespace SimServer.Biz
                 }
             }
 
+            // Each caller gets copies of the shared items, so the ConfirmStatus set below is its
+            // own class's.
+            NotificationListTemp = NotificationListTemp.ConvertAll(n => new NotificationAndroid { NotificationSysNO = n.NotificationSysNO, ClassSysNO = n.ClassSysNO, Title = n.Title, Content = n.Content, RecordTime = n.RecordTime, ConfirmList = n.ConfirmList });
             bool confirmed;
             foreach (NotificationAndroid item in NotificationListTemp)
             {
                 confirmed = false;
-                // ConfirmStatus is stored on the shared item, so it reflects the class of the last
-                // caller.
                 foreach (string item2 in item.ConfirmList)
                 {
                     if (item2 == ClassSysNO)
