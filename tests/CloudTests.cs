@@ -56,6 +56,8 @@ namespace Tests
         public void Login_WrongPasswordIsRefused()
         {
             Assert.Throws<Exception>(() => LoginUserManager.Login("admin", "wrong"));
+            // a quote typed in the password is sent as part of it, and the server finds only the password wrong
+            Assert.Contains("(401)", Assert.Throws<Exception>(() => LoginUserManager.Login("admin", "admin\"8901")).Message);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using VELLENO.Common;
+using Newtonsoft.Json;
 using DALDEFEN.ClientBiz.HttpR;
 using DALDEFEN.ClientBiz;
 namespace DALDEFEN.ClientBiz.SystemSetting
@@ -7,10 +8,10 @@ namespace DALDEFEN.ClientBiz.SystemSetting
     {
         public static string Login(string UserID,string pwd)
         {
-            // The JSON is built by string concatenation. A quote or backslash in UserID or pwd
-            // makes the body invalid.
-            string json = "{\"account_name\"" + ":" + "\"" + UserID + "\"," +
-                          "\"password\"" + ":" + "\"" + pwd + "\"" + "}";
+            // The JSON is built by string concatenation, with UserID and pwd quoted and escaped
+            // as JSON strings.
+            string json = "{\"account_name\"" + ":" + JsonConvert.ToString(UserID) + "," +
+                          "\"password\"" + ":" + JsonConvert.ToString(pwd) + "}";
             string result= HTTPSManager.Upload(URLManager.URL_Login,json);
             return result;
         }
