@@ -78,6 +78,8 @@ namespace SimServer
 
                                 Records.Add(MyCardRecord);
                             }
+                            // The batch goes the way of the other doors' uploaded records.
+                            Type_A_MachineManager.Operate_Data(Records.ConvertAll(r => new a_record { card_number = r.CardNumber, record_time = r.RecordTime, real_pic = r.RealTimePicture }));
                         }
                         catch (Exception e)
                         {
